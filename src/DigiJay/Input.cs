@@ -1,0 +1,26 @@
+namespace DigiJay
+{
+    public class Input
+    {
+        // ------------------------- Properties ---------------------------
+
+        // öffentliche Properties
+
+        public bool InputEnabled { get; set; }
+
+        public int InDevice { get; set; }
+
+        public int InChannel { get; set; }
+
+        public int Stream { get; set;}
+
+        public int Device {get; set;}
+        
+
+        public int Speaker { get; set; }
+
+        public AudioInOut.Output Output { get; set; }
+
+
+    }
+}

@@ -1,0 +1,4 @@
+namespace Digijay
+{
+    public delegate void ValueChangedEventHandler(object Sender);
+}
