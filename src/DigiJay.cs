@@ -653,14 +653,14 @@ namespace DigiJay {
             {
                 if (!this.player2.Active)
                 {
-                    this.playliste.deletefromFilelist("PLAY", source);
+                    this.playliste.deletefromFilelist("PLAY", new string[] { source });
                     this.player2.loadFile(source, settings.AnalyseBPM);
                     playliste.addtoPlayList(this.player2.MP3TAG, 0);
                     this.dateiliste.setIsinPlaylist(source);
                 }
                 else if (settings.AllowDropOnRunning)
                 {
-                    this.playliste.deletefromFilelist("PLAY", source);
+                    this.playliste.deletefromFilelist("PLAY", new string[] { source });
                     this.player2.loadFile(source, settings.AnalyseBPM);
                     playliste.addtoPlayList(this.player2.MP3TAG, 0);
                     this.dateiliste.setIsinPlaylist(source);
@@ -718,14 +718,14 @@ namespace DigiJay {
             {
                 if (!this.player1.Active)
                 {
-                    this.playliste.deletefromFilelist("PLAY", source);
+                    this.playliste.deletefromFilelist("PLAY", new string[] { source });
                     this.player1.loadFile(source, settings.AnalyseBPM);
                     playliste.addtoPlayList(this.player1.MP3TAG, 0);
                     this.dateiliste.setIsinPlaylist(source);
                 }
                 else if (settings.AllowDropOnRunning)
                 {
-                    this.playliste.deletefromFilelist("PLAY", source);
+                    this.playliste.deletefromFilelist("PLAY", new string[] { source });
                     this.player1.loadFile(source, settings.AnalyseBPM);
                     playliste.addtoPlayList(this.player1.MP3TAG, 0);
                     this.dateiliste.setIsinPlaylist(source);

@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Diagnostics;
 using System.Globalization;
-using DigiKBPM;
 using System.ComponentModel;
 namespace DigiJay
 {

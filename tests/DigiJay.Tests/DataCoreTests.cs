@@ -1,0 +1,161 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using DigiJay;
+using Xunit;
+
+namespace DigiJay.Tests
+{
+    public class MP3TAGTests
+    {
+        [Fact]
+        public void ReadsTagsAndLength()
+        {
+            string wav = TestFiles.Wav(TestFiles.Folder(), null, 3, artist: "Kraftwerk", title: "Autobahn", tagBpm: 120);
+            MP3TAG tag = new MP3TAG(wav, TestFiles.Settings());
+            Assert.Equal("Kraftwerk", tag.Interpret);
+            Assert.Equal("Autobahn", tag.Titel);
+            Assert.Equal(120f, tag.BPM);
+            Assert.Equal(3.0, tag.Lenght, 1);
+            Assert.Equal("0:03", tag.Time);
+            Assert.Equal(wav, tag.filename);
+        }
+
+        [Fact]
+        public void UntaggedFileTakesFieldsFromItsNameByAufbau()
+        {
+            ProgSettings settings = TestFiles.Settings();
+            settings.Aufbau = new string[] { "N", "A", "T", "", "-", "-", "" };
+            string wav = TestFiles.Wav(TestFiles.Folder(), "07 - Moby - Porcelain.wav", 1);
+            MP3TAG tag = new MP3TAG(wav, settings);
+            Assert.Equal(7, tag.Track);
+            Assert.Equal("Moby", tag.Interpret);
+            Assert.Equal("Porcelain", tag.Titel);
+        }
+
+        [Fact]
+        public void RatingIsWrittenIntoTheFile()
+        {
+            string wav = TestFiles.Wav(TestFiles.Folder(), null, 1, artist: "A", title: "B");
+            MP3TAG tag = new MP3TAG(wav, TestFiles.Settings());
+            tag.Rating = 204;
+            Assert.Equal(204, new MP3TAG(wav, TestFiles.Settings()).Rating);
+        }
+
+        [Fact]
+        public void MissingFileHasNoFilename()
+        {
+            MP3TAG tag = new MP3TAG(Path.Combine(TestFiles.Folder(), "fehlt.mp3"), TestFiles.Settings());
+            Assert.Null(tag.filename);
+            Assert.Null(tag.Interpret);
+        }
+    }
+
+    public class MP3ListTests
+    {
+        private static MP3List Archiv(ProgSettings settings, out string dir)
+        {
+            dir = TestFiles.Folder();
+            MP3List liste = new MP3List(settings);
+            liste.addGroup("SUCHE", true);
+            liste.addGroup("House", true);
+            liste.addtoFileList(new MP3TAG(TestFiles.Wav(dir, null, 1, artist: "Daft Punk", title: "Da Funk", tagBpm: 111), settings), "House");
+            liste.addtoFileList(new MP3TAG(TestFiles.Wav(dir, null, 1, artist: "Moby", title: "Go", tagBpm: 135), settings), "House");
+            return liste;
+        }
+
+        private static DataTable Suche(MP3List liste, string text, string spalte)
+        {
+            ManualResetEvent fertig = new ManualResetEvent(false);
+            liste.OnSearchFinished += delegate { fertig.Set(); };
+            liste.search(text, spalte);
+            Assert.True(fertig.WaitOne(10000));
+            return liste.getFileTable("SUCHE");
+        }
+
+        [Fact]
+        public void FilesOfAGroupAreShownAndFound()
+        {
+            string dir;
+            MP3List liste = Archiv(TestFiles.Settings(), out dir);
+            DataView view = liste.getFileDataView("House");
+            Assert.Equal(2, view.Count);
+            Assert.Equal("Daft Punk", view[0]["Interpret"]);
+
+            DataTable res = Suche(liste, "punk", "Interpret");
+            Assert.Single(res.Rows.Cast<DataRow>());
+            Assert.Equal("Da Funk", res.Rows[0]["Titel"]);
+
+            res = Suche(liste, "130-140", "BPM");
+            Assert.Equal("Moby", Assert.Single(res.Rows.Cast<DataRow>())["Interpret"]);
+        }
+
+        [Fact]
+        public void GroupIsSavedAndLoadedBack()
+        {
+            ProgSettings settings = TestFiles.Settings();
+            string dir;
+            MP3List liste = Archiv(settings, out dir);
+            liste.saveList(settings.Savedir, false);
+            Assert.True(File.Exists(settings.Savedir + "House.xml"));
+
+            MP3List neu = new MP3List(settings);
+            neu.loadList(settings.Savedir, "House");
+            Assert.Equal(2, neu.getCount("House"));
+            Assert.Equal(135f, neu.getFileTable("House").Select("Interpret = 'Moby'")[0]["BPM"]);
+        }
+
+        [Fact]
+        public void PlaylistIsSavedAsSmlAndLoadedBack()
+        {
+            ProgSettings settings = TestFiles.Settings();
+            string dir = TestFiles.Folder();
+            MP3List play = new MP3List(settings);
+            play.addGroup("PLAY", false);
+            play.addtoPlayList(new MP3TAG(TestFiles.Wav(dir, null, 1, artist: "Eins", title: "1"), settings), 0);
+            play.addtoPlayList(new MP3TAG(TestFiles.Wav(dir, null, 1, artist: "Zwei", title: "2"), settings), 0);
+            string sml = Path.Combine(dir, "abend.sml");
+            play.savePlayList(sml);
+
+            MP3List neu = new MP3List(settings);
+            neu.addGroup("PLAY", false);
+            neu.loadPlayList(sml);
+            Assert.Equal(2, neu.getCount(0));
+            Assert.Equal("Zwei", neu.getPlayTable().Rows[0]["Interpret"]);
+        }
+
+        [Fact]
+        public void ExportM3UListsTheFiles()
+        {
+            string dir;
+            MP3List liste = Archiv(TestFiles.Settings(), out dir);
+            string m3u = Path.Combine(dir, "house.m3u");
+            liste.ExportM3U("House", m3u);
+            string[] zeilen = File.ReadAllLines(m3u);
+            Assert.Equal("#EXTM3U", zeilen[0]);
+            Assert.Equal("#EXTINF:1,Daft Punk - Da Funk", zeilen[1]);
+            Assert.True(File.Exists(zeilen[2]));
+            Assert.Equal(5, zeilen.Length);
+        }
+    }
+
+    public class CueListTests
+    {
+        [Fact]
+        public void CuesAndLoopsSurviveSaveAndLoad()
+        {
+            string dir = TestFiles.Folder() + Path.DirectorySeparatorChar;
+            CueList cues = new CueList();
+            cues.setCuePoint("/musik/o'neil.mp3", 2, 12.5);
+            cues.setLoop("/musik/o'neil.mp3", 1, 30.25, 32.25);
+            cues.Save(dir);
+
+            CueList neu = new CueList();
+            neu.Load(dir + "Digijay_CueList.xml");
+            Assert.Equal(new double[] { 0, 12.5, 0, 0 }, neu.getCuePoints("/musik/o'neil.mp3"));
+            Assert.Equal(new double[] { 30.25, 32.25, 0, 0, 0, 0 }, neu.getLoops("/musik/o'neil.mp3"));
+        }
+    }
+}
