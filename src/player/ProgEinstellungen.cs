@@ -1138,8 +1138,8 @@ namespace DigiJay
             tBoxsoundpath.Text = this.soundpfad;
             waveinterval = settings.WaveInterval;
 
-            filearten = settings.Filearten;
-            aufbau = settings.Aufbau;
+            filearten = (bool[])settings.Filearten.Clone();
+            aufbau = (string[])settings.Aufbau.Clone();
             tempomax = settings.Tempomax;
             pitchmax = settings.Pitchmax;
 
