@@ -1,0 +1,45 @@
+using System.Collections;
+using System.Data;
+using System.Threading;
+
+namespace DigiJay
+{
+    /// <summary>
+    /// Arbeiten der Bewertungsmenüs, die in einem eigenen Thread laufen.
+    /// </summary>
+    public static class Threading
+    {
+        private static MP3List archiv;
+        private static SynchronizationContext kontext;
+
+        /// <summary>
+        /// Das Archiv des Hauptfensters; es setzt sie einmal auf seinem Thread, wenn es das Archiv anlegt
+        /// </summary>
+        public static MP3List Archiv
+        {
+            get { return archiv; }
+            set { archiv = value; kontext = SynchronizationContext.Current; }
+        }
+
+        /// <summary>
+        /// Bringt die Zeilen des Files ("file") im Archiv auf die Bewertung "Rate"; das File selbst hat sie schon (MP3TAG.Rating)
+        /// </summary>
+        public static void WriteRating(Hashtable ha)
+        {
+            MP3List liste = archiv;
+            if (liste == null) return;
+            SendOrPostCallback schreibe = delegate (object o)
+            {
+                string datei = ha["file"].ToString().Replace("'", "''");
+                foreach (DataTable tabelle in liste.getList())
+                    foreach (DataRow zeile in tabelle.Select("File = '" + datei + "'"))
+                    {
+                        zeile["Rating"] = ha["Rate"];
+                        zeile.AcceptChanges();
+                    }
+            };
+            if (kontext != null) kontext.Post(schreibe, null);
+            else schreibe(null);
+        }
+    }
+}
