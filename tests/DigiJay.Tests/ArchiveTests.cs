@@ -157,6 +157,31 @@ namespace DigiJay.Tests
         }
 
         [Fact]
+        public void EditSongWritesTheChangedTitle()
+        {
+            ProgSettings settings = TestFiles.Settings();
+            string wav = TestFiles.Wav(TestFiles.Folder(), null, 1, artist: "Moby", title: "Alt");
+            MP3TAG neu = null;
+            Ui.Run(() =>
+            {
+                using (EditSong edit = new EditSong(wav, settings, Size.Empty, Point.Empty))
+                {
+                    edit.Shown += (s, e) =>
+                    {
+                        edit.Controls.Find("kTextTitel", true)[0].Text = "Neu";
+                        ((Button)edit.Controls.Find("kButtonOK", true)[0]).PerformClick();
+                    };
+                    Assert.Equal(DialogResult.OK, edit.ShowDialog());
+                    neu = edit.MP3TAG;
+                }
+            });
+            Assert.Equal("Neu", neu.Titel);
+            MP3TAG tag = new MP3TAG(wav, settings);
+            Assert.Equal("Neu", tag.Titel);
+            Assert.Equal("Moby", tag.Interpret);
+        }
+
+        [Fact]
         public void GroupTreeIsWrittenAndReadBack()
         {
             string datei = Path.Combine(TestFiles.Folder(), "groups.xml");
