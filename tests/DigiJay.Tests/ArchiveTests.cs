@@ -182,6 +182,22 @@ namespace DigiJay.Tests
         }
 
         [Fact]
+        public void UpdateIsSavedToTheTargetPath()
+        {
+            string dir = TestFiles.Folder(), quelle = Path.Combine(dir, "update.exe"), ziel = Path.Combine(dir, "neu", "DigiJay_Update.exe");
+            File.WriteAllBytes(quelle, Enumerable.Range(0, 100000).Select(i => (byte)i).ToArray());
+            DialogResult ok = DialogResult.None, fehler = DialogResult.None;
+            Ui.Run(() =>
+            {
+                using (UpdateForm up = new UpdateForm(new WebClient(), new Uri(quelle).AbsoluteUri + "\r", ziel)) ok = up.ShowDialog();
+                using (UpdateForm up = new UpdateForm(new WebClient(), new Uri(Path.Combine(dir, "fehlt.exe")).AbsoluteUri, ziel + "2")) fehler = up.ShowDialog();
+            });
+            Assert.Equal(DialogResult.OK, ok);
+            Assert.Equal(File.ReadAllBytes(quelle), File.ReadAllBytes(ziel));
+            Assert.Equal(DialogResult.Cancel, fehler);
+        }
+
+        [Fact]
         public void GroupTreeIsWrittenAndReadBack()
         {
             string datei = Path.Combine(TestFiles.Folder(), "groups.xml");
