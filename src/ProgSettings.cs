@@ -21,6 +21,12 @@ namespace DigiJay
             Aufbau = new string[7];
             StreamInfoFile = "";
             DefaultSortString = "Interpret, Titel";
+            // Startwerte wie im Einstellungsdialog
+            WaveInterval = 30;
+            Rendersleep = 500;
+            CueIn_dB = CueOut_dB = -40;
+            RemainingToWarn = 10;
+            SetPlayedAfterPercent = 50;
         }
 
         // Ordner

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -56,6 +59,47 @@ namespace DigiJay.Tests
         public static void Pump(int ms)
         {
             WaitFor(() => false, ms);
+        }
+    
+        /// <summary>The control of that name inside the form or control.</summary>
+        public static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Raises a control's event as the user's action does (e.g. "OnScroll").</summary>
+        public static void Raise(Control control, string method, EventArgs e = null)
+        {
+            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e == null ? typeof(EventArgs) : e.GetType() }, null)
+                .Invoke(control, new object[] { e ?? EventArgs.Empty });
+        }
+
+        /// <summary>On the window thread: the next dialog that opens (message box or file dialog) is answered
+        /// by clicking its button with that text, after the file name is typed in when one is given.</summary>
+        public static void Answer(string button, string fileName = null)
+        {
+            Form[] vorher = Application.OpenForms.Cast<Form>().ToArray();
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 100;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    if (!vorher.Contains(f) && f.Visible)
+                    {
+                        t.Stop();
+                        if (fileName != null) Alle(f).OfType<ComboBox>().Skip(1).First().Text = fileName;
+                        Alle(f).OfType<Button>().First(b => b.Text == button).PerformClick();
+                        return;
+                    }
+            };
+            t.Start();
+        }
+
+        private static IEnumerable<Control> Alle(Control c)
+        {
+            yield return c;
+            foreach (Control k in c.Controls)
+                foreach (Control x in Alle(k)) yield return x;
         }
     }
 }
