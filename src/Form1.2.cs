@@ -4,9 +4,9 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
-using TaltaZo.Properties;
+using DigiJay.Properties;
 
-namespace TaltaZo
+namespace DigiJay
 {
     /// <summary>
     /// Hauptfenster von TaltaZo (DJ-Software) mit Playern A/B, Crossfader, Monitor, Wishlist, Playliste, Archivbaum, Cue/Loop, Waveform und diversen Hilfsfunktionen.

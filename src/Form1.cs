@@ -509,7 +509,7 @@ namespace DigiJay {
                 z.SetComment("DigiJay Backup");
 
                 foreach (string filename in Directory.GetFiles(settings.Savedir)) {
-                    z.Add(filename, filename.Substring(filename.LastIndexOf('\\')));
+                    z.Add(filename, filename.Substring(filename.LastIndexOf(Path.DirectorySeparatorChar)));
                 }
                 z.CommitUpdate();
                 z.Close();

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Media;
-using ComponentFactory.Krypton;
 using ComponentFactory.Krypton.Toolkit;
 using Un4seen.Bass;
 using Un4seen.Bass.Misc;
@@ -131,9 +130,9 @@ namespace DigiJay
                 fi = new FileInfo(item);
                 if (fi.Extension.ToLower() == ".sml")
                 {
-                    string g = s.Substring(s.LastIndexOf("\\"));
+                    string g = s.Substring(s.LastIndexOf(Path.DirectorySeparatorChar));
                     string f = g.TrimEnd('.', 's', 'm', 'l');
-                    node = new TreeNode(f.TrimStart('\\'));
+                    node = new TreeNode(f.TrimStart(Path.DirectorySeparatorChar));
                     node.Name = item;
                     treeviewLists.Nodes.Add(node);
                 }

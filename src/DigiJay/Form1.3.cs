@@ -13,11 +13,9 @@ using Microsoft.Win32;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Diagnostics.CodeAnalysis;
 
-using Sansar;
 using TagLib;
-using Bass;
+using File = System.IO.File;
 using TreeSave;
-using FFT;
 
 using ListView = System.Windows.Forms.ListView;
 namespace DigiJay

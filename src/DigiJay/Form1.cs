@@ -12,15 +12,13 @@ using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization.Json;
 using System.Windows.Forms;
-using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
 using DigiJayAsio;
 using radio42.Multimedia.Midi;
 using Un4seen.Bass;
 using TagLib;
+using File = System.IO.File;
 using System.Data;
-using ComponentFactory.Krypton.Navigator;
-using ComponentFactory.Krypton.Workspace;
 
 namespace DigiJay
 {
@@ -71,7 +69,7 @@ namespace DigiJay
             if ((MidiInputDevice.GetDeviceDescriptions().Length > 0) && File.Exists(settings.Savedir + "LastMidiSettings.mapp"))
             {
                 BinaryFormatter bf = new BinaryFormatter();
-                FileStream streamIn = new FileStream(settings.Savedir + "\\LastMidiSettings.mapp", FileMode.Open);
+                FileStream streamIn = new FileStream(settings.Savedir + "LastMidiSettings.mapp", FileMode.Open);
                 bf.Binder = new DllBinder();
                 DigiJayMidi SavedMidiDevice = (DigiJayMidi)bf.Deserialize(streamIn);
                 streamIn.Close();

@@ -7,7 +7,6 @@ using System.Data;
 using Un4seen.Bass;
 using System.Diagnostics;
 using System.IO;
-using Un4seen.Bass.AddOn.Tags;
 using System.Drawing;
 using DigiJayAsio;
 using ICSharpCode.SharpZipLib.Zip;

@@ -26,7 +26,7 @@ using ICSharpCode.SharpZipLib.Zip;
 
 #endregion
 
-namespace TaltaZo
+namespace DigiJay
 {
     public partial class Form1 : ComponentFactory.Krypton.Toolkit.KryptonForm
     {

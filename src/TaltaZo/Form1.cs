@@ -15,7 +15,7 @@ using System.Text;
 using System.Globalization;
 using Microsoft.Win32;
 
-namespace TaltaZo
+namespace DigiJay
 {
     public partial class Form1 : KryptonForm
     {
@@ -109,7 +109,6 @@ namespace TaltaZo
             private int pos_temp;
             private double pos_temp_sec;
 
-            delegate void markieren_delegate(DataGridView dgv, object sender, int pos);
             private markieren_delegate select;
 
             private int[] userfade;
@@ -489,7 +488,7 @@ namespace TaltaZo
             try
             {
                 //Zielverzeichnis des Updates
-                string downloadPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\TaltaZo\\TaltaZo_Update.exe";
+                string downloadPath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "TaltaZo", "TaltaZo_Update.exe");
 
                 //Wenn ein Update im Zielverzeichnis vorhanden ist, dann löschen
                 if (System.IO.File.Exists(downloadPath))

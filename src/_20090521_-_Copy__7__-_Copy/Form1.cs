@@ -11,12 +11,9 @@ using Un4seen.Bass;
 using Un4seen.Bass.AddOn.Fx;
 using Un4seen.Bass.AddOn.Mix;
 using Un4seen.BassAsio;
-using Un4seen.BassAsio.Enums;
 using Un4seen.Bass.Misc;
 using ComponentFactory.Krypton.Toolkit;
 using MouseKeyboardLibrary;
-using DigiJay.MyClasses;
-using ReadWriteCsv;
 namespace DigiJay
 {
     public partial class Form1 : KryptonForm

@@ -348,7 +348,7 @@ namespace DigiJay
 			sw1.WriteLine("StreamFile:" + this.settings.StreamInfoFile);
 			sw1.WriteLine("ColorScheme:" + this.kryptonPalette1.BasePaletteMode.ToString());
 			sw1.WriteLine("EditLocation:" + this.EditLocation.X + "," + this.EditLocation.Y);
-            sw1.WriteLine("EditSize:" + this.EditSize.Height + "," + this.EditSize.Width);
+            sw1.WriteLine("EditSize:" + this.EditSize.Width + "," + this.EditSize.Height);
             sw1.WriteLine("Tooltip:" + (zeigeTooltipsToolStripMenuItem.Image!=null));
             sw1.WriteLine("CoverArchiv:" + settings.LoadCover);
 			sw1.Close();

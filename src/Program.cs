@@ -1,0 +1,74 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+
+namespace DigiJay
+{
+    static class Program
+    {
+        /// <summary>
+        /// Startet DigiJay: Splash Screen, dann das Hauptfenster
+        /// </summary>
+        [STAThread]
+        static void Main(string[] args)
+        {
+            SplashScreen.SplashScreen.ShowSplashScreen();
+            Application.Run(new Form1(args));
+        }
+    }
+
+    public partial class Form1
+    {
+        public Form1(string[] _args)
+        {
+            args = _args.Length > 0 ? _args : new string[] { "" };
+            CheckforUpdate();
+            InitializeComponent();
+
+            settings = new ProgSettings();
+            player1 = new BassControl(false, args);
+            player2 = new BassControl(false, args);
+            playerMon = new BassControl(true, args);
+            audio = new AudioInOut(player1, player2, playerMon, settings);
+            audio.Init(this.Handle);
+            player1.Audio = player2.Audio = playerMon.Audio = audio;
+
+            dateiliste = new MP3List(settings);
+            playliste = new MP3List(settings);
+            saveliste = new MP3List(settings);
+            Threading.Archiv = dateiliste;
+            cuelist = new CueList();
+
+            ansichten_datei = new bool[14];
+            ansichten_play = new bool[14];
+            userfade = new int[] { 10, 141, 10, 141 };
+            tem_userfade = new int[4];
+            userfadepos = new bool[4];
+            selectionControls = new Control[] { treeView1, dGVdateilist, dGVplaylist };
+            NewNodeMap = new StringBuilder();
+
+            playerControl1.SetPlayer(PlayerControl.Player.player1, player1, playerMon, settings, cuelist);
+            playerControl2.SetPlayer(PlayerControl.Player.player2, player2, playerMon, settings, cuelist);
+
+            readConfig();
+            // die Liste der heute gespielten Titel (setSettingsDefault legt sie beim ersten Start an)
+            if (saveliste.getList().Count == 0)
+                saveliste.addGroup(DateTime.Now.Day + "_" + DateTime.Now.Month + "_" + DateTime.Now.Year, false);
+            SplashScreen.SplashScreen.CloseForm();
+        }
+
+        /// <summary>
+        /// zeichnet die Listen neu (aus einem Thread aufgerufen, z.B. nach dem Schreiben einer Bewertung)
+        /// </summary>
+        private void RefreshTheGridThread(bool verzoegert)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<bool>(RefreshTheGridThread), verzoegert);
+                return;
+            }
+            if (verzoegert) timerRefreshGrid.Start();
+            else RefreshGrid(0);
+        }
+    }
+}
