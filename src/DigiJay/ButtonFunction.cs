@@ -64,7 +64,8 @@ namespace DigiJay
         BrowseDown,
 
         Sync1,
-        Sync2
+        Sync2,
+        all
     };
     
 

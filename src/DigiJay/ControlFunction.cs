@@ -19,16 +19,18 @@ namespace DigiJay
         Treb2,
         Vol1,
         Vol2,
-        Crossfader
+        Crossfader,
+        all
     };
 
     [Serializable()]
     public enum EndlessFunction : int
     {
-        Browse
+        Browse,
+        all
     };
 
     [Serializable()]
-    public enum WheelFunction : int { Wheel1, Wheel2 };
+    public enum WheelFunction : int { Wheel1, Wheel2, all };
 
 }

@@ -68,7 +68,7 @@ namespace TaltaZo
 
             if (midi == null)
             {
-                midi = new TaltaZoMidi();
+                midi = new DigiJayMidi();
 
                 midi.OnButtonMessageRecived += midi_OnButtonMessageRecived;
                 midi.OnControlMessageRecived += midi_OnControlMessageRecived;

@@ -125,7 +125,7 @@ namespace TaltaZo
             private bool p1setplayed;
             private bool p2setplayed;
             
-            private TaltaZoMidi midi;
+            private DigiJayMidi midi;
 
             private Image NoCoverImg;
 
