@@ -15,7 +15,7 @@ using System.Runtime.InteropServices;
 using Un4seen.Bass.AddOn.Cd;
 using Un4seen.Bass.AddOn.Flac;
 
-namespace TaltaZo
+namespace DigiJay
 {
     public class BassControl
     {

@@ -6,8 +6,6 @@ using System.Threading;
 
 using Un4seen.Bass;
 using Un4seen.Bass.AddOn.Mix;
-using Un4seen.Bass.AddOn.Enc;
-using Un4seen.Bass.AddOn.EncOgg;
 using Un4seen.Bass.AddOn.Fx;
 
 using DigiJayAsio;
@@ -359,7 +357,8 @@ namespace DigiJay
                     input.Stream = Bass.BASS_StreamCreate(rate, 2, BASSFlag.BASS_SAMPLE_FLOAT | BASSFlag.BASS_STREAM_DECODE, BASSStreamProc.STREAMPROC_PUSH);                    
 
                     inproc = new DigiJayAsioHandler();
-                    inproc.Start(true, input.Stream);                    
+                    inproc.OutputChannel = input.Stream;
+                    inproc.Start(true, inChannel);                    
 
                     result = BassAsio.BASS_ASIO_ChannelSetFormat(true, inChannel, BASSASIOFormat.BASS_ASIO_FORMAT_FLOAT);                                        
                     result = BassAsio.BASS_ASIO_ChannelJoin(true, inChannel + 1, inChannel);                    

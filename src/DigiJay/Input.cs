@@ -1,3 +1,5 @@
+using Un4seen.Bass;
+
 namespace DigiJay
 {
     public class Input
@@ -20,6 +22,19 @@ namespace DigiJay
         public int Speaker { get; set; }
 
         public AudioInOut.Output Output { get; set; }
+
+        private float volume = 1f;
+
+        /// <summary>Lautstärke des Eingangs-Streams</summary>
+        public float Volume
+        {
+            get { return volume; }
+            set
+            {
+                volume = value;
+                Bass.BASS_ChannelSetAttribute(Stream, BASSAttribute.BASS_ATTRIB_VOL, volume);
+            }
+        }
 
 
     }
