@@ -670,7 +670,7 @@ namespace DigiJay
 
                     }
                 }
-
+                loading = false;
             }
         }
 
@@ -848,10 +848,10 @@ namespace DigiJay
         }
         public bool AnalyseBPM
         {
-            get { return anlayseBPM; }
+            get { return analyseBpm; }
             set
             {
-                anlayseBPM = value;
+                analyseBpm = value;
             }
         }
         public bool setEQ(int _band, float _gain)
