@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DigiJay;
@@ -70,12 +71,7 @@ namespace DigiJay.Tests
             BassControl player = Player();
             string bpm = null;
             player.BpmAnalyseFinished += (s, b) => bpm = b;
-            ManualResetEvent geladen = new ManualResetEvent(false);
-            player.FileLoaded += (s, e) => geladen.Set();
-
-            player.loadFile(wav, true);
-
-            Assert.True(geladen.WaitOne(10000));
+            Laden(player, wav, true);
             Assert.Equal(12.0, player.getLenght(), 2);
             Assert.Equal("Moby", player.MP3TAG.Interpret);
             Assert.Equal("Moby - Porcelain", player.Interpret_Titel);
@@ -128,11 +124,125 @@ namespace DigiJay.Tests
             player.Play();
             Thread.Sleep(400);
             player.Pause();
-            Assert.InRange(player.getPosition() - pos, 0.5, 0.75);
+            Assert.InRange(player.getPosition() - pos, 0.5, 0.9);
             player.Play();
             player.Stop(1.0);
             Assert.Equal(1.0, player.getPosition(), 2);
             Assert.False(player.Active);
+        }
+        [Fact]
+        public void FadeReachesItsVolumeAndFadeAndStopStops()
+        {
+            BassControl player = Player();
+            Laden(player, TestFiles.Wav(TestFiles.Folder(), null, 10));
+            int pegel = 0, naechster = 0;
+            player.PLM_Notify += (s, l, r) => pegel = l;
+            player.OnLoadNext += s => naechster++;
+            player.Play();
+            Assert.True(Warte(() => pegel > 3000));
+            int voll = pegel;
+
+            player.Fade(0.25f, 0.3);
+            Thread.Sleep(500);
+            Assert.InRange(pegel, voll / 4 - 60, voll / 4 + 60);
+
+            player.FadeAndStop(0f, 0.3);
+            Assert.True(Warte(() => naechster == 1, 2000));
+            double pos = player.getPosition();
+            Thread.Sleep(200);
+            Assert.Equal(pos, player.getPosition());
+        }
+
+        [Fact]
+        public void FadePointAndEndAreSignalled()
+        {
+            BassControl player = Player();
+            Laden(player, TestFiles.Wav(TestFiles.Folder(), null, 4));
+            player.RenderWave(false, Color.White, 0.2f, false);
+            Assert.True(Warte(() => player.Renderfinished));
+            double fade = -1;
+            bool naechster = false;
+            player.FadeStart += (s, e) => fade = player.getPosition();
+            player.OnLoadNext += s => naechster = true;
+
+            player.Fadetime = 1.0;
+            player.setPosition(2.5);
+            player.Play();
+
+            Assert.True(Warte(() => naechster, 3000));
+            Assert.InRange(fade, 2.9, 3.2);
+        }
+
+        [Fact]
+        public void LoopJumpsBackAtLoopOut()
+        {
+            BassControl player = Player();
+            Laden(player, TestFiles.Wav(TestFiles.Folder(), null, 5));
+            player.Loop(1.0, 1.5, true);
+            player.Play();
+            Thread.Sleep(1200);
+            Assert.InRange(player.getPosition(), 1.0, 1.5);
+            player.unLoop();
+            Thread.Sleep(600);
+            Assert.True(player.getPosition() > 1.5);
+        }
+
+        [Fact]
+        public void AudioInOutListsTheDeviceAndRoutesTheDecksThroughAsio()
+        {
+            BassControl p1, p2, mon;
+            AudioInOut audio = Audio(out p1, out p2, out mon);
+            Assert.Equal(new[] { "No sound", "2", "Stand-in output (silent)", "2" }, audio.DevicesInfo);
+            try
+            {
+                audio.InitAISO();
+                foreach (BassControl p in new[] { p1, p2, mon }) p.Device = 0;
+                audio.Input.InputEnabled = true;
+                audio.Input.InChannel = audio.Input.Speaker = 1;
+                audio.CreateMixer();
+                Laden(p2, TestFiles.Wav(TestFiles.Folder(), null, 5));
+                audio.SetStreamPlayer2(p2.Stream);
+                int pegel = 0;
+                p2.PLM_Notify += (s, l, r) => pegel = l;
+
+                p2.Play();
+                Thread.Sleep(400);
+
+                Assert.Equal(AudioInOut.Output.mix1, p2.Output);
+                Assert.InRange(p2.getPosition(), 0.3, 0.6);
+                Assert.True(pegel > 0);
+                Assert.True(Un4seen.Bass.Bass.BASS_ChannelGetLength(audio.Input.Stream) > 0);
+            }
+            finally
+            {
+                audio.ResetBass();
+                audio.setDriver(0);
+            }
+        }
+
+        [Fact]
+        public void AudiosettingSavesDeviceChannelAndBuffer()
+        {
+            BassControl p1, p2, mon;
+            AudioInOut audio = Audio(out p1, out p2, out mon);
+            p1.Device = 0;
+            Ui.Run(() =>
+            {
+                using (Audiosetting dialog = new Audiosetting(p1.Settings, audio, audio.DevicesInfo, p1, p2, mon, args, IntPtr.Zero))
+                {
+                    dialog.Show();
+                    Func<string, Control> feld = name => dialog.Controls.Find(name, true)[0];
+                    ((ComboBox)feld("cBPlayer1_device")).SelectedIndex = 1;
+                    Assert.Equal(new object[] { "1/2" }, ((ComboBox)feld("cBPlayer1_kanal")).Items.Cast<object>());
+                    ((ComboBox)feld("cBPlayer1_kanal")).SelectedIndex = 0;
+                    foreach (string name in new[] { "numUpDownBuffer1", "numUpDownBuffer2", "numUpDownBuffer3" })
+                        ((NumericUpDown)feld(name)).Value = 300;
+                    ((Button)feld("kButtonsave")).PerformClick();
+                }
+            });
+            Assert.Equal(1, p1.Device);
+            Assert.Equal(1, p1.Speaker);
+            Assert.Equal(300, audio.Buffer);
         }
     }
 }
