@@ -15,7 +15,7 @@ using System.Runtime.InteropServices;
 using Un4seen.Bass.AddOn.Cd;
 using Un4seen.Bass.AddOn.Flac;
 
-namespace TaltaZo
+namespace DigiJay
 {
     public class BassControl
     {
@@ -670,7 +670,7 @@ namespace TaltaZo
 
                     }
                 }
-
+                loading = false;
             }
         }
 
@@ -848,10 +848,10 @@ namespace TaltaZo
         }
         public bool AnalyseBPM
         {
-            get { return anlayseBPM; }
+            get { return analyseBpm; }
             set
             {
-                anlayseBPM = value;
+                analyseBpm = value;
             }
         }
         public bool setEQ(int _band, float _gain)
