@@ -124,7 +124,7 @@ namespace DigiJay
             private bool p1setplayed;
             private bool p2setplayed;
             
-            private TaltaZoMidi midi;
+            private DigiJayMidi midi;
 
             private Image NoCoverImg;
 

@@ -1,6 +1,5 @@
 // Stand-in for Bass.Net's WMA, FLAC, AAC and CD add-ons, written for DigiJay from its callers:
 // those formats fail to load as an unsupported format would, and no CD drive is found.
-// Enc, EncOgg and Tags are imported by DigiJay's files but nothing of them is used.
 using System;
 using B = Un4seen.Bass.Bass;
 
@@ -45,7 +44,3 @@ namespace Un4seen.Bass.AddOn.Cd
         public static string BASS_CD_GetID(int drive, BASSCDId id) { B.Zero(BASSError.BASS_ERROR_DEVICE); return null; }
     }
 }
-
-namespace Un4seen.Bass.AddOn.Enc { public static class BassEnc { } }
-namespace Un4seen.Bass.AddOn.EncOgg { public static class BassEnc_Ogg { } }
-namespace Un4seen.Bass.AddOn.Tags { public static class BassTags { } }

@@ -1,7 +1,6 @@
 // Stand-in for Bass.Net's BASSASIO, written for DigiJay from its callers: one silent ASIO
 // device; once started, each enabled channel's ASIOPROC is called on a clock to fill a buffer
 // (joined channels included), and what it writes is discarded.
-// Un4seen.BassAsio.Enums is imported by DigiJay but nothing of it is used.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -161,5 +160,3 @@ namespace Un4seen.BassAsio
         }
     }
 }
-
-namespace Un4seen.BassAsio.Enums { public static class Placeholder { } }
