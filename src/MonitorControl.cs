@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace DigiJay
+{
+    /// <summary>Fläche des Monitor-Players (Vorhören) im Hauptfenster.</summary>
+    public class MonitorControl : UserControl
+    {
+    }
+}
