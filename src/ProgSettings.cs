@@ -27,6 +27,11 @@ namespace DigiJay
             CueIn_dB = CueOut_dB = -40;
             RemainingToWarn = 10;
             SetPlayedAfterPercent = 50;
+            // Startwerte wie im Hauptfenster
+            TreeViewWidth = 176;
+            ArchivWidth = 210;
+            SplitterCover = 329;
+            ShowWaveForm = true;
         }
 
         // Ordner

@@ -23,7 +23,9 @@ namespace DigiJay
         {
             args = _args.Length > 0 ? _args : new string[] { "" };
             CheckforUpdate();
+            self_dgv_init = true;   // die Listen melden Spaltenbreiten schon bevor das Fenster ein Handle hat
             InitializeComponent();
+            self_dgv_init = false;
 
             settings = new ProgSettings();
             player1 = new BassControl(false, args);
@@ -39,8 +41,9 @@ namespace DigiJay
             Threading.Archiv = dateiliste;
             cuelist = new CueList();
 
-            ansichten_datei = new bool[14];
-            ansichten_play = new bool[14];
+            // sichtbare Spalten beim ersten Start: Interpret, Titel, BPM
+            ansichten_datei = new bool[] { true, true, false, false, false, true, false, false, false, false, false, false, false, false };
+            ansichten_play = (bool[])ansichten_datei.Clone();
             userfade = new int[] { 10, 141, 10, 141 };
             tem_userfade = new int[4];
             userfadepos = new bool[4];

@@ -273,11 +273,11 @@ namespace DigiJay
         {
             if (DateTime.Now.Millisecond % 1 == 0)
             {
-                if (dGVdateilist.Columns["Nr."].Visible)
+                if (dGVdateilist.Columns["Nr."].Visible && dGVdateilist.Rows.Count > 0)
                 {
                     int maxRows = dGVdateilist.Height / dGVdateilist.Rows[0].Height - 1;
                     int firstdisplayed = dGVdateilist.FirstDisplayedScrollingRowIndex;
-                    for (int i = firstdisplayed; i < maxRows + firstdisplayed; i++)
+                    for (int i = firstdisplayed; i < maxRows + firstdisplayed && i < dGVdateilist.Rows.Count; i++)
                     {
                         dGVdateilist["Nr.", i].Value = i + 1;
 
