@@ -67,6 +67,12 @@ namespace DigiJay.Tests
             return (T)root.Controls.Find(name, true).Single();
         }
 
+        /// <summary>A private field of the object (the main window keeps its parts there).</summary>
+        public static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
         /// <summary>Raises a control's event as the user's action does (e.g. "OnScroll").</summary>
         public static void Raise(Control control, string method, EventArgs e = null)
         {
@@ -75,7 +81,7 @@ namespace DigiJay.Tests
         }
 
         /// <summary>On the window thread: the next dialog that opens (message box or file dialog) is answered
-        /// by clicking its button with that text, after the file name is typed in when one is given.</summary>
+        /// by clicking its button with that text, after the file name (or a dialog's text) is typed in when one is given.</summary>
         public static void Answer(string button, string fileName = null)
         {
             Form[] vorher = Application.OpenForms.Cast<Form>().ToArray();
@@ -87,7 +93,12 @@ namespace DigiJay.Tests
                     if (!vorher.Contains(f) && f.Visible)
                     {
                         t.Stop();
-                        if (fileName != null) Alle(f).OfType<ComboBox>().Skip(1).First().Text = fileName;
+                        if (fileName != null)
+                        {
+                            ComboBox[] boxen = Alle(f).OfType<ComboBox>().ToArray();
+                            if (boxen.Length > 1) boxen[1].Text = fileName;
+                            else Alle(f).OfType<TextBox>().First().Text = fileName;
+                        }
                         Alle(f).OfType<Button>().First(b => b.Text == button).PerformClick();
                         return;
                     }

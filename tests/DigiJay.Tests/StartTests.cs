@@ -1,0 +1,91 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DigiJay;
+using Xunit;
+
+namespace DigiJay.Tests
+{
+    public class StartTests
+    {
+        /// <summary>A new empty data folder for the next start.</summary>
+        internal static string NeuerDatenordner()
+        {
+            string dir = TestFiles.Folder();
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
+            return Path.Combine(dir, "DigiJay");
+        }
+
+        /// <summary>On the window thread: starts the main window as Program.Main does.</summary>
+        internal static Form1 Starten(bool ersterStart)
+        {
+            if (ersterStart) Ui.Answer("OK");   // "Konfiguration kann nicht geladen werden!"
+            Form1 f = new Form1(new string[0]);
+            f.Show();
+            Ui.Pump(300);
+            return f;
+        }
+
+        /// <summary>On the window thread: closes the main window and answers its question.</summary>
+        internal static void Beenden(Form1 f)
+        {
+            Ui.Answer("Yes");   // "Wollen Sie wirklich beenden?"
+            f.Close();
+            Assert.True(f.IsDisposed);
+        }
+
+        private static string[] Gruppen(Form1 f)
+        {
+            return Ui.Field<TreeView>(f, "treeView1").Nodes.Cast<TreeNode>().Select(n => n.Name).ToArray();
+        }
+
+        [Fact]
+        public void FirstStartShowsTheDefaultGroupsAndClosingSavesTheSession()
+        {
+            string daten = NeuerDatenordner();
+            Ui.Run(() =>
+            {
+                Form1 f = Starten(true);
+                Assert.Equal(new[] { "SUCHE", "STANDARD" }, Gruppen(f));
+                Assert.Equal(0, Ui.Field<DataGridView>(f, "dGVplaylist").Rows.Count);
+                Beenden(f);
+            });
+            foreach (string datei in new[] { "config.ini", "groups.xml", "PLAY.xml" })
+                Assert.True(File.Exists(Path.Combine(daten, datei)), datei);
+        }
+
+        [Fact]
+        public void SecondStartRestoresGroupAndPlaylistAndLoadsTheDecks()
+        {
+            NeuerDatenordner();
+            string musik = TestFiles.Folder();
+            string a = TestFiles.Wav(musik, "a.wav", 3, artist: "Alpha", title: "Eins");
+            string b = TestFiles.Wav(musik, "b.wav", 3, artist: "Beta", title: "Zwei");
+            Ui.Run(() =>
+            {
+                Form1 f = Starten(true);
+                Ui.Answer("OK", "Rock");
+                Ui.Field<ToolStripMenuItem>(f, "neueHauptgruppeToolStripMenuItem").PerformClick();
+                foreach (string datei in new[] { a, b })
+                {
+                    Ui.Answer("Open", datei);
+                    Ui.Field<ToolStripMenuItem>(f, "fileHinufügenToolStripMenuItem").PerformClick();
+                }
+                Ui.Raise(Ui.Field<Control>(f, "btAddAll"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0));
+                DataGridView playlist = Ui.Field<DataGridView>(f, "dGVplaylist");
+                Assert.True(Ui.WaitFor(() => playlist.Rows.Count == 2));
+                Beenden(f);
+            });
+            Ui.Run(() =>
+            {
+                Form1 f = Starten(false);
+                Assert.Contains("Rock", Gruppen(f));
+                Assert.Equal(2, Ui.Field<DataGridView>(f, "dGVplaylist").Rows.Count);
+                BassControl p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
+                Assert.True(Ui.WaitFor(() => p1.Interpret_Titel == "Alpha - Eins" && p2.Interpret_Titel == "Beta - Zwei"));
+                Beenden(f);
+            });
+        }
+    }
+}
