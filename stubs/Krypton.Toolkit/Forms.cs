@@ -105,6 +105,13 @@ namespace ComponentFactory.Krypton.Toolkit
         public KryptonPanel Panel { get; }
         public PaletteTriple StateCommon { get; }
         public PaletteBackStyle GroupBackStyle { get; set; }
+
+        // The panel follows at once, so that what is anchored in it keeps its distance to the edges.
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            if (!(this is KryptonHeaderGroup)) Panel.Bounds = DisplayRectangle;
+        }
         public void BeginInit() { }
         public void EndInit() { }
     }
