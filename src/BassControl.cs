@@ -1676,7 +1676,7 @@ namespace DigiJay
                                 passed = 0;
                             if (passed >= passes)
                             {
-                                pos = i - passes;
+                                pos = i - passes + 1;
                                 break;
                             }
                         }
