@@ -1252,7 +1252,7 @@ namespace DigiJay
                 this.tempomodechanging = true;
                 this.tBtempo1.Maximum = this.settings.Pitchmax * 20;
                 this.tempomodechanging = false;
-                this.tBtempo1.Value = System.Convert.ToInt32((this.pitch1 * 10) - (this.settings.Pitchmax * 10) / -1);
+                this.tBtempo1.Value = System.Convert.ToInt32((this.pitch1 * (this.settings.InvertPitch ? -10 : 10) - this.settings.Pitchmax * 10) / -1);
             }
             else if (this.lbtempo1.Text == "Pitch")
             {
@@ -1260,7 +1260,7 @@ namespace DigiJay
                 this.tempomodechanging = true;
                 this.tBtempo1.Maximum = this.settings.Tempomax * 20;
                 this.tempomodechanging = false;
-                this.tBtempo1.Value = System.Convert.ToInt32((this.tempo1 * 10) - (this.settings.Tempomax * 10) / -1);
+                this.tBtempo1.Value = System.Convert.ToInt32((this.tempo1 * (this.settings.InvertPitch ? -10 : 10) - this.settings.Tempomax * 10) / -1);
             }
             else if (this.lbtempo1.Text == "Tem/Pit")
             {
@@ -1268,7 +1268,7 @@ namespace DigiJay
                 this.tempomodechanging = true;
                 this.tBtempo1.Maximum = this.settings.Tempomax * 20;
                 this.tempomodechanging = false;
-                this.tBtempo1.Value = System.Convert.ToInt32((this.tempo1 * 10) - (this.settings.Tempomax * 10) / -1);
+                this.tBtempo1.Value = System.Convert.ToInt32((this.tempo1 * (this.settings.InvertPitch ? -10 : 10) - this.settings.Tempomax * 10) / -1);
             }
         }
 
@@ -1289,7 +1289,7 @@ namespace DigiJay
                     tempo1 = -settings.Tempomax;
                 if (Math.Abs(tempo1) > settings.Tempomax && tempo1 > 0)
                     tempo1 = settings.Tempomax;
-                tBtempo1.Value = System.Convert.ToInt32((tempo1 * 10 - settings.Tempomax * 10) / -1);
+                tBtempo1.Value = System.Convert.ToInt32((tempo1 * (settings.InvertPitch ? -10 : 10) - settings.Tempomax * 10) / -1);
             }
             else if (lbtempo1.Text == "Pitch")
             {
@@ -1298,7 +1298,7 @@ namespace DigiJay
                     pitch1 = -settings.Pitchmax;
                 if (Math.Abs(pitch1) > Math.Abs(settings.Pitchmax) && pitch1 > 0)
                     pitch1 = settings.Pitchmax;
-                tBtempo1.Value = System.Convert.ToInt32((pitch1 * 10 - settings.Pitchmax * 10) / -1);
+                tBtempo1.Value = System.Convert.ToInt32((pitch1 * (settings.InvertPitch ? -10 : 10) - settings.Pitchmax * 10) / -1);
             }
         }
 
@@ -1758,7 +1758,7 @@ namespace DigiJay
 
         private void player1_FileLoaded(object sender, EventArgs e)
         {
-            if (player1.Filename != null)
+            if (player1.Ready)
             {
                 this.lbInterpret1.Text = this.player1.MP3TAG.Interpret.Replace("&", "&&");
                 this.lbTitel1.Text = this.player1.MP3TAG.Titel.Replace("&", "&&");
