@@ -132,6 +132,7 @@ namespace DigiJay.Tests
                 Assert.Equal("Porcelain", Text("lbTitel1"));
                 Assert.Equal("00:08.00", Text("lbtime1"));
                 Assert.InRange(player.BPM, 119.5f, 120.5f);
+                Assert.Equal(player.BPM.ToString("##0.0"), Text("lbBPM1"));
                 Assert.NotNull(C<PictureBox>("pbWave1").Image);
                 Ereignis(C<Control>("lbtime1"), "OnClick", EventArgs.Empty);
                 Assert.Equal("Elapsed", Text("lbremaining1"));
