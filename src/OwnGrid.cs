@@ -44,6 +44,21 @@ namespace DigiJay
                     c.DisplayIndex = c.Index;
         }
 
+        // Mono meldet beim Ändern der Größe ein Scroll, .NET nicht: Form1 rechnet dann mit Zeilen, die es noch nicht gibt
+        private bool groesse;
+
+        protected override void OnResize(EventArgs e)
+        {
+            groesse = true;
+            try { base.OnResize(e); }
+            finally { groesse = false; }
+        }
+
+        protected override void OnScroll(ScrollEventArgs e)
+        {
+            if (!groesse) base.OnScroll(e);
+        }
+
         // ein Bild ohne Wert (kein Cover) zeigt NullValue wie unter .NET; Mono bricht sonst das Zeichnen der Liste ab
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DigiJay;
 using Xunit;
@@ -33,6 +34,9 @@ namespace DigiJay.Tests
             Ui.Answer("Yes");   // "Wollen Sie wirklich beenden?"
             f.Close();
             Assert.True(f.IsDisposed);
+            // the program ends here; the tests go on in the same process, so the window's timers are stopped
+            foreach (FieldInfo feld in typeof(Form1).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                if (feld.FieldType == typeof(Timer)) ((Timer)feld.GetValue(f)).Stop();
         }
 
         private static string[] Gruppen(Form1 f)
@@ -66,7 +70,7 @@ namespace DigiJay.Tests
             {
                 Form1 f = Starten(true);
                 Ui.Answer("OK", "Rock");
-                Ui.Field<ToolStripMenuItem>(f, "neueHauptgruppeToolStripMenuItem").PerformClick();
+                Ui.Field<ToolStripMenuItem>(f, "editToolStripMenuItem").PerformClick();
                 foreach (string datei in new[] { a, b })
                 {
                     Ui.Answer("Open", datei);
