@@ -280,12 +280,12 @@ namespace DigiJay {
 
                 case ButtonFunction.Sync1:
                     if (keydown)
-                        this.kbtSync1.PerformClick();
+                        this.kbtSync1_MouseDown(this.kbtSync1, null);
                     break;
 
                 case ButtonFunction.Sync2:
                     if (keydown)
-                        this.kbtSync2.PerformClick();
+                        this.kbtSync2_MouseDown(this.kbtSync2, null);
                     break;
             }
         }
@@ -781,6 +781,21 @@ namespace DigiJay {
             }
         }
 
+        private void player1_FileLoaded(object sender, EventArgs e){
+            if (player1.Filename != null) {
+                p1setplayed = false;
+                if (AudioInOut.ASIO) this.audio.SetStreamPlayer1(this.player1.Stream);
+                try
+                {
+                    pBoxCover1.Image = player1.Cover;
+                    if (pBoxCover1.Image == null) if(NoCoverImg != null) pBoxCover1.Image = NoCoverImg;
+                }
+                catch
+                {
+                }
+            }
+        }
+
         private void player2_FileLoaded(object sender, EventArgs e){
             if (player2.Filename != null) {
                 p2setplayed = false;
@@ -810,6 +825,11 @@ namespace DigiJay {
 
         #endregion
         #region Monitor
+        private void playerMon_FileLoaded(object sender, EventArgs e)
+        {
+            if (AudioInOut.ASIO) this.audio.SetStreamPlayerMon(this.playerMon.Stream);
+        }
+
         private void playerMon_PLM_Notify(object sender, int levelL, int levelR)
         {
             if(!HGroupMixer.Collapsed)

@@ -53,6 +53,22 @@ namespace DigiJay
             playerControl1.SetPlayer(PlayerControl.Player.player1, player1, playerMon, settings, cuelist);
             playerControl2.SetPlayer(PlayerControl.Player.player2, player2, playerMon, settings, cuelist);
 
+            // Ereignisse, für die Form1 die Handler hat
+            player1.FadeStart += new BassControl.Fademe(player1_FadeStart);
+            player2.FadeStart += new BassControl.Fademe(player2_FadeStart);
+            player1.InvalidateWave += new BassControl.DrawWave(player1_InvalidateWave);
+            player2.InvalidateWave += new BassControl.DrawWave(player2_InvalidateWave);
+            player1.FileLoaded += new BassControl.AfterFileLoaded(player1_FileLoaded);
+            player2.FileLoaded += new BassControl.AfterFileLoaded(player2_FileLoaded);
+            playerMon.FileLoaded += new BassControl.AfterFileLoaded(playerMon_FileLoaded);
+            playerMon.PLM_Notify += new BassControl.PLM_Callback(playerMon_PLM_Notify);
+            player1.OnBeatSync += new EventHandler(player1_OnBeatSync);
+            player2.OnBeatSync += new EventHandler(player2_OnBeatSync);
+            dateiliste.OnSearchFinished += new MP3List.SearchFinished(dateiliste_OnSearchFinished);
+            pBoxWave1_play.MouseWheel += new MouseEventHandler(pBoxWave1_play_MouseWheel);
+            listboxWish.ListBox.MouseMove += new MouseEventHandler(ListBox_MouseMove);
+            HGroupMixer.ContextMenuStrip = cmsMonitor;
+
             readConfig();
             // die Liste der heute gespielten Titel (setSettingsDefault legt sie beim ersten Start an)
             if (saveliste.getList().Count == 0)
