@@ -39,6 +39,25 @@ namespace DigiJay.Tests
                 if (feld.FieldType == typeof(Timer)) ((Timer)feld.GetValue(f)).Stop();
         }
 
+        /// <summary>Starts the main window in the data folder that is set, runs the action on it and closes it again,
+        /// also when the action fails, so that no window is left waiting for an answer.</summary>
+        internal static void MitFenster(bool ersterStart, Action<Form1> aktion)
+        {
+            Ui.Run(() =>
+            {
+                Form1 f = Starten(ersterStart);
+                try { aktion(f); }
+                finally
+                {
+                    if (!f.IsDisposed)
+                    {
+                        try { Beenden(f); }
+                        finally { if (!f.IsDisposed) f.Dispose(); }
+                    }
+                }
+            });
+        }
+
         private static string[] Gruppen(Form1 f)
         {
             return Ui.Field<TreeView>(f, "treeView1").Nodes.Cast<TreeNode>().Select(n => n.Name).ToArray();
@@ -48,9 +67,8 @@ namespace DigiJay.Tests
         public void FirstStartShowsTheDefaultGroupsAndClosingSavesTheSession()
         {
             string daten = NeuerDatenordner();
-            Ui.Run(() =>
+            MitFenster(true, f =>
             {
-                Form1 f = Starten(true);
                 Assert.Equal(new[] { "SUCHE", "STANDARD" }, Gruppen(f));
                 Assert.Equal(0, Ui.Field<DataGridView>(f, "dGVplaylist").Rows.Count);
                 Beenden(f);
@@ -66,9 +84,8 @@ namespace DigiJay.Tests
             string musik = TestFiles.Folder();
             string a = TestFiles.Wav(musik, "a.wav", 3, artist: "Alpha", title: "Eins");
             string b = TestFiles.Wav(musik, "b.wav", 3, artist: "Beta", title: "Zwei");
-            Ui.Run(() =>
+            MitFenster(true, f =>
             {
-                Form1 f = Starten(true);
                 Ui.Answer("OK", "Rock");
                 Ui.Field<ToolStripMenuItem>(f, "editToolStripMenuItem").PerformClick();
                 foreach (string datei in new[] { a, b })
@@ -79,16 +96,13 @@ namespace DigiJay.Tests
                 Ui.Raise(Ui.Field<Control>(f, "btAddAll"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0));
                 DataGridView playlist = Ui.Field<DataGridView>(f, "dGVplaylist");
                 Assert.True(Ui.WaitFor(() => playlist.Rows.Count == 2));
-                Beenden(f);
             });
-            Ui.Run(() =>
+            MitFenster(false, f =>
             {
-                Form1 f = Starten(false);
                 Assert.Contains("Rock", Gruppen(f));
                 Assert.Equal(2, Ui.Field<DataGridView>(f, "dGVplaylist").Rows.Count);
                 BassControl p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
                 Assert.True(Ui.WaitFor(() => p1.Interpret_Titel == "Alpha - Eins" && p2.Interpret_Titel == "Beta - Zwei"));
-                Beenden(f);
             });
         }
     }

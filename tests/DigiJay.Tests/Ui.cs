@@ -38,7 +38,8 @@ namespace DigiJay.Tests
                 catch (Exception e) { fehler = ExceptionDispatchInfo.Capture(e); }
                 fertig.Set();
             });
-            fertig.WaitOne();
+            if (!fertig.WaitOne(TimeSpan.FromMinutes(2)))
+                throw new TimeoutException("the window thread did not finish (a dialog left waiting for an answer?)");
             if (fehler != null) fehler.Throw();
         }
 
