@@ -14,8 +14,8 @@ namespace DigiJay
     {
         #region VS code
         private System.ComponentModel.IContainer components = null;
-        private ComponentFactory.Krypton.Toolkit.KryptonLabel kLabelName;
-        private ComponentFactory.Krypton.Toolkit.KryptonTextBox kTextName;
+        protected ComponentFactory.Krypton.Toolkit.KryptonLabel kLabelName;
+        protected ComponentFactory.Krypton.Toolkit.KryptonTextBox kTextName;
         private ComponentFactory.Krypton.Toolkit.KryptonButton kButtonOK;
         private ComponentFactory.Krypton.Toolkit.KryptonButton kButtonAbbrechen;
 
