@@ -131,7 +131,7 @@ namespace DigiJay
                 if (fi.Extension.ToLower() == ".sml")
                 {
                     string g = s.Substring(s.LastIndexOf(Path.DirectorySeparatorChar));
-                    string f = g.TrimEnd('.', 's', 'm', 'l');
+                    string f = g.Remove(g.Length - fi.Extension.Length);
                     node = new TreeNode(f.TrimStart(Path.DirectorySeparatorChar));
                     node.Name = item;
                     treeviewLists.Nodes.Add(node);
