@@ -51,8 +51,9 @@ namespace DigiJay
                         }
                         else
                         {
+                            playliste.ClearPlaylist();
                             playliste.loadPlayList(kryptonFileDialog1.FileName);
-                            foreach (DataRow dr in playliste.getPlayTable().Rows)
+                            foreach (DataRow dr in playliste.getPlayTable().Select())
                             {
                                 if (!File.Exists(dr["File"].ToString()))
                                     playliste.deletefromFilelist("PLAY", new string[] { dr["File"].ToString() });
