@@ -286,6 +286,7 @@ namespace DigiJay
                 }
                 zeichnen = false;
                 timer_drop.Stop();
+                dGVplaylist_CellValidated(null, null);
 
                 dGVplaylist.Invalidate(new Rectangle(0, 0, 10, dGVplaylist.Height));
             }
