@@ -44,6 +44,33 @@ namespace DigiJay
                     c.DisplayIndex = c.Index;
         }
 
+        // .NET nimmt die sortierte Spalte aus der Sortierung der DataView (bei mehreren Spalten die erste), Mono nur
+        // aus dem eigenen Sortieren: ohne sie findet die Eingabe von Buchstaben (Form1) in der Liste nichts
+        public new DataGridViewColumn SortedColumn
+        {
+            get
+            {
+                DataView view = DataSource as DataView;
+                if (view != null && !string.IsNullOrEmpty(view.Sort))
+                {
+                    string erste = view.Sort.Split(',')[0].Trim().Split(' ')[0].Trim('[', ']');
+                    foreach (DataGridViewColumn c in Columns)
+                        if (c.DataPropertyName == erste) return c;
+                }
+                return base.SortedColumn;
+            }
+        }
+
+        // .NET sortiert beim Klick auf den Spaltenkopf nur mit der linken Taste, Mono mit jeder (rechts öffnet das Ansicht-Menü)
+        protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
+        {
+            DataGridViewColumn spalte = Columns[e.ColumnIndex];
+            DataGridViewColumnSortMode sortMode = spalte.SortMode;
+            if (e.Button != MouseButtons.Left) spalte.SortMode = DataGridViewColumnSortMode.Programmatic;
+            try { base.OnColumnHeaderMouseClick(e); }
+            finally { spalte.SortMode = sortMode; }
+        }
+
         // Mono meldet beim Ändern der Größe ein Scroll, .NET nicht: Form1 rechnet dann mit Zeilen, die es noch nicht gibt
         private bool groesse;
 

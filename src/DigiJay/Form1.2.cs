@@ -343,7 +343,7 @@ namespace DigiJay
                     }
                 }
 
-                if (e.Modifiers == Keys.Alt && e.KeyValue == 46)
+                if (e.Modifiers == Keys.Alt && e.KeyCode == Keys.Delete)
                 {
                     if (KryptonMessageBox.Show("Wollen Sie die selektierten Titel wirklich von der Festplatte löschen?", "Frage", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {

@@ -1,0 +1,111 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DigiJay;
+using Xunit;
+
+namespace DigiJay.Tests
+{
+    public class FileListJobTests
+    {
+        /// <summary>A song with the tag fields that the search menu offers.</summary>
+        private static string Song(string dir, string name, string artist, string title, uint bpm, string album = null, string genre = null, uint jahr = 0, string kommentar = null, string subtitle = null)
+        {
+            string wav = TestFiles.Wav(dir, name, 1, artist: artist, title: title, tagBpm: bpm);
+            using (TagLib.File f = TagLib.File.Create(wav))
+            {
+                f.Tag.Album = album;
+                f.Tag.Genres = genre == null ? new string[0] : new[] { genre };
+                f.Tag.Year = jahr;
+                f.Tag.Comment = kommentar;
+                f.Tag.Subtitle = subtitle;
+                f.Save();
+            }
+            return wav;
+        }
+
+        /// <summary>On the window thread: adds the files to the selected group through "Lade File".</summary>
+        private static void Laden(Form1 f, params string[] dateien)
+        {
+            foreach (string datei in dateien)
+            {
+                Ui.Answer("Open", datei);
+                Ui.Field<ToolStripMenuItem>(f, "fileHinufügenToolStripMenuItem").PerformClick();
+            }
+        }
+
+        private static string[] Interpreten(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Interpret"].Value.ToString()).ToArray();
+        }
+
+        /// <summary>A mouse button pressed on a cell of the list (a right click selects the row and picks the list's menu).</summary>
+        private static void Klick(DataGridView grid, string spalte, int zeile, MouseButtons taste = MouseButtons.Right)
+        {
+            Rectangle r = grid.GetCellDisplayRectangle(grid.Columns[spalte].Index, zeile, false);
+            Ui.Raise(grid, "OnMouseDown", new MouseEventArgs(taste, 1, r.X + 3, r.Y + 3, 0));
+        }
+
+        private static void Kopf(DataGridView grid, string spalte, MouseButtons taste = MouseButtons.Left)
+        {
+            Ui.Raise(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(grid.Columns[spalte].Index, -1, 5, 5, new MouseEventArgs(taste, 1, 5, 5, 0)));
+        }
+
+        /// <summary>A click on the menu item of that text (as a menu's ItemClicked reports it).</summary>
+        private static void Menue(ContextMenuStrip menue, string text)
+        {
+            Ui.Raise(menue, "OnItemClicked", new ToolStripItemClickedEventArgs(menue.Items.Cast<ToolStripItem>().First(i => i.Text == text)));
+        }
+
+        [Fact]
+        public void FileListFindsByTypingSortsByHeaderShowsColumnsRemovesAndDeletesSongs()
+        {
+            StartTests.NeuerDatenordner();
+            string musik = TestFiles.Folder();
+            string a = Song(musik, "a.wav", "Zeta", "Eins", 120), b = Song(musik, "b.wav", "Alpha", "Zwei", 128), c = Song(musik, "c.wav", "Mitte", "Drei", 90);
+            StartTests.MitFenster(true, f =>
+            {
+                Laden(f, a, b, c);
+                DataGridView grid = Ui.Field<DataGridView>(f, "dGVdateilist");
+                Assert.Equal(new[] { "Alpha", "Mitte", "Zeta" }, Interpreten(grid));
+
+                Ui.Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.M));
+                Ui.Pump(100);
+                Assert.Equal("Mitte", grid.SelectedRows[0].Cells["Interpret"].Value);
+
+                Kopf(grid, "Titel");
+                Assert.Equal(new[] { "Mitte", "Zeta", "Alpha" }, Interpreten(grid));
+                Kopf(grid, "Titel");
+                Assert.Equal(new[] { "Alpha", "Zeta", "Mitte" }, Interpreten(grid));
+                Kopf(grid, "BPM1");
+                Assert.Equal(new[] { "Mitte", "Zeta", "Alpha" }, Interpreten(grid));
+
+                ContextMenuStrip ansicht = Ui.Field<ContextMenuStrip>(f, "cmsAnsichtDatei");
+                Kopf(grid, "Interpret", MouseButtons.Right);
+                Assert.Same(ansicht, grid.ContextMenuStrip);
+                Assert.Equal(new[] { "Mitte", "Zeta", "Alpha" }, Interpreten(grid));
+                Menue(ansicht, "Album");
+                Menue(ansicht, "Titel");
+                Assert.True(grid.Columns["Album"].Visible);
+                Assert.False(grid.Columns["Titel"].Visible);
+
+                Klick(grid, "Interpret", 0);
+                Ui.Answer("Yes");   // "Wollen Sie wirklich löschen?"
+                Ui.Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                Ui.Pump(100);
+                Assert.Equal(new[] { "Zeta", "Alpha" }, Interpreten(grid));
+                Assert.True(File.Exists(c));
+
+                Klick(grid, "Interpret", 1);
+                Ui.Answer("Yes");   // "... wirklich von der Festplatte löschen?"
+                Ui.Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Alt | Keys.Delete));
+                Ui.Pump(100);
+                Assert.Equal(new[] { "Zeta" }, Interpreten(grid));
+                Assert.False(File.Exists(b));
+            });
+        }
+    }
+}
