@@ -68,6 +68,7 @@ namespace DigiJay
             pBoxWave1_play.MouseWheel += new MouseEventHandler(pBoxWave1_play_MouseWheel);
             listboxWish.ListBox.MouseMove += new MouseEventHandler(ListBox_MouseMove);
             HGroupMixer.ContextMenuStrip = cmsMonitor;
+            Threading.Playliste = playliste;   // die Rating-Menüs zeigen die Bewertung auch in der Playlist
 
             readConfig();
             // die Liste der heute gespielten Titel (setSettingsDefault legt sie beim ersten Start an)

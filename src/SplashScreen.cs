@@ -93,6 +93,9 @@ namespace SplashScreen
         {
             schliessen = false;
             if (thread != null && thread.IsAlive) return;
+            // Mono stellt Post jedes WindowsFormsSynchronizationContext über ein Control des Threads zu, der die Klasse
+            // zuerst benutzt: das soll der aufrufende Thread sein (Hauptfenster), nicht der des Fensters, der bald endet
+            new WindowsFormsSynchronizationContext().Dispose();
             thread = new Thread(delegate () { Application.Run(new SplashScreen()); });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;

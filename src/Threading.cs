@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Threading;
 
@@ -22,7 +23,12 @@ namespace DigiJay
         }
 
         /// <summary>
-        /// Bringt die Zeilen des Files ("file") im Archiv auf die Bewertung "Rate"; das File selbst hat sie schon (MP3TAG.Rating)
+        /// Die Playlist des Hauptfensters; ihre Zeilen zeigen die Bewertung ebenso
+        /// </summary>
+        public static MP3List Playliste { get; set; }
+
+        /// <summary>
+        /// Bringt die Zeilen des Files ("file") im Archiv und in der Playlist auf die Bewertung "Rate"; das File selbst hat sie schon (MP3TAG.Rating)
         /// </summary>
         public static void WriteRating(Hashtable ha)
         {
@@ -31,7 +37,9 @@ namespace DigiJay
             SendOrPostCallback schreibe = delegate (object o)
             {
                 string datei = ha["file"].ToString().Replace("'", "''");
-                foreach (DataTable tabelle in liste.getList())
+                List<DataTable> tabellen = new List<DataTable>(liste.getList());
+                if (Playliste != null) tabellen.AddRange(Playliste.getList());
+                foreach (DataTable tabelle in tabellen)
                     foreach (DataRow zeile in tabelle.Select("File = '" + datei + "'"))
                     {
                         zeile["Rating"] = ha["Rate"];

@@ -107,5 +107,58 @@ namespace DigiJay.Tests
                 Assert.False(File.Exists(b));
             });
         }
+
+        [Fact]
+        public void FileListShowsTheCoverEditsTheSongAndRatingsFromBothListsAreWrittenAndShown()
+        {
+            StartTests.NeuerDatenordner();
+            string musik = TestFiles.Folder();
+            string a = Song(musik, "a.wav", "Zeta", "Eins", 120), b = Song(musik, "b.wav", "Alpha", "Zwei", 128);
+            using (Bitmap bild = new Bitmap(30, 20))
+            {
+                bild.Save(Path.Combine(musik, "folder.jpg"), ImageFormat.Jpeg);
+                using (MemoryStream ms = new MemoryStream())
+                using (TagLib.File tf = TagLib.File.Create(a))
+                {
+                    new Bitmap(12, 12).Save(ms, ImageFormat.Png);
+                    tf.Tag.Pictures = new TagLib.IPicture[] { new TagLib.Picture(new TagLib.ByteVector(ms.ToArray())) };
+                    tf.Save();
+                }
+            }
+            StartTests.MitFenster(true, f =>
+            {
+                Laden(f, a, b);
+                DataGridView grid = Ui.Field<DataGridView>(f, "dGVdateilist"), playlist = Ui.Field<DataGridView>(f, "dGVplaylist");
+                PictureBox cover = Ui.Field<PictureBox>(f, "pBoxCover");
+                Ui.Field<ToolStripMenuItem>(f, "zeigeCoverToolStripMenuItem").PerformClick();
+                Klick(grid, "Interpret", 1);
+                Assert.True(Ui.WaitFor(() => cover.Image != null && cover.Image.Width == 12));
+                Klick(grid, "Interpret", 0);
+                Assert.True(Ui.WaitFor(() => cover.Image != null && cover.Image.Width == 30));
+
+                Ui.Raise(Ui.Field<Control>(f, "btAddAll"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0));
+                Assert.True(Ui.WaitFor(() => playlist.Rows.Count == 2));
+
+                Ui.Answer("OK", "Beta");   // EditSong: the first field is the artist
+                Ui.Field<ToolStripMenuItem>(f, "editierenToolStripMenuItem").PerformClick();
+                Assert.Equal(new[] { "Beta", "Zeta" }, Interpreten(grid));
+                Assert.Equal("Beta", playlist.Rows[0].Cells["Interpret"].Value);
+                Assert.Equal("Beta", new MP3TAG(b, new ProgSettings()).Interpret);
+
+                Menue(Ui.Field<ContextMenuStrip>(f, "cmsAnsichtDatei"), "Rating");
+                Menue(Ui.Field<ContextMenuStrip>(f, "cmsAnsichtPlay"), "Rating");
+                Klick(grid, "Rating", 1);
+                Assert.Same(Ui.Field<ContextMenuStrip>(f, "cmsRating"), grid.ContextMenuStrip);
+                Ui.Field<ToolStripMenuItem>(f, "rate4").PerformClick();
+                Klick(playlist, "Ratingp", 0);
+                Assert.Same(Ui.Field<ContextMenuStrip>(f, "cmsRatingPlay"), playlist.ContextMenuStrip);
+                Ui.Field<ToolStripMenuItem>(f, "toolStripMenuItem16").PerformClick();   // 10
+                Assert.True(Ui.WaitFor(() => Equals(grid.Rows[0].Cells["Rating"].Value, 255) && Equals(playlist.Rows[1].Cells["Ratingp"].Value, 102)));
+                Assert.Equal(102, grid.Rows[1].Cells["Rating"].Value);
+                Assert.Equal(255, playlist.Rows[0].Cells["Ratingp"].Value);
+                Assert.Equal(102, new MP3TAG(a, new ProgSettings()).Rating);
+                Assert.Equal(255, new MP3TAG(b, new ProgSettings()).Rating);
+            });
+        }
     }
 }
