@@ -115,7 +115,7 @@ namespace DigiJay
             private int[] tem_userfade;
             private bool[] userfadepos;
 
-            private String searchfor;
+            private String searchfor = "All";   // die Suche zeigt zu Beginn "Alles"
 
             private double[] cuepos2;
 

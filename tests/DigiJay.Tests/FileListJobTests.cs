@@ -160,5 +160,47 @@ namespace DigiJay.Tests
                 Assert.Equal(255, new MP3TAG(b, new ProgSettings()).Rating);
             });
         }
+
+        [Fact]
+        public void SearchFindsByEachFieldAndRangeShowsTheResultsInSucheAndIsReadyAgain()
+        {
+            StartTests.NeuerDatenordner();
+            string musik = TestFiles.Folder();
+            string[] songs = {
+                Song(musik, "a.wav", "Zeta", "Eins", 120, "Sommer", "House", 1999, "live", "Remix"),
+                Song(musik, "b.wav", "Alpha", "Zwei", 128, "Winter", "Techno", 2005, "studio", "Radio"),
+                Song(musik, "c.wav", "Mitte", "Drei", 90, jahr: 2010) };
+            StartTests.MitFenster(true, f =>
+            {
+                Laden(f, songs);
+                DataGridView grid = Ui.Field<DataGridView>(f, "dGVdateilist");
+                ContextMenuStrip feld = Ui.Field<ContextMenuStrip>(f, "cmsSearch");
+                TextBox box = Ui.Field<TextBox>(f, "tbSuche");
+                string[][] suchen = {
+                    new[] { null, "zwei", "Alpha" },   // zu Beginn: Alles
+                    new[] { "Interpret + Titel", "taei", "Zeta" },
+                    new[] { "Interpret", "alp", "Alpha" },
+                    new[] { "Titel", "DREI", "Mitte" },
+                    new[] { "Album", "inter", "Alpha" },
+                    new[] { "Genre", "hous", "Zeta" },
+                    new[] { "Jahr", "2000-2010", "Alpha Mitte" },
+                    new[] { "Jahr", "1999", "Zeta" },
+                    new[] { "Kommentar", "stud", "Alpha" },
+                    new[] { "Subtitle", "remix", "Zeta" },
+                    new[] { "BPM", "125-130", "Alpha" },
+                    new[] { "BPM", "92", "Mitte" },
+                    new[] { "Alles", "sommer", "Zeta" } };
+                foreach (string[] suche in suchen)
+                {
+                    if (suche[0] != null) Menue(feld, suche[0]);
+                    box.Text = suche[1];
+                    Ui.Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Return));
+                    Assert.True(Ui.WaitFor(() => box.Enabled), suche[0] + " " + suche[1]);
+                    Assert.Equal("SUCHE", Ui.Field<string>(f, "groupname"));
+                    Assert.Equal("SUCHE", Ui.Field<TreeView>(f, "treeView1").SelectedNode.Name);
+                    Assert.Equal(suche[2], string.Join(" ", Interpreten(grid)));
+                }
+            });
+        }
     }
 }
