@@ -409,10 +409,10 @@ namespace DigiJay
                     played = false;
                     pos = playliste.pos_playlist(player1.Filename);
 
-                    if (dGVplaylist.Rows[pos].Cells["PL"].Value.ToString() == "!")
-                        played = true;
                     if (pos > 0)
                     {
+                        if (dGVplaylist.Rows[pos].Cells["PL"].Value.ToString() == "!")
+                            played = true;
                         playliste.deletefromPlayList(pos);
                         playliste.addtoPlayList(player1.MP3TAG, 0);
                         if (played)
