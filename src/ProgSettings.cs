@@ -27,6 +27,9 @@ namespace DigiJay
             CueIn_dB = CueOut_dB = -40;
             RemainingToWarn = 10;
             SetPlayedAfterPercent = 50;
+            // Talk und Break stellt kein Dialog ein (nur config.ini): Talk senkt auf 30 %, Break blendet in 3 s aus
+            TalkLevel = 30;
+            BreakTime = 3;
             // Startwerte wie im Hauptfenster
             TreeViewWidth = 176;
             ArchivWidth = 210;

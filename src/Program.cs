@@ -68,6 +68,8 @@ namespace DigiJay
             pBoxWave1_play.MouseWheel += new MouseEventHandler(pBoxWave1_play_MouseWheel);
             listboxWish.ListBox.MouseMove += new MouseEventHandler(ListBox_MouseMove);
             HGroupMixer.ContextMenuStrip = cmsMonitor;
+            // "Reset" der User-Fadekurve stellt die Startkurve wieder her
+            tem_userfade = (int[])userfade.Clone();
 
             readConfig();
             // die Liste der heute gespielten Titel (setSettingsDefault legt sie beim ersten Start an)

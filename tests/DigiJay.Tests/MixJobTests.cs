@@ -116,5 +116,207 @@ namespace DigiJay.Tests
                 Assert.True(Ui.WaitFor(() => p1.Ready && p2.Ready));
             });
         }
+    
+        /// <summary>Start wie ein Benutzer: Gruppe mit den Dateien, die ersten beiden in die Decks, die übrigen ans Ende der Playlist.</summary>
+        private static void Decks(Form1 f, params string[] dateien)
+        {
+            Archiv(f, dateien);
+            DataGridView liste = Ui.Field<DataGridView>(f, "dGVdateilist");
+            Waehle(liste, dateien[0]);
+            Ui.Field<ToolStripMenuItem>(f, "playerAToolStripMenuItem").PerformClick();
+            Waehle(liste, dateien[1]);
+            Ui.Field<ToolStripMenuItem>(f, "playerBToolStripMenuItem").PerformClick();
+            foreach (string datei in dateien.Skip(2))
+            {
+                Waehle(liste, datei);
+                Ui.Field<ToolStripMenuItem>(f, "alsNächstesLadenToolStripMenuItem").PerformClick();
+            }
+            BassControl p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
+            Assert.True(Ui.WaitFor(() => p1.Ready && p2.Ready && p1.Renderfinished && p2.Renderfinished));
+        }
+
+        private static void Spiele(Form1 f, string deck)
+        {
+            Ui.Raise(Ui.Find<Control>(Ui.Field<Control>(f, deck), "kButtonplay1"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+        }
+
+        /// <summary>Der Pegel, den das Deck gerade ausgibt (linker Kanal).</summary>
+        private static int Pegel(BassControl p)
+        {
+            return Un4seen.Bass.Bass.BASS_ChannelGetLevel(p.Stream) & 0xFFFF;
+        }
+
+        [Fact]
+        public void CrossfaderAndFadeButtonMixOverInEachStyleAndLoadTheNextSong()
+        {
+            StartTests.NeuerDatenordner();
+            string musik = TestFiles.Folder(), info = System.IO.Path.Combine(musik, "stream.txt");
+            string a = TestFiles.Wav(musik, "a.wav", 4, artist: "A", title: "Eins");
+            string b = TestFiles.Wav(musik, "b.wav", 4, artist: "B", title: "Zwei");
+            string c = TestFiles.Wav(musik, "c.wav", 4, artist: "C", title: "Drei");
+            string d = TestFiles.Wav(musik, "d.wav", 4, artist: "D", title: "Vier");
+            StartTests.MitFenster(true, f =>
+            {
+                Ui.Field<ProgSettings>(f, "settings").StreamInfoFile = info;
+                Decks(f, a, b, c, d);
+                BassControl p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
+                PlayerControl deck1 = Ui.Field<PlayerControl>(f, "playerControl1"), deck2 = Ui.Field<PlayerControl>(f, "playerControl2");
+                TrackBar cross = Ui.Field<TrackBar>(f, "tbCross");
+                Assert.Equal(new[] { b, a, c, d }, Playliste(f));
+
+                // Crossfader
+                cross.Value = 50;
+                Assert.Equal(0.5f, deck2.VolumeControl.Volume, 2);
+                Assert.Equal(1f, deck1.VolumeControl.Volume, 2);
+                cross.Value = 150;
+                Assert.Equal(1f, deck2.VolumeControl.Volume, 2);
+                Assert.Equal(0.5f, deck1.VolumeControl.Volume, 2);
+                Ui.Raise(cross, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                Assert.Equal(100, cross.Value);
+                Assert.Equal(1f, deck1.VolumeControl.Volume, 2);
+
+                // Fadezeit
+                Ui.Field<TrackBar>(f, "tBarFadetime").Value = 5;
+                Assert.Equal(0.5, p1.Fadetime, 2);
+                Assert.Equal(0.5, p2.Fadetime, 2);
+
+                // Style 1: A nach B
+                Ui.Field<ToolStripMenuItem>(f, "style1ToolStripMenuItem").PerformClick();
+                Spiele(f, "playerControl1");
+                Assert.True(Ui.WaitFor(() => p1.Active));
+                Ui.Field<Button>(f, "kButtonfade").PerformClick();
+                Assert.True(p2.Active);
+                Assert.False(cross.Enabled);
+                Assert.True(Ui.WaitFor(() => !p1.Active && cross.Enabled, 5000));
+                Assert.True(p2.Active);
+                Assert.True(Pegel(p2) > 1000);
+                Assert.Equal("B - Zwei", System.IO.File.ReadAllText(info).Trim());
+                Assert.Equal(new[] { b, c, d, a }, Playliste(f));
+                Assert.Equal(c, p1.Filename);
+                Assert.Equal("!", Ui.Field<DataGridView>(f, "dGVplaylist").Rows[3].Cells["PL"].Value);
+
+                // Style 2: B nach A, A beginnt sofort
+                Assert.True(Ui.WaitFor(() => p1.Ready && p1.Renderfinished));
+                Ui.Field<ToolStripMenuItem>(f, "style2ToolStripMenuItem").PerformClick();
+                Ui.Field<Button>(f, "kButtonfade").PerformClick();
+                Assert.True(p1.Active);
+                Assert.True(Ui.WaitFor(() => !p2.Active && cross.Enabled, 5000));
+                Assert.True(Pegel(p1) > 1000);
+                Assert.Equal("C - Drei", System.IO.File.ReadAllText(info).Trim());
+                Assert.Equal(new[] { c, d, a, b }, Playliste(f));
+                Assert.Equal(d, p2.Filename);
+
+                // Style 3: A blendet aus, B setzt in der Mitte hart ein
+                Assert.True(Ui.WaitFor(() => p2.Ready && p2.Renderfinished));
+                Ui.Field<ToolStripMenuItem>(f, "style3ToolStripMenuItem").PerformClick();
+                Ui.Field<Button>(f, "kButtonfade").PerformClick();
+                Assert.False(p2.Active);
+                Assert.True(Ui.WaitFor(() => p2.Active, 5000));
+                Assert.True(Ui.WaitFor(() => !p1.Active && cross.Enabled, 5000));
+                Assert.Equal(new[] { d, a, b, c }, Playliste(f));
+            });
+        }
+    
+        [Fact]
+        public void AutoFadesAtTheFadePointWithTheUserCurveAndLoadsTheNextOrARandomSongMarkingThePlayedOne()
+        {
+            StartTests.NeuerDatenordner();
+            string musik = TestFiles.Folder();
+            string a = TestFiles.Wav(musik, "a.wav", 6, artist: "A", title: "Eins");
+            string b = TestFiles.Wav(musik, "b.wav", 3, artist: "B", title: "Zwei");
+            string c = TestFiles.Wav(musik, "c.wav", 3, artist: "C", title: "Drei");
+            string d = TestFiles.Wav(musik, "d.wav", 3, artist: "D", title: "Vier");
+            string e = TestFiles.Wav(musik, "e.wav", 3, artist: "E", title: "Fünf");
+            StartTests.MitFenster(true, f =>
+            {
+                Ui.Field<ProgSettings>(f, "settings").SetPlayedAfterPercent = 10;
+                Decks(f, a, b, c, d, e);
+                BassControl p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
+                Control kurve = Ui.Field<Control>(f, "pBfade");
+                int[] userfade = Ui.Field<int[]>(f, "userfade");
+                Ui.Field<TrackBar>(f, "tBarFadetime").Value = 5;
+
+                // User-Kurve: der Einsatz von B wird in die Mitte gezogen, Reset stellt die Kurve zurück
+                Ui.Field<ToolStripMenuItem>(f, "userToolStripMenuItem").PerformClick();
+                Action ziehen = () =>
+                {
+                    Ui.Raise(kurve, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, userfade[2], 45, 0));
+                    Ui.Raise(kurve, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 60, 45, 0));
+                    Ui.Raise(kurve, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 80, 45, 0));
+                    Ui.Raise(kurve, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 120, 20, 0));
+                };
+                ziehen();
+                Assert.Equal(new[] { 10, 141, 80, 141 }, userfade);
+                Ui.Field<ToolStripMenuItem>(f, "toolStripMenuItem1").PerformClick();
+                Assert.Equal(new[] { 10, 141, 10, 141 }, userfade);
+                ziehen();
+
+                // "Starte Player bei Fade In": B startet erst an seinem Einsatzpunkt
+                Ui.Field<ToolStripMenuItem>(f, "startePlayerBeiFadeInToolStripMenuItem").PerformClick();
+                Assert.True(Ui.Field<ProgSettings>(f, "settings").StartPlayAtFadeIn);
+
+                // Auto: am Fadepunkt von A wird übergeblendet, A bekommt den nächsten Song
+                Ui.Field<Button>(f, "kCheckButtonAuto").PerformClick();
+                Spiele(f, "playerControl1");
+                Assert.True(Ui.WaitFor(() => Ui.Field<bool>(f, "fadestartet"), 10000));
+                Assert.True(p1.Active);
+                Assert.False(p2.Active);
+                Assert.True(Ui.WaitFor(() => p2.Active, 3000));
+                Assert.True(Ui.WaitFor(() => !p1.Active && p1.Filename == c, 3000));
+                Assert.Equal(new[] { b, c, d, e, a }, Playliste(f));
+
+                // A lief über die eingestellten Prozent: gespielt markiert und in der Liste des Tages
+                Assert.Equal("!", Marke(f, a));
+                MP3List gespielt = Ui.Field<MP3List>(f, "saveliste");
+                Assert.Equal(a, gespielt.getList()[0].Rows[0]["File"]);
+
+                // mit Shuffle kommt nach B ein zufälliger, noch nicht gespielter Song in das freie Deck
+                Ui.Field<Button>(f, "kCheckButtonShuffle").PerformClick();
+                Assert.True(Ui.WaitFor(() => !p2.Active && p1.Active, 8000));
+                Assert.True(Ui.WaitFor(() => p2.Filename != b, 3000));
+                Assert.Contains(p2.Filename, new[] { d, e });
+                Assert.Equal(p2.Filename, Playliste(f)[0]);
+            });
+        }
+    
+        [Fact]
+        public void TalkDucksThePlayingDeckAndBreakStopsItUntilTheOtherDeckStarts()
+        {
+            StartTests.NeuerDatenordner();
+            string musik = TestFiles.Folder();
+            string a = TestFiles.Wav(musik, "a.wav", 8, artist: "A", title: "Eins");
+            string b = TestFiles.Wav(musik, "b.wav", 8, artist: "B", title: "Zwei");
+            StartTests.MitFenster(true, f =>
+            {
+                Decks(f, a, b);
+                BassControl p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
+                Button talk = Ui.Field<Button>(f, "kCheckButtonTalk"), pause = Ui.Field<Button>(f, "kCheckButtonBreak");
+                Spiele(f, "playerControl1");
+                Assert.True(Ui.WaitFor(() => p1.Active));
+                Ui.Pump(100);
+                int voll = Pegel(p1);
+                Assert.True(voll > 1000, voll.ToString());
+
+                // Talk: leiser auf den Talklevel, wieder los gelassen: voll
+                int talklevel = Ui.Field<ProgSettings>(f, "settings").TalkLevel;
+                Assert.InRange(talklevel, 1, 99);
+                talk.PerformClick();
+                Assert.True(Ui.WaitFor(() => Math.Abs(Pegel(p1) - voll * talklevel / 100) < voll / 10, 2000), Pegel(p1).ToString());
+                talk.PerformClick();
+                Assert.True(Ui.WaitFor(() => Pegel(p1) > voll * 9 / 10, 2000), Pegel(p1).ToString());
+
+                // Break: A blendet über die Breaktime aus und hält an, danach startet B
+                Ui.Field<ProgSettings>(f, "settings").BreakTime = 0.5;
+                pause.PerformClick();
+                Assert.False(talk.Enabled);
+                Assert.True(Pegel(p1) > 0);
+                Assert.True(Ui.WaitFor(() => Un4seen.Bass.Bass.BASS_ChannelIsActive(p1.Stream) == Un4seen.Bass.BASSActive.BASS_ACTIVE_PAUSED, 2000), "A hält an");
+                Assert.Equal(0, Pegel(p1));
+                Assert.False(p2.Active);
+                pause.PerformClick();
+                Assert.True(p2.Active, "B startet");
+                Assert.True(talk.Enabled, "Talk");
+            });
+        }
     }
 }
