@@ -828,6 +828,8 @@ namespace DigiJay {
         private void playerMon_FileLoaded(object sender, EventArgs e)
         {
             if (AudioInOut.ASIO) this.audio.SetStreamPlayerMon(this.playerMon.Stream);
+            // Vorhören: der geladene Titel startet wie mit dem Play Knopf des Monitors
+            kButtonplayMon_Click(null, null);
         }
 
         private void playerMon_PLM_Notify(object sender, int levelL, int levelR)

@@ -318,5 +318,76 @@ namespace DigiJay.Tests
                 Assert.True(talk.Enabled, "Talk");
             });
         }
+    
+        /// <summary>Doppelklick auf die Zeile der Datei.</summary>
+        private static void Doppelklick(DataGridView liste, string datei)
+        {
+            int zeile = liste.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["File"].Value.ToString() == datei).Index;
+            System.Drawing.Rectangle r = liste.GetCellDisplayRectangle(1, zeile, false);
+            Ui.Raise(liste, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, r.X + 5, r.Y + 5, 0));
+        }
+
+        [Fact]
+        public void MonitorPreListensFromTheListsWithItsVolumeAndEqAndHandsItsTrackToADeck()
+        {
+            StartTests.NeuerDatenordner();
+            string musik = TestFiles.Folder();
+            string a = TestFiles.Wav(musik, "a.wav", 8, artist: "A", title: "Eins");
+            string b = TestFiles.Wav(musik, "b.wav", 8, artist: "B", title: "Zwei");
+            StartTests.MitFenster(true, f =>
+            {
+                Archiv(f, a, b);
+                DataGridView liste = Ui.Field<DataGridView>(f, "dGVdateilist"), playlist = Ui.Field<DataGridView>(f, "dGVplaylist");
+                BassControl mon = Ui.Field<BassControl>(f, "playerMon"), p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
+
+                // Doppelklick in der Dateiliste: hören, noch einmal: aus
+                Doppelklick(liste, a);
+                Assert.True(Ui.WaitFor(() => mon.Active && mon.Filename == a), "Monitor spielt");
+                Ui.Pump(100);
+                int voll = Pegel(mon);
+                Assert.True(voll > 1000, voll.ToString());
+                Doppelklick(liste, a);
+                Assert.False(mon.Active);
+
+                // Leertaste in der Dateiliste
+                Waehle(liste, b);
+                Ui.Raise(liste, "OnKeyDown", new KeyEventArgs(Keys.Space));
+                Assert.True(Ui.WaitFor(() => mon.Active && mon.Filename == b));
+
+                // Lautstärke und EQ des Monitors
+                VolumeEQControl regler = Ui.Field<VolumeEQControl>(f, "volumeEQControlMon");
+                TrackBar lautstaerke = Ui.Find<TrackBar>(regler, "trackBar1");
+                lautstaerke.Value = 50;
+                Ui.Raise(lautstaerke, "OnScroll");
+                Assert.True(Ui.WaitFor(() => Math.Abs(Pegel(mon) - voll / 2) < voll / 10, 2000), Pegel(mon).ToString());
+                Ui.Find<Digijay.KnobControl>(regler, "BassKnob").Value = 60;
+                Ui.Find<Digijay.KnobControl>(regler, "MidKnob").Value = 140;
+                Ui.Find<Digijay.KnobControl>(regler, "TrebKnob").Value = 100;
+                float[] eq = mon.getEQgain();
+                Assert.Equal(-6f, eq[0], 1);
+                Assert.Equal(2f, eq[5], 1);
+                Assert.Equal(-2f, eq[8], 1);
+
+                // Doppelklick in der Playlist
+                Waehle(liste, a);
+                Ui.Field<ToolStripMenuItem>(f, "alsNächstesLadenToolStripMenuItem").PerformClick();
+                Doppelklick(playlist, a);
+                Assert.True(Ui.WaitFor(() => mon.Active && mon.Filename == a));
+
+                // das Monitormenü am Monitor: der Titel geht nach A, dann einer nach B
+                Assert.Same(Ui.Field<ContextMenuStrip>(f, "cmsMonitor"), Ui.Field<Control>(f, "HGroupMixer").ContextMenuStrip);
+                Ui.Field<ToolStripMenuItem>(f, "toolStripMenuItem39").PerformClick();
+                Assert.False(mon.Active);
+                Assert.Equal(a, p1.Filename);
+                Assert.Equal(a, Playliste(f)[0]);
+                Doppelklick(liste, b);
+                Assert.True(Ui.WaitFor(() => mon.Active && mon.Filename == b));
+                Ui.Field<ToolStripMenuItem>(f, "toolStripMenuItem40").PerformClick();
+                Assert.False(mon.Active);
+                Assert.Equal(b, p2.Filename);
+                Assert.Equal(b, Playliste(f)[0]);
+                Assert.True(Ui.WaitFor(() => p1.Ready && p2.Ready));
+            });
+        }
     }
 }
