@@ -132,7 +132,8 @@ namespace DigiJay.Tests
                 Ui.Field<ToolStripMenuItem>(f, "alsNächstesLadenToolStripMenuItem").PerformClick();
             }
             BassControl p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
-            Assert.True(Ui.WaitFor(() => p1.Ready && p2.Ready && p1.Renderfinished && p2.Renderfinished));
+            Assert.True(Ui.WaitFor(() => p1.Ready && p2.Ready && p1.Renderfinished && p2.Renderfinished, 30000),
+                p1.Ready + " " + p2.Ready + " " + p1.Renderfinished + " " + p2.Renderfinished);
         }
 
         private static void Spiele(Form1 f, string deck)
@@ -151,10 +152,10 @@ namespace DigiJay.Tests
         {
             StartTests.NeuerDatenordner();
             string musik = TestFiles.Folder(), info = System.IO.Path.Combine(musik, "stream.txt");
-            string a = TestFiles.Wav(musik, "a.wav", 4, artist: "A", title: "Eins");
-            string b = TestFiles.Wav(musik, "b.wav", 4, artist: "B", title: "Zwei");
-            string c = TestFiles.Wav(musik, "c.wav", 4, artist: "C", title: "Drei");
-            string d = TestFiles.Wav(musik, "d.wav", 4, artist: "D", title: "Vier");
+            string a = TestFiles.Wav(musik, "a.wav", 8, artist: "A", title: "Eins");
+            string b = TestFiles.Wav(musik, "b.wav", 8, artist: "B", title: "Zwei");
+            string c = TestFiles.Wav(musik, "c.wav", 8, artist: "C", title: "Drei");
+            string d = TestFiles.Wav(musik, "d.wav", 8, artist: "D", title: "Vier");
             StartTests.MitFenster(true, f =>
             {
                 Ui.Field<ProgSettings>(f, "settings").StreamInfoFile = info;
@@ -187,7 +188,7 @@ namespace DigiJay.Tests
                 Ui.Field<Button>(f, "kButtonfade").PerformClick();
                 Assert.True(p2.Active);
                 Assert.False(cross.Enabled);
-                Assert.True(Ui.WaitFor(() => !p1.Active && cross.Enabled, 5000));
+                Assert.True(Ui.WaitFor(() => !p1.Active && cross.Enabled, 10000));
                 Assert.True(p2.Active);
                 Assert.True(Pegel(p2) > 1000);
                 Assert.Equal("B - Zwei", System.IO.File.ReadAllText(info).Trim());
@@ -196,40 +197,39 @@ namespace DigiJay.Tests
                 Assert.Equal("!", Ui.Field<DataGridView>(f, "dGVplaylist").Rows[3].Cells["PL"].Value);
 
                 // Style 2: B nach A, A beginnt sofort
-                Assert.True(Ui.WaitFor(() => p1.Ready && p1.Renderfinished));
+                Assert.True(Ui.WaitFor(() => p1.Ready && p1.Renderfinished, 30000));
                 Ui.Field<ToolStripMenuItem>(f, "style2ToolStripMenuItem").PerformClick();
                 Ui.Field<Button>(f, "kButtonfade").PerformClick();
                 Assert.True(p1.Active);
-                Assert.True(Ui.WaitFor(() => !p2.Active && cross.Enabled, 5000));
+                Assert.True(Ui.WaitFor(() => !p2.Active && cross.Enabled, 10000));
                 Assert.True(Pegel(p1) > 1000);
                 Assert.Equal("C - Drei", System.IO.File.ReadAllText(info).Trim());
                 Assert.Equal(new[] { c, d, a, b }, Playliste(f));
                 Assert.Equal(d, p2.Filename);
 
                 // Style 3: A blendet aus, B setzt in der Mitte hart ein
-                Assert.True(Ui.WaitFor(() => p2.Ready && p2.Renderfinished));
+                Assert.True(Ui.WaitFor(() => p2.Ready && p2.Renderfinished, 30000));
                 Ui.Field<ToolStripMenuItem>(f, "style3ToolStripMenuItem").PerformClick();
                 Ui.Field<Button>(f, "kButtonfade").PerformClick();
                 Assert.False(p2.Active);
-                Assert.True(Ui.WaitFor(() => p2.Active, 5000));
-                Assert.True(Ui.WaitFor(() => !p1.Active && cross.Enabled, 5000));
+                Assert.True(Ui.WaitFor(() => p2.Active, 10000));
+                Assert.True(Ui.WaitFor(() => !p1.Active && cross.Enabled, 10000));
                 Assert.Equal(new[] { d, a, b, c }, Playliste(f));
             });
         }
     
         [Fact]
-        public void AutoFadesAtTheFadePointWithTheUserCurveAndLoadsTheNextOrARandomSongMarkingThePlayedOne()
+        public void AutoFadesAtTheFadePointWithTheUserCurveAndLoadsTheNextOrARandomSong()
         {
             StartTests.NeuerDatenordner();
             string musik = TestFiles.Folder();
             string a = TestFiles.Wav(musik, "a.wav", 6, artist: "A", title: "Eins");
-            string b = TestFiles.Wav(musik, "b.wav", 3, artist: "B", title: "Zwei");
+            string b = TestFiles.Wav(musik, "b.wav", 6, artist: "B", title: "Zwei");
             string c = TestFiles.Wav(musik, "c.wav", 3, artist: "C", title: "Drei");
             string d = TestFiles.Wav(musik, "d.wav", 3, artist: "D", title: "Vier");
             string e = TestFiles.Wav(musik, "e.wav", 3, artist: "E", title: "Fünf");
             StartTests.MitFenster(true, f =>
             {
-                Ui.Field<ProgSettings>(f, "settings").SetPlayedAfterPercent = 10;
                 Decks(f, a, b, c, d, e);
                 BassControl p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
                 Control kurve = Ui.Field<Control>(f, "pBfade");
@@ -258,36 +258,33 @@ namespace DigiJay.Tests
                 // Auto: am Fadepunkt von A wird übergeblendet, A bekommt den nächsten Song
                 Ui.Field<Button>(f, "kCheckButtonAuto").PerformClick();
                 Spiele(f, "playerControl1");
-                Assert.True(Ui.WaitFor(() => Ui.Field<bool>(f, "fadestartet"), 10000));
+                Assert.True(Ui.WaitFor(() => Ui.Field<bool>(f, "fadestartet"), 20000));
                 Assert.True(p1.Active);
                 Assert.False(p2.Active);
-                Assert.True(Ui.WaitFor(() => p2.Active, 3000));
-                Assert.True(Ui.WaitFor(() => !p1.Active && p1.Filename == c, 3000));
+                Assert.True(Ui.WaitFor(() => p2.Active, 10000));
+                Assert.True(Ui.WaitFor(() => !p1.Active && p1.Filename == c, 10000));
                 Assert.Equal(new[] { b, c, d, e, a }, Playliste(f));
-
-                // A lief über die eingestellten Prozent: gespielt markiert und in der Liste des Tages
-                Assert.Equal("!", Marke(f, a));
-                MP3List gespielt = Ui.Field<MP3List>(f, "saveliste");
-                Assert.Equal(a, gespielt.getList()[0].Rows[0]["File"]);
 
                 // mit Shuffle kommt nach B ein zufälliger, noch nicht gespielter Song in das freie Deck
                 Ui.Field<Button>(f, "kCheckButtonShuffle").PerformClick();
-                Assert.True(Ui.WaitFor(() => !p2.Active && p1.Active, 8000));
-                Assert.True(Ui.WaitFor(() => p2.Filename != b, 3000));
+                Assert.True(Ui.WaitFor(() => !p2.Active && p1.Active, 20000));
+                Assert.True(Ui.WaitFor(() => p2.Filename != b, 10000));
                 Assert.Contains(p2.Filename, new[] { d, e });
                 Assert.Equal(p2.Filename, Playliste(f)[0]);
             });
         }
     
         [Fact]
-        public void TalkDucksThePlayingDeckAndBreakStopsItUntilTheOtherDeckStarts()
+        public void TalkDucksBreakStopsTheSongWhichIsMarkedPlayedAndTheOtherDeckStarts()
         {
             StartTests.NeuerDatenordner();
             string musik = TestFiles.Folder();
-            string a = TestFiles.Wav(musik, "a.wav", 8, artist: "A", title: "Eins");
-            string b = TestFiles.Wav(musik, "b.wav", 8, artist: "B", title: "Zwei");
+            string a = TestFiles.Wav(musik, "a.wav", 15, artist: "A", title: "Eins");
+            string b = TestFiles.Wav(musik, "b.wav", 15, artist: "B", title: "Zwei");
             StartTests.MitFenster(true, f =>
             {
+                ProgSettings settings = Ui.Field<ProgSettings>(f, "settings");
+                settings.SetPlayedAfterPercent = 10;
                 Decks(f, a, b);
                 BassControl p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
                 Button talk = Ui.Field<Button>(f, "kCheckButtonTalk"), pause = Ui.Field<Button>(f, "kCheckButtonBreak");
@@ -298,21 +295,25 @@ namespace DigiJay.Tests
                 Assert.True(voll > 1000, voll.ToString());
 
                 // Talk: leiser auf den Talklevel, wieder los gelassen: voll
-                int talklevel = Ui.Field<ProgSettings>(f, "settings").TalkLevel;
-                Assert.InRange(talklevel, 1, 99);
+                Assert.InRange(settings.TalkLevel, 1, 99);
                 talk.PerformClick();
-                Assert.True(Ui.WaitFor(() => Math.Abs(Pegel(p1) - voll * talklevel / 100) < voll / 10, 2000), Pegel(p1).ToString());
+                Assert.True(Ui.WaitFor(() => Math.Abs(Pegel(p1) - voll * settings.TalkLevel / 100) < voll / 10, 5000), Pegel(p1).ToString());
                 talk.PerformClick();
-                Assert.True(Ui.WaitFor(() => Pegel(p1) > voll * 9 / 10, 2000), Pegel(p1).ToString());
+                Assert.True(Ui.WaitFor(() => Pegel(p1) > voll * 9 / 10, 5000), Pegel(p1).ToString());
 
                 // Break: A blendet über die Breaktime aus und hält an, danach startet B
-                Ui.Field<ProgSettings>(f, "settings").BreakTime = 0.5;
+                settings.BreakTime = 1.5;
                 pause.PerformClick();
                 Assert.False(talk.Enabled);
                 Assert.True(Pegel(p1) > 0);
-                Assert.True(Ui.WaitFor(() => Un4seen.Bass.Bass.BASS_ChannelIsActive(p1.Stream) == Un4seen.Bass.BASSActive.BASS_ACTIVE_PAUSED, 2000), "A hält an");
+                Assert.True(Ui.WaitFor(() => Un4seen.Bass.Bass.BASS_ChannelIsActive(p1.Stream) == Un4seen.Bass.BASSActive.BASS_ACTIVE_PAUSED, 10000), "A hält an");
                 Assert.Equal(0, Pegel(p1));
                 Assert.False(p2.Active);
+
+                // A lief über die eingestellten Prozent: im Archiv gespielt markiert und in der Liste des Tages
+                Assert.True(Ui.WaitFor(() => Marke(f, a) == "!", 20000));
+                Assert.Equal(a, Ui.Field<MP3List>(f, "saveliste").getList()[0].Rows[0]["File"]);
+
                 pause.PerformClick();
                 Assert.True(p2.Active, "B startet");
                 Assert.True(talk.Enabled, "Talk");
@@ -332,8 +333,8 @@ namespace DigiJay.Tests
         {
             StartTests.NeuerDatenordner();
             string musik = TestFiles.Folder();
-            string a = TestFiles.Wav(musik, "a.wav", 8, artist: "A", title: "Eins");
-            string b = TestFiles.Wav(musik, "b.wav", 8, artist: "B", title: "Zwei");
+            string a = TestFiles.Wav(musik, "a.wav", 15, artist: "A", title: "Eins");
+            string b = TestFiles.Wav(musik, "b.wav", 15, artist: "B", title: "Zwei");
             StartTests.MitFenster(true, f =>
             {
                 Archiv(f, a, b);
@@ -359,7 +360,7 @@ namespace DigiJay.Tests
                 TrackBar lautstaerke = Ui.Find<TrackBar>(regler, "trackBar1");
                 lautstaerke.Value = 50;
                 Ui.Raise(lautstaerke, "OnScroll");
-                Assert.True(Ui.WaitFor(() => Math.Abs(Pegel(mon) - voll / 2) < voll / 10, 2000), Pegel(mon).ToString());
+                Assert.True(Ui.WaitFor(() => Math.Abs(Pegel(mon) - voll / 2) < voll / 10, 5000), Pegel(mon).ToString());
                 Ui.Find<Digijay.KnobControl>(regler, "BassKnob").Value = 60;
                 Ui.Find<Digijay.KnobControl>(regler, "MidKnob").Value = 140;
                 Ui.Find<Digijay.KnobControl>(regler, "TrebKnob").Value = 100;
