@@ -104,6 +104,7 @@ namespace DigiJay
             wavezoom = 1000;
 
             fadetime = 2;
+            fadestyle = 1;
          
             player1.Fadetime = fadetime;
             player2.Fadetime = fadetime;

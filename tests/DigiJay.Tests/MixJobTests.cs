@@ -181,8 +181,7 @@ namespace DigiJay.Tests
                 Assert.Equal(0.5, p1.Fadetime, 2);
                 Assert.Equal(0.5, p2.Fadetime, 2);
 
-                // Style 1: A nach B
-                Ui.Field<ToolStripMenuItem>(f, "style1ToolStripMenuItem").PerformClick();
+                // Style 1 (beim ersten Start eingestellt): A nach B
                 Spiele(f, "playerControl1");
                 Assert.True(Ui.WaitFor(() => p1.Active));
                 Ui.Field<Button>(f, "kButtonfade").PerformClick();
