@@ -69,6 +69,8 @@ namespace DigiJay
             listboxWish.ListBox.MouseMove += new MouseEventHandler(ListBox_MouseMove);
             HGroupMixer.ContextMenuStrip = cmsMonitor;
             Threading.Playliste = playliste;   // die Rating-Menüs zeigen die Bewertung auch in der Playlist
+            // "Reset" der User-Fadekurve stellt die Startkurve wieder her
+            tem_userfade = (int[])userfade.Clone();
 
             readConfig();
             // die Liste der heute gespielten Titel (setSettingsDefault legt sie beim ersten Start an)
