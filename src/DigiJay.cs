@@ -169,42 +169,42 @@ namespace DigiJay {
                 case ButtonFunction.LoopIn1:
                     if (keydown)
                     {
-                        this.Invoke((MethodInvoker)this.playerControl1.LoopIn);
+                        this.Invoke((MethodInvoker)this.playerControl1.LoopInClick);
                     }
                     break;
 
                 case ButtonFunction.LoopOut1:
                     if (keydown)
                     {
-                        this.Invoke((MethodInvoker)this.playerControl1.LoopOut);
+                        this.Invoke((MethodInvoker)this.playerControl1.LoopOutClick);
                     }
                     break;
 
                 case ButtonFunction.Loop1:
                     if (keydown)
                     {
-                        this.Invoke(new DelegateMouseButton(this.playerControl1.Loop), System.Windows.Forms.MouseButtons.Left);
+                        this.Invoke((MethodInvoker)this.playerControl1.LoopClick);
                     }
                     break;
 
                 case ButtonFunction.LoopIn2:
                     if (keydown)
                     {
-                        this.Invoke((MethodInvoker)this.playerControl2.LoopIn);
+                        this.Invoke((MethodInvoker)this.playerControl2.LoopInClick);
                     }
                     break;
 
                 case ButtonFunction.LoopOut2:
                     if (keydown)
                     {
-                        this.Invoke((MethodInvoker)this.playerControl2.LoopOut);
+                        this.Invoke((MethodInvoker)this.playerControl2.LoopOutClick);
                     }
                     break;
 
                 case ButtonFunction.Loop2:
                     if (keydown)
                     {
-                        this.Invoke(new DelegateMouseButton(this.playerControl2.Loop), System.Windows.Forms.MouseButtons.Left);
+                        this.Invoke((MethodInvoker)this.playerControl2.LoopClick);
                     }
                     break;
 

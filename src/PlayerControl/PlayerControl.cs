@@ -1704,6 +1704,27 @@ namespace DigiJay
         {
             this.kcButtonMon1.PerformClick();
         }
+
+        /// <summary>
+        /// Loop-Knöpfe vom Controller aus: wie ein Mausklick (MouseDown, dann schaltet Click den Knopf um)
+        /// </summary>
+        public void LoopInClick()
+        {
+            LoopIn();
+            kcButtonLoopIn1.Checked = !kcButtonLoopIn1.Checked;
+        }
+
+        public void LoopOutClick()
+        {
+            LoopOut();
+            kcButtonLoopOut1.Checked = !kcButtonLoopOut1.Checked;
+        }
+
+        public void LoopClick()
+        {
+            Loop(MouseButtons.Left);
+            kcButtonLoop1.Checked = !kcButtonLoop1.Checked;
+        }
         /// <summary>
         /// wechselt den Cue-Satz in höhere Richtung
         /// </summary>
