@@ -69,7 +69,7 @@ namespace DigiJay.Tests
                 Ui.Field<ToolStripMenuItem>(f, "fileHinufügenToolStripMenuItem").PerformClick();
             }
             DataGridView liste = Ui.Field<DataGridView>(f, "dGVdateilist");
-            Assert.True(Ui.WaitFor(() => liste.Rows.Count == dateien.Length), "L43");
+            Assert.True(Ui.WaitFor(() => liste.Rows.Count == dateien.Length));
             return liste;
         }
 
