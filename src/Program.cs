@@ -45,7 +45,6 @@ namespace DigiJay
             ansichten_datei = new bool[] { true, true, false, false, false, true, false, false, false, false, false, false, false, false };
             ansichten_play = (bool[])ansichten_datei.Clone();
             userfade = new int[] { 10, 141, 10, 141 };
-            tem_userfade = new int[4];
             userfadepos = new bool[4];
             selectionControls = new Control[] { treeView1, dGVdateilist, dGVplaylist };
             NewNodeMap = new StringBuilder();
