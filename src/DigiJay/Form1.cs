@@ -64,6 +64,12 @@ namespace DigiJay
                 FileStream streamIn = new FileStream(Path.Combine(settings.Savedir, "Treecolors.set"), FileMode.Open);
                 colordict = (Dictionary<string, Color>)bf.Deserialize(streamIn);
                 streamIn.Close();
+                foreach (string s in colordict.Keys)
+                {
+                    TreeNode[] gefunden = treeView1.Nodes.Find(s, true);
+                    if (gefunden.Length == 1)
+                        gefunden[0].ForeColor = colordict[s];
+                }
             }
             // Last Midi-Device
             if ((MidiInputDevice.GetDeviceDescriptions().Length > 0) && File.Exists(settings.Savedir + "LastMidiSettings.mapp"))

@@ -359,6 +359,11 @@ namespace DigiJay
             if (treeView1.SelectedNode != null && treeView1.Nodes.Count > 0)
             {
                 SetTreeNodeColor(treeView1.SelectedNode.Nodes, treeView1.SelectedNode.ForeColor);
+                colordict = new Dictionary<string, Color>();
+                foreach (TreeNode n in treeView1.Nodes)
+                {
+                    GetTreeColors(n, colordict);
+                }
             }
         }
 

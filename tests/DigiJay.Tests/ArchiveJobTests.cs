@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DigiJay;
+using TreeSave;
+using Xunit;
+
+namespace DigiJay.Tests
+{
+    /// <summary>The archive's jobs of the main window: groups, adding music, backup.</summary>
+    public class ArchiveJobTests
+    {
+        /// <summary>On the window thread: the next dialog that opens is handed to the action (e.g. to choose in Mono's
+        /// folder or colour dialog as the user does) and then closed with its button of that text.</summary>
+        private static void Waehle(string button, Action<Form> aktion)
+        {
+            Form[] vorher = Application.OpenForms.Cast<Form>().ToArray();
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += delegate
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => !vorher.Contains(x) && x.Visible);
+                if (f == null) return;
+                t.Stop();
+                aktion(f);
+                Alle(f).OfType<Button>().First(b => b.Text == button).PerformClick();
+            };
+            t.Start();
+        }
+
+        private static IEnumerable<Control> Alle(Control c)
+        {
+            return new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Alle));
+        }
+
+        private static void Klick(Form1 f, string menu)
+        {
+            Ui.Field<ToolStripMenuItem>(f, menu).PerformClick();
+        }
+
+        private static string[] Baum(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n.Name }.Concat(Baum(n.Nodes))).ToArray();
+        }
+
+        /// <summary>In Mono's colour dialog: the colour typed into its Red, Green and Blue boxes (the dialog takes a text
+        /// change after a typed digit).</summary>
+        private static void Farbe(Form dialog, Color farbe)
+        {
+            TextBox[] boxen = Alle(dialog).OfType<TextBox>().ToArray();
+            int x = boxen.Max(b => b.Left);
+            TextBox[] rgb = boxen.Where(b => b.Left == x).OrderBy(b => b.Top).ToArray();
+            int[] werte = { farbe.R, farbe.G, farbe.B };
+            for (int i = 0; i < 3; i++)
+            {
+                Ui.Raise(rgb[i], "OnKeyPress", new KeyPressEventArgs('0'));   // eine Ziffer getippt
+                rgb[i].Text = werte[i].ToString();
+            }
+        }
+
+        /// <summary>Drags the group node onto the upper half of the target node, as the mouse does.</summary>
+        private static void Ziehe(TreeView tree, TreeNode node, TreeNode ziel)
+        {
+            DataObject daten = new DataObject(node);
+            Point p = tree.PointToScreen(new Point(ziel.Bounds.Left + 5, ziel.Bounds.Top + 2));
+            Cursor.Position = p;
+            Ui.Pump(100);
+            DragEventArgs e = new DragEventArgs(daten, 0, p.X, p.Y, DragDropEffects.Link, DragDropEffects.None);
+            Ui.Raise(tree, "OnDragEnter", e);
+            e = new DragEventArgs(daten, 0, p.X, p.Y, DragDropEffects.Link, e.Effect);
+            Ui.Raise(tree, "OnDragOver", e);
+            Ui.Raise(tree, "OnDragDrop", new DragEventArgs(daten, 0, p.X, p.Y, DragDropEffects.Link, e.Effect));
+        }
+
+        [Fact]
+        public void GroupsAreMadeRenamedColouredMovedAndDeletedAndKept()
+        {
+            string daten = StartTests.NeuerDatenordner();
+            Color rot = Color.FromArgb(200, 30, 40);
+            StartTests.MitFenster(true, f =>
+            {
+                TreeView tree = Ui.Field<TreeView>(f, "treeView1");
+                MP3List archiv = Ui.Field<MP3List>(f, "dateiliste");
+                foreach (string name in new[] { "Rock", "Pop" })
+                {
+                    Ui.Answer("OK", name);
+                    Klick(f, "editToolStripMenuItem");
+                }
+                tree.SelectedNode = tree.Nodes["Rock"];
+                Ui.Answer("OK", "Alt");
+                Klick(f, "neueUntergruppeToolStripMenuItem");
+                Assert.Equal("Rock%Alt", tree.SelectedNode.Name);
+                Ui.Answer("OK", "Indie");
+                Klick(f, "gruppeUmbenennenToolStripMenuItem");
+                Assert.Equal(new[] { "SUCHE", "STANDARD", "Rock", "Rock%Indie", "Pop" }, Baum(tree.Nodes));
+                Assert.True(archiv.GroupExists("Rock%Indie"));
+                Assert.False(archiv.GroupExists("Rock%Alt"));
+
+                tree.SelectedNode = tree.Nodes["Rock"];
+                Waehle("OK", d => Farbe(d, rot));
+                Klick(f, "gruppenfarbeÄndernToolStripMenuItem");
+                Klick(f, "farbeFürAlleUntergruppenÜbernehmenToolStripMenuItem");
+                Assert.Equal(rot.ToArgb(), tree.Nodes["Rock"].ForeColor.ToArgb());
+                Assert.Equal(rot.ToArgb(), tree.Nodes["Rock"].Nodes[0].ForeColor.ToArgb());
+
+                Ziehe(tree, tree.Nodes["Pop"], tree.Nodes["STANDARD"]);
+                Assert.Equal(new[] { "SUCHE", "Pop", "STANDARD", "Rock", "Rock%Indie" }, Baum(tree.Nodes));
+
+                tree.SelectedNode = tree.Nodes["STANDARD"];
+                Ui.Answer("Yes");
+                Klick(f, "löschenToolStripMenuItem");
+                Assert.False(archiv.GroupExists("STANDARD"));
+            });
+            XmlHandler xml = new XmlHandler();
+            xml.XmlToTreeView(Path.Combine(daten, "groups.xml"), new TreeView());
+            Assert.Equal(new[] { "SUCHE", "Pop", "Rock", "Rock%Indie" }, xml.getList());
+            StartTests.MitFenster(false, f =>
+            {
+                TreeView tree = Ui.Field<TreeView>(f, "treeView1");
+                Assert.Equal(rot.ToArgb(), tree.Nodes["Rock"].ForeColor.ToArgb());
+                Assert.Equal(rot.ToArgb(), tree.Nodes["Rock"].Nodes["Rock%Indie"].ForeColor.ToArgb());
+            });
+        }
+    }
+}
