@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DigiJay;
 using TreeSave;
@@ -121,6 +122,82 @@ namespace DigiJay.Tests
                 TreeView tree = Ui.Field<TreeView>(f, "treeView1");
                 Assert.Equal(rot.ToArgb(), tree.Nodes["Rock"].ForeColor.ToArgb());
                 Assert.Equal(rot.ToArgb(), tree.Nodes["Rock"].Nodes["Rock%Indie"].ForeColor.ToArgb());
+            });
+        }
+
+        /// <summary>In Mono's folder dialog: the folder opened down its tree (Desktop, My Computer, /, …) and selected.</summary>
+        private static void Ordner(Form dialog, string pfad)
+        {
+            TreeView baum = Alle(dialog).OfType<TreeView>().Single();
+            TreeNode n = baum.Nodes[0];
+            while (Pfad(n) != pfad)
+            {
+                n.Expand();
+                n = n.Nodes.Cast<TreeNode>().FirstOrDefault(k => (pfad + "/").StartsWith(Pfad(k).TrimEnd('/') + "/"))
+                    ?? n.Nodes.Cast<TreeNode>().First(k => Pfad(k) == "MyComputer://");
+            }
+            baum.SelectedNode = n;
+        }
+
+        private static string Pfad(TreeNode n)
+        {
+            return (string)n.GetType().GetProperty("RealPath", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(n);
+        }
+
+        private static string[] Files(MP3List archiv, string gruppe)
+        {
+            return archiv.getFileTable(gruppe).Rows.Cast<System.Data.DataRow>().Select(r => Path.GetFileName(r["File"].ToString())).OrderBy(n => n).ToArray();
+        }
+
+        [Fact]
+        public void MusicIsAddedByFileFolderM3UHddAndBpmStudioAndSynchronised()
+        {
+            StartTests.NeuerDatenordner();
+            string musik = TestFiles.Folder(), sub = Directory.CreateDirectory(Path.Combine(musik, "Sub")).FullName;
+            string a = TestFiles.Wav(musik, "a.wav", 1, artist: "Alpha", title: "Eins");
+            TestFiles.Wav(musik, "b.wav", 1);
+            string c = TestFiles.Wav(sub, "c.wav", 1);
+            string m3u = Path.Combine(musik, "liste.m3u");
+            File.WriteAllText(m3u, "#EXTM3U\nSub\\c.wav\n");
+            string hdd = Directory.CreateDirectory(Path.Combine(TestFiles.Folder(), "Disco")).FullName;
+            TestFiles.Wav(Directory.CreateDirectory(Path.Combine(hdd, "Funk")).FullName, "f.wav", 1);
+            string gps = Path.Combine(TestFiles.Folder(), "GROUPS.gps");
+            File.WriteAllText(gps, "Techno\n" + c + "|c\n");
+            StartTests.MitFenster(true, f =>
+            {
+                MP3List archiv = Ui.Field<MP3List>(f, "dateiliste");
+                DataGridView grid = Ui.Field<DataGridView>(f, "dGVdateilist");
+                Ui.Answer("OK", "Rock");
+                Klick(f, "editToolStripMenuItem");
+                Ui.Answer("Open", a);
+                Klick(f, "lafeFileToolStripMenuItem");
+                Assert.Equal(new[] { "a.wav" }, Files(archiv, "Rock"));
+                Ui.Answer("Open", m3u);
+                Klick(f, "importM3UToolStripMenuItem");
+                Assert.Equal(new[] { "a.wav", "c.wav" }, Files(archiv, "Rock"));
+                Waehle("OK", d => Ordner(d, musik));
+                Klick(f, "ladeFolderToolStripMenuItem");
+                Assert.Equal(new[] { "a.wav", "b.wav", "c.wav" }, Files(archiv, "Rock"));
+                Assert.True(Ui.WaitFor(() => grid.Rows.Count == 3));
+
+                Waehle("OK", d => Ordner(d, hdd));
+                Klick(f, "importHDDToolStripMenuItem");
+                Assert.Equal(new[] { "f.wav" }, Files(archiv, "Funk"));
+                Ui.Answer("Open", gps);
+                Klick(f, "importBPMDatabankToolStripMenuItem");
+                Assert.Equal(new[] { "c.wav" }, Files(archiv, "Techno"));
+                Assert.Equal(new[] { "SUCHE", "STANDARD", "Rock", "Funk", "Techno" }, Baum(Ui.Field<TreeView>(f, "treeView1").Nodes));
+
+                foreach (string menu in new[] { "aktuelleGruppeToolStripMenuItem", "komplettesArchivToolStripMenuItem" })
+                {
+                    using (TagLib.File tag = TagLib.File.Create(a))
+                    {
+                        tag.Tag.Title = menu;
+                        tag.Save();
+                    }
+                    Klick(f, menu);
+                    Assert.Equal(menu, archiv.getFileTable("Rock").Rows.Find(a)["Titel"]);
+                }
             });
         }
     }
