@@ -525,6 +525,7 @@ namespace DigiJay {
                 if (comment == "DigiJay Backup") {
                     FastZip fz = new FastZip();
                     dateiliste.deleteAll();
+                    playliste.ClearPlaylist();
                     fz.ExtractZip(ofd.FileName, settings.Savedir,"");
                     readConfig();
                     dateiliste.SortAll();

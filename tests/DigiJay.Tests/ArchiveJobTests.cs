@@ -200,5 +200,49 @@ namespace DigiJay.Tests
                 }
             });
         }
+
+        [Fact]
+        public void SettingsAreBackedUpAsZipAndRestored()
+        {
+            StartTests.NeuerDatenordner();
+            string a = TestFiles.Wav(TestFiles.Folder(), "a.wav", 1, artist: "Alpha", title: "Eins");
+            string zip = Path.Combine(TestFiles.Folder(), "backup.zip");
+            StartTests.MitFenster(true, f =>
+            {
+                TreeView tree = Ui.Field<TreeView>(f, "treeView1");
+                MP3List archiv = Ui.Field<MP3List>(f, "dateiliste");
+                Ui.Answer("OK", "Rock");
+                Klick(f, "editToolStripMenuItem");
+                Ui.Answer("Open", a);
+                Klick(f, "lafeFileToolStripMenuItem");
+                Ui.Raise(Ui.Field<Control>(f, "btAddAll"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0));
+                DataGridView playlist = Ui.Field<DataGridView>(f, "dGVplaylist");
+                Assert.True(Ui.WaitFor(() => playlist.Rows.Count == 1));
+                Ui.Answer("Save", zip);
+                Klick(f, "einstellungenSichernToolStripMenuItem");
+                using (ICSharpCode.SharpZipLib.Zip.ZipFile z = new ICSharpCode.SharpZipLib.Zip.ZipFile(zip))
+                {
+                    Assert.Equal("DigiJay Backup", z.ZipFileComment);
+                    string[] namen = z.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>().Select(e => e.Name).ToArray();
+                    foreach (string datei in new[] { "config.ini", "groups.xml", "Rock.xml" })
+                        Assert.Contains(datei, namen);
+                }
+
+                Ui.Answer("Yes");
+                Klick(f, "löschenToolStripMenuItem");
+                Ui.Answer("OK", "Pop");
+                Klick(f, "editToolStripMenuItem");
+                Ui.Answer("Open", zip);
+                Klick(f, "einstellungenHerstellenToolStripMenuItem");
+                Assert.Equal(new[] { "SUCHE", "STANDARD", "Rock" }, Baum(tree.Nodes));
+                Assert.False(archiv.GroupExists("Pop"));
+                Assert.Equal(new[] { "a.wav" }, Files(archiv, "Rock"));
+                tree.SelectedNode = tree.Nodes["Rock"];
+                DataGridView grid = Ui.Field<DataGridView>(f, "dGVdateilist");
+                Assert.True(Ui.WaitFor(() => grid.Rows.Count == 1 && (string)grid.Rows[0].Cells["Titel"].Value == "Eins"));
+                Ui.Pump(500);
+                Assert.Equal(1, playlist.Rows.Count);
+            });
+        }
     }
 }
