@@ -240,7 +240,6 @@ namespace DigiJay.Tests
                 tree.SelectedNode = tree.Nodes["Rock"];
                 DataGridView grid = Ui.Field<DataGridView>(f, "dGVdateilist");
                 Assert.True(Ui.WaitFor(() => grid.Rows.Count == 1 && (string)grid.Rows[0].Cells["Titel"].Value == "Eins"));
-                Ui.Pump(500);
                 Assert.Equal(1, playlist.Rows.Count);
             });
         }
