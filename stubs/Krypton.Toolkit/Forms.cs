@@ -14,6 +14,15 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteBackStyle GroupBackStyle { get; set; }
         public PaletteTriple StateCommon { get; } = new PaletteTriple();
         public string TextExtra { get; set; }
+
+        // Mono sizes a window without control box for no caption while its text is still empty, and shows the
+        // caption of the text set later: the window keeps the client area its designer gave it, as under Windows.
+        protected override void CreateHandle()
+        {
+            Size client = ClientSize;
+            base.CreateHandle();
+            if (ClientSize != client) ClientSize = client;
+        }
     }
 
     public static class KryptonMessageBox
