@@ -3055,6 +3055,7 @@ namespace DigiJay
             lbCurrentTime.StateCommon.ShortText.TextV = PaletteRelativeAlign.Center;
             lbCurrentTime.TabIndex = 193;
             lbCurrentTime.Values.Text = "12:00:01";
+            lbCurrentTime.Visible = false;
             lbCurrentTime.MouseLeave += new EventHandler(kcButtonLoopIn1_MouseLeave);
             lbCurrentTime.MouseEnter += new EventHandler(kcButtonLoopIn1_MouseEnter);
             // 
@@ -3097,6 +3098,7 @@ namespace DigiJay
             lbDate.StateCommon.ShortText.TextV = PaletteRelativeAlign.Center;
             lbDate.TabIndex = 194;
             lbDate.Values.Text = "Montag 16.01.2006";
+            lbDate.Visible = false;
             lbDate.MouseLeave += new EventHandler(kcButtonLoopIn1_MouseLeave);
             lbDate.MouseEnter += new EventHandler(kcButtonLoopIn1_MouseEnter);
             // 

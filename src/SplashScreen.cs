@@ -83,7 +83,7 @@ namespace SplashScreen
         public SplashScreen()
         {
             InitializeComponent();
-            lbVersion.Text = "Version " + Application.ProductVersion;
+            lbVersion.Text = "Version " + Application.ProductVersion.Split('+')[0];   // ohne die Quellrevision des Builds, sie passt nicht in die Zeile
         }
 
         /// <summary>

@@ -130,5 +130,177 @@ namespace DigiJay.Tests
             });
         }
 
+        /// <summary>A FIFO named by DIGIJAY_MIDI_IN: the MIDI port that the test plays into.</summary>
+        private sealed class Port : IDisposable
+        {
+            public readonly string Pfad = Path.Combine(TestFiles.Folder(), "midi-in");
+            private FileStream writer;
+
+            public Port()
+            {
+                Process.Start("mkfifo", Pfad).WaitForExit();
+                Environment.SetEnvironmentVariable("DIGIJAY_MIDI_IN", Pfad);
+            }
+
+            public void Send(params byte[] bytes)
+            {
+                if (writer == null)
+                {
+                    Task<FileStream> open = Task.Run(() => new FileStream(Pfad, FileMode.Open, FileAccess.Write, FileShare.ReadWrite));
+                    Assert.True(open.Wait(5000), "nobody reads the port");
+                    writer = open.Result;
+                }
+                writer.Write(bytes, 0, bytes.Length);
+                writer.Flush();
+            }
+
+            public void Dispose()
+            {
+                writer?.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ControllerKeyboardAndDesignAreAppliedAndKeptForTheNextStart()
+        {
+            string daten = StartTests.NeuerDatenordner();
+            string wav = TestFiles.Wav(TestFiles.Folder(), "a.wav", 10, 120, "Alpha", "Eins");
+            using (Port port = new Port())
+            {
+                StartTests.MitFenster(true, f =>
+                {
+                    KryptonCheckButton auto = Ui.Field<KryptonCheckButton>(f, "kCheckButtonAuto");
+                    Laden(f, wav);
+
+                    // Controller: the port chosen, a key learnt for "Auto", OK; the key then presses Auto
+                    Nacheinander(dev =>
+                    {
+                        Ui.Find<ComboBox>(dev, "kryptonComboBox1").SelectedItem = port.Pfad;
+                        Knopf("OK")(dev);
+                    }, cs =>
+                    {
+                        TreeView tree = Ui.Find<TreeView>(cs, "treeView1");
+                        tree.SelectedNode = tree.Nodes["Buttons"].Nodes["Auto"];
+                        Ui.Find<Button>(cs, "kcbuttonLearn").PerformClick();
+                        port.Send(0x90, 40, 127);
+                        Ui.WaitFor(() => Ui.Find<Label>(cs, "labelInfo").Text == "Taste loslassen...");
+                        port.Send(0x80, 40, 0);
+                        Ui.WaitFor(() => Ui.Find<Label>(cs, "labelInfo").Text == "");
+                        Knopf("OK")(cs);
+                    });
+                    Menu(f, "controllerToolStripMenuItem").PerformClick();
+                    port.Send(0x90, 40, 127, 0x80, 40, 0);
+                    Assert.True(Ui.WaitFor(() => auto.Checked));
+
+                    // Tastatursteuerung: F7 presses Auto only while it is on
+                    Taste(f, Keys.F7);
+                    Assert.True(auto.Checked);
+                    Menu(f, "tastatursteuerungToolStripMenuItem").PerformClick();
+                    Taste(f, Keys.F7);
+                    Assert.False(auto.Checked);
+                    Menu(f, "tastatursteuerungToolStripMenuItem").PerformClick();
+                    Taste(f, Keys.F7);
+                    Assert.False(auto.Checked);
+                    Menu(f, "tastatursteuerungToolStripMenuItem").PerformClick();
+
+                    // Designer: the wave colour of deck A reaches its waveform
+                    Form designer = null;
+                    Nacheinander(d => designer = d);
+                    Menu(f, "farbenToolStripMenuItem").PerformClick();
+                    Assert.True(Ui.WaitFor(() => designer != null));
+                    Ui.Find<KryptonColorButton>(designer, "ColorBt1").SelectedColor = Color.Red;
+                    Assert.Equal(Color.Red, Ui.Field<Un4seen.Bass.Misc.WaveForm>(Ui.Field<BassControl>(f, "player1"), "WF").ColorLeft);
+                    designer.Close();
+                });
+                foreach (string datei in new[] { "LastMidiSettings.mapp", "Lastdesign.dgjdesign" })
+                    Assert.True(File.Exists(Path.Combine(daten, datei)), datei);
+
+                Global.Wavecolor1 = Color.Lime;
+                StartTests.MitFenster(false, f =>
+                {
+                    KryptonCheckButton auto = Ui.Field<KryptonCheckButton>(f, "kCheckButtonAuto");
+                    Assert.Equal(Color.Red.ToArgb(), Global.Wavecolor1.ToArgb());
+                    port.Send(0x90, 40, 127, 0x80, 40, 0);
+                    Assert.True(Ui.WaitFor(() => auto.Checked));
+                    Taste(f, Keys.F7);
+                    Assert.False(auto.Checked);
+                });
+            }
+        }
+
+        /// <summary>Drags on deck A's waveform from x = 200 to x = 100 and lets go; the seconds it moved the deck.</summary>
+        private static double Ziehen(Form1 f)
+        {
+            Control welle = Ui.Field<Control>(f, "pBoxWave1_play");
+            BassControl p1 = Ui.Field<BassControl>(f, "player1");
+            double vorher = p1.getPosition();
+            Ui.Raise(welle, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 200, 10, 0));
+            Ui.WaitFor(() =>
+            {
+                Ui.Raise(welle, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 100, 10, 0));
+                return p1.getPosition() != vorher;
+            }, 500);
+            Ui.Raise(welle, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 100, 10, 0));
+            return p1.getPosition() - vorher;
+        }
+
+        [Fact]
+        public void ViewSwitchesWaveformsTooltipsAndCoverAndTheWaveformScrubsAndZooms()
+        {
+            string daten = StartTests.NeuerDatenordner();
+            string wav = TestFiles.Wav(TestFiles.Folder(), "a.wav", 30, 120, "Alpha", "Eins");
+            StartTests.MitFenster(true, f =>
+            {
+                Laden(f, wav);
+                BassControl p1 = Ui.Field<BassControl>(f, "player1");
+                Control uhr = Ui.Field<Control>(f, "lbCurrentTime"), datum = Ui.Field<Control>(f, "lbDate");
+
+                // waveforms: shown at the start; switched off, clock and date stand in their place and the wave does not scrub
+                Assert.False(uhr.Visible || datum.Visible);
+                Menu(f, "zeigeWaveformToolStripMenuItem").PerformClick();
+                Assert.True(uhr.Visible && datum.Visible);
+                Assert.Equal(0, Ziehen(f));
+                Menu(f, "zeigeWaveformToolStripMenuItem").PerformClick();
+                Assert.False(uhr.Visible || datum.Visible);
+
+                // scrubbing moves the deck on as far as the wave is dragged; zoomed in by the wheel, half as far
+                double weit = Ziehen(f);
+                Assert.True(weit > 0.5, "scrubbed " + weit);
+                Control welle = Ui.Field<Control>(f, "pBoxWave1_play");
+                for (int i = 0; i < 10; i++)
+                    Ui.Raise(welle, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 100, 10, -120));
+                Assert.Equal(weit / 2, Ziehen(f), 1);
+
+                // style of the beat grid
+                Menu(f, "halbiertToolStripMenuItem").PerformClick();
+                Assert.Equal(Un4seen.Bass.Misc.WaveForm.BEATDRAWTYPE.Bottom, p1.BeatDrawType);
+                Menu(f, "zentriertToolStripMenuItem").PerformClick();
+                Assert.Equal(Un4seen.Bass.Misc.WaveForm.BEATDRAWTYPE.Top, p1.BeatDrawType);
+
+                // tooltips and the cover panel on and off
+                ToolTip tipps = Ui.Field<ToolTip>(f, "tTipCross");
+                DataGridView dateien = Ui.Field<DataGridView>(f, "dGVdateilist");
+                Control cover = Ui.Field<Control>(f, "kGroupCover");
+                foreach (bool an in new[] { true, false })
+                {
+                    Menu(f, "zeigeTooltipsToolStripMenuItem").PerformClick();
+                    Assert.Equal(an, tipps.Active && dateien.ShowCellToolTips);
+                    Menu(f, "zeigeCoverToolStripMenuItem").PerformClick();
+                    Assert.Equal(an, cover.Visible);
+                }
+
+                // About: the splash with name and version in view; a click closes it
+                Menu(f, "aboutToolStripMenuItem").PerformClick();
+                Form splash = null;
+                Assert.True(Ui.WaitFor(() => (splash = Application.OpenForms.OfType<SplashScreen.SplashScreen>().FirstOrDefault(x => x.Visible)) != null));
+                Label version = Ui.Find<Label>(splash, "lbVersion");
+                Assert.StartsWith("Version 1.0", version.Text);
+                Assert.True(TextRenderer.MeasureText(version.Text, version.Font).Width <= version.Width, version.Text);
+                splash.Invoke((MethodInvoker)delegate { Ui.Raise(splash, "OnClick"); });
+                Assert.True(Ui.WaitFor(() => !Application.OpenForms.OfType<SplashScreen.SplashScreen>().Any()));
+            });
+            Assert.Contains("WFStyle:1", Config(daten));
+        }
+
     }
 }
