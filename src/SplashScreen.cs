@@ -1,12 +1,11 @@
 using System;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace SplashScreen
 {
     /// <summary>
-    /// Start- und About-Fenster: Name und Version des Programms, läuft in einem eigenen Thread.
+    /// Start- und About-Fenster: Name und Version des Programms.
     /// Ein Klick schließt es, ebenso CloseForm() von jedem Thread aus.
     /// </summary>
     public class SplashScreen : Form
@@ -77,7 +76,7 @@ namespace SplashScreen
         }
         #endregion
 
-        private static Thread thread;
+        private static SplashScreen fenster;
         private static volatile bool schliessen;
 
         public SplashScreen()
@@ -87,16 +86,16 @@ namespace SplashScreen
         }
 
         /// <summary>
-        /// Zeigt das Fenster in einem eigenen Thread (nichts, wenn es schon offen ist)
+        /// Zeigt das Fenster (nichts, wenn es schon offen ist); es gehört dem Thread der Fenster des Programms,
+        /// denn unter Mono zeichnen zwei Fenster-Threads nebeneinander die Schriften kaputt oder stürzen ab
         /// </summary>
         public static void ShowSplashScreen()
         {
             schliessen = false;
-            if (thread != null && thread.IsAlive) return;
-            thread = new Thread(delegate () { Application.Run(new SplashScreen()); });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
+            if (fenster != null && !fenster.IsDisposed) return;
+            fenster = new SplashScreen();
+            fenster.Show();
+            Application.DoEvents();
         }
 
         /// <summary>

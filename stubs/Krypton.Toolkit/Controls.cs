@@ -173,6 +173,13 @@ namespace ComponentFactory.Krypton.Toolkit
         public LabelValues Values { get; }
         public PaletteContent StateCommon { get; }
         public LabelStyle LabelStyle { get; set; }
+
+        // Docked to fill its parent, the label takes the parent's area as under Windows (Mono keeps it at its text's size).
+        protected override void OnDockChanged(EventArgs e)
+        {
+            if (Dock == DockStyle.Fill) AutoSize = false;
+            base.OnDockChanged(e);
+        }
     }
 
     public class KryptonCheckBox : CheckBox
@@ -202,7 +209,12 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonMaskedTextBox : MaskedTextBox
     {
-        public KryptonMaskedTextBox() { StateCommon = Look.Hook(this, new PaletteTriple()); }
+        // It writes in the window text colour until a colour is set, as under Windows (Mono takes the parent's).
+        public KryptonMaskedTextBox()
+        {
+            ForeColor = SystemColors.WindowText;
+            StateCommon = Look.Hook(this, new PaletteTriple());
+        }
         public PaletteTriple StateCommon { get; }
     }
 

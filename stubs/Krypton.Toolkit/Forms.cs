@@ -23,6 +23,16 @@ namespace ComponentFactory.Krypton.Toolkit
             base.CreateHandle();
             if (ClientSize != client) ClientSize = client;
         }
+
+        // Mono can stack the windows of the first children under a later one that fills the form (the
+        // controller dialog's tabs and buttons lay under its panel): they are stacked in the order of Controls again.
+        protected override void OnLoad(EventArgs e)
+        {
+            Control[] children = new Control[Controls.Count];
+            Controls.CopyTo(children, 0);
+            for (int i = children.Length - 1; i >= 0; i--) children[i].BringToFront();
+            base.OnLoad(e);
+        }
     }
 
     public static class KryptonMessageBox

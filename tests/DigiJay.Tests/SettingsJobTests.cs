@@ -154,9 +154,11 @@ namespace DigiJay.Tests
                 writer.Flush();
             }
 
+            /// <summary>Lets go of the port: a reader of a window that has closed sees its end and stops reading.</summary>
             public void Dispose()
             {
                 writer?.Dispose();
+                writer = null;
             }
         }
 
@@ -212,6 +214,7 @@ namespace DigiJay.Tests
                     Assert.Equal(Color.Red, Ui.Field<Un4seen.Bass.Misc.WaveForm>(Ui.Field<BassControl>(f, "player1"), "WF").ColorLeft);
                     designer.Close();
                 });
+                port.Dispose();
                 foreach (string datei in new[] { "LastMidiSettings.mapp", "Lastdesign.dgjdesign" })
                     Assert.True(File.Exists(Path.Combine(daten, datei)), datei);
 
@@ -259,6 +262,7 @@ namespace DigiJay.Tests
                 Assert.False(uhr.Visible || datum.Visible);
                 Menu(f, "zeigeWaveformToolStripMenuItem").PerformClick();
                 Assert.True(uhr.Visible && datum.Visible);
+                Assert.Equal(Ui.Field<Control>(f, "pBoxWave1_play").Size, uhr.Size);
                 Assert.Equal(0, Ziehen(f));
                 Menu(f, "zeigeWaveformToolStripMenuItem").PerformClick();
                 Assert.False(uhr.Visible || datum.Visible);
@@ -296,10 +300,40 @@ namespace DigiJay.Tests
                 Label version = Ui.Find<Label>(splash, "lbVersion");
                 Assert.StartsWith("Version 1.0", version.Text);
                 Assert.True(TextRenderer.MeasureText(version.Text, version.Font).Width <= version.Width, version.Text);
-                splash.Invoke((MethodInvoker)delegate { Ui.Raise(splash, "OnClick"); });
+                Ui.Raise(splash, "OnClick");
                 Assert.True(Ui.WaitFor(() => !Application.OpenForms.OfType<SplashScreen.SplashScreen>().Any()));
             });
             Assert.Contains("WFStyle:1", Config(daten));
+        }
+
+        [Fact]
+        public void NotesAreKeptAndBlinkAtTheirReminderTime()
+        {
+            string daten = StartTests.NeuerDatenordner();
+            StartTests.MitFenster(true, f =>
+            {
+                KryptonCheckButton notiz = Ui.Field<KryptonCheckButton>(f, "kcButtonNotiz");
+                Control blatt = Ui.Field<Control>(f, "kGroupNotes");
+                RichTextBox text = Ui.Field<RichTextBox>(f, "rtbNotes");
+                notiz.PerformClick();
+                Assert.True(blatt.Visible);
+                text.Text = "Sekt um Mitternacht";
+                notiz.PerformClick();
+                Assert.False(blatt.Visible);
+                Assert.Contains("Sekt um Mitternacht", File.ReadAllText(Path.Combine(daten, "notes.rtf")));
+
+                // the reminder at this minute opens the notes, which blink red
+                Control zeit = Ui.Field<Control>(f, "kMaskedTime");
+                Assert.NotEqual(zeit.BackColor.ToArgb(), zeit.ForeColor.ToArgb());
+                Ui.WaitFor(() => DateTime.Now.Second < 50, 15000);
+                zeit.Text = DateTime.Now.ToString("HH:mm") + " Uhr";
+                Ui.Field<CheckBox>(f, "kcBoxErinnern").Checked = true;
+                Color grund = text.BackColor;
+                Assert.True(Ui.WaitFor(() => notiz.Checked && text.BackColor == Color.Red, 5000));
+                Assert.True(Ui.WaitFor(() => text.BackColor == grund, 5000));
+                Ui.Field<CheckBox>(f, "kcBoxErinnern").Checked = false;
+            });
+            StartTests.MitFenster(false, f => Assert.Equal("Sekt um Mitternacht", Ui.Field<RichTextBox>(f, "rtbNotes").Text.Trim()));
         }
 
     }
