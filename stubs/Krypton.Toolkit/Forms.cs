@@ -33,6 +33,14 @@ namespace ComponentFactory.Krypton.Toolkit
             for (int i = children.Length - 1; i >= 0; i--) children[i].BringToFront();
             base.OnLoad(e);
         }
+
+        // A form closed before it was shown is gone before any window is disabled for it, as under Windows
+        // (Mono disables the other windows first and leaves them so).
+        public new DialogResult ShowDialog()
+        {
+            if (IsDisposed) throw new ObjectDisposedException(GetType().Name);
+            return base.ShowDialog();
+        }
     }
 
     public static class KryptonMessageBox

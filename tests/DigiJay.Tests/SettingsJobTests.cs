@@ -10,16 +10,12 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using DigiJay;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace DigiJay.Tests
 {
     /// <summary>The settings, the view and the notes of the main window, driven from its menus and buttons.</summary>
     public class SettingsJobTests
     {
-        private readonly ITestOutputHelper o;
-        public SettingsJobTests(ITestOutputHelper o) { this.o = o; }
-
         private static ToolStripMenuItem Menu(Form1 f, string name)
         {
             return Ui.Field<ToolStripMenuItem>(f, name);
@@ -173,6 +169,16 @@ namespace DigiJay.Tests
                 {
                     KryptonCheckButton auto = Ui.Field<KryptonCheckButton>(f, "kCheckButtonAuto");
                     Laden(f, wav);
+
+                    // Controller without any MIDI port: the dialog only says so, and the window goes on
+                    Environment.SetEnvironmentVariable("DIGIJAY_MIDI_IN", null);
+                    if (radio42.Multimedia.Midi.MidiInputDevice.GetDeviceDescriptions().Length == 0)
+                    {
+                        Ui.Answer("OK");   // "Kein Midi Device gefunden!"
+                        Menu(f, "controllerToolStripMenuItem").PerformClick();
+                        Assert.True(f.Enabled);
+                    }
+                    Environment.SetEnvironmentVariable("DIGIJAY_MIDI_IN", port.Pfad);
 
                     // Controller: the port chosen, a key learnt for "Auto", OK; the key then presses Auto
                     Nacheinander(dev =>
@@ -335,6 +341,5 @@ namespace DigiJay.Tests
             });
             StartTests.MitFenster(false, f => Assert.Equal("Sekt um Mitternacht", Ui.Field<RichTextBox>(f, "rtbNotes").Text.Trim()));
         }
-
     }
 }
