@@ -14,6 +14,33 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteBackStyle GroupBackStyle { get; set; }
         public PaletteTriple StateCommon { get; } = new PaletteTriple();
         public string TextExtra { get; set; }
+
+        // Mono sizes a window without control box for no caption while its text is still empty, and shows the
+        // caption of the text set later: the window keeps the client area its designer gave it, as under Windows.
+        protected override void CreateHandle()
+        {
+            Size client = ClientSize;
+            base.CreateHandle();
+            if (ClientSize != client) ClientSize = client;
+        }
+
+        // Mono can stack the windows of the first children under a later one that fills the form (the
+        // controller dialog's tabs and buttons lay under its panel): they are stacked in the order of Controls again.
+        protected override void OnLoad(EventArgs e)
+        {
+            Control[] children = new Control[Controls.Count];
+            Controls.CopyTo(children, 0);
+            for (int i = children.Length - 1; i >= 0; i--) children[i].BringToFront();
+            base.OnLoad(e);
+        }
+
+        // A form closed before it was shown is gone before any window is disabled for it, as under Windows
+        // (Mono disables the other windows first and leaves them so).
+        public new DialogResult ShowDialog()
+        {
+            if (IsDisposed) throw new ObjectDisposedException(GetType().Name);
+            return base.ShowDialog();
+        }
     }
 
     public static class KryptonMessageBox
