@@ -163,13 +163,11 @@ namespace DigiJay.Tests
             string a = TestFiles.Wav(musik, "a.wav", 20, 126, "Alpha", "Eins", 126);
             string b = TestFiles.Wav(musik, "b.wav", 20, 120, "Beta", "Zwei", 120);
             // the controller's port: a FIFO named by DIGIJAY_MIDI_IN
-            string port = Path.Combine(TestFiles.Folder(), "midi-in");
-            Process.Start("mkfifo", port).WaitForExit();
-            Environment.SetEnvironmentVariable("DIGIJAY_MIDI_IN", port);
+            MidiTests.Port port = new MidiTests.Port();
 
             // the mapping as the learn dialog stores it: buttons are notes on channel 0, faders and the encoder controllers on channel 1
             DigiJayMidi midi = new DigiJayMidi();
-            midi.setDevice(port);
+            midi.setDevice(port.Pfad);
             midi.Stop();
             ButtonFunction[] tasten = { ButtonFunction.Play1, ButtonFunction.Cue_Stop1, ButtonFunction.CuePlay1, ButtonFunction.KillBass1, ButtonFunction.PitchBendUp1,
                 ButtonFunction.LoopIn1, ButtonFunction.LoopOut1, ButtonFunction.Loop1, ButtonFunction.LoadTo1, ButtonFunction.LoadTo2, ButtonFunction.Sync1 };
@@ -195,14 +193,11 @@ namespace DigiJay.Tests
                 DataGridView liste = Gruppe(f, a, b);
                 BassControl p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
                 PlayerControl deck = Ui.Field<PlayerControl>(f, "playerControl1");
-                Task<FileStream> offen = Task.Run(() => new FileStream(port, FileMode.Open, FileAccess.Write, FileShare.ReadWrite));
-                Assert.True(offen.Wait(5000), "the main window reads the port");
-                using (FileStream midiOut = offen.Result)
+                using (port)
                 {
                     Action<byte[]> senden = bytes =>
                     {
-                        midiOut.Write(bytes, 0, bytes.Length);
-                        midiOut.Flush();
+                        port.Send(bytes);
                         Ui.Pump(150);
                     };
                     Action<ButtonFunction, bool> taste = (fn, runter) => senden(new byte[] { 0x90, (byte)(40 + Array.IndexOf(tasten, fn)), (byte)(runter ? 127 : 0) });

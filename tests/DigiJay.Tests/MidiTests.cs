@@ -16,7 +16,8 @@ namespace DigiJay.Tests
     public class MidiTests
     {
         /// <summary>A FIFO named by DIGIJAY_MIDI_IN, the MIDI port that the test plays into.</summary>
-        private sealed class Port : IDisposable
+        /// <summary>A FIFO named by DIGIJAY_MIDI_IN: the MIDI port that a test plays into.</summary>
+        internal sealed class Port : IDisposable
         {
             public readonly string Pfad = Path.Combine(TestFiles.Folder(), "midi-in");
             private FileStream writer;
@@ -39,9 +40,12 @@ namespace DigiJay.Tests
                 writer.Flush();
             }
 
+            /// <summary>Lets go of the port: a reader of a window that has closed sees its end and stops reading.</summary>
             public void Dispose()
             {
-                writer?.Dispose();
+                try { writer?.Dispose(); }
+                catch (IOException) { }   // the reader has gone already
+                writer = null;
             }
         }
 

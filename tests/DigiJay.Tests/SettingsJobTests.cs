@@ -126,44 +126,13 @@ namespace DigiJay.Tests
             });
         }
 
-        /// <summary>A FIFO named by DIGIJAY_MIDI_IN: the MIDI port that the test plays into.</summary>
-        private sealed class Port : IDisposable
-        {
-            public readonly string Pfad = Path.Combine(TestFiles.Folder(), "midi-in");
-            private FileStream writer;
-
-            public Port()
-            {
-                Process.Start("mkfifo", Pfad).WaitForExit();
-                Environment.SetEnvironmentVariable("DIGIJAY_MIDI_IN", Pfad);
-            }
-
-            public void Send(params byte[] bytes)
-            {
-                if (writer == null)
-                {
-                    Task<FileStream> open = Task.Run(() => new FileStream(Pfad, FileMode.Open, FileAccess.Write, FileShare.ReadWrite));
-                    Assert.True(open.Wait(5000), "nobody reads the port");
-                    writer = open.Result;
-                }
-                writer.Write(bytes, 0, bytes.Length);
-                writer.Flush();
-            }
-
-            /// <summary>Lets go of the port: a reader of a window that has closed sees its end and stops reading.</summary>
-            public void Dispose()
-            {
-                writer?.Dispose();
-                writer = null;
-            }
-        }
 
         [Fact]
         public void ControllerKeyboardAndDesignAreAppliedAndKeptForTheNextStart()
         {
             string daten = StartTests.NeuerDatenordner();
             string wav = TestFiles.Wav(TestFiles.Folder(), "a.wav", 10, 120, "Alpha", "Eins");
-            using (Port port = new Port())
+            using (MidiTests.Port port = new MidiTests.Port())
             {
                 StartTests.MitFenster(true, f =>
                 {
