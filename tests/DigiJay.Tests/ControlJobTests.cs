@@ -58,20 +58,6 @@ namespace DigiJay.Tests
             fokus.Invoke(null, new object[] { anzeige, f.Handle, Enum.ToObject(fokus.GetParameters()[2].ParameterType, 0), IntPtr.Zero });
         }
 
-        /// <summary>Makes group "Rock" with the files and shows it in the file list.</summary>
-        private static DataGridView Gruppe(Form1 f, params string[] dateien)
-        {
-            Ui.Answer("OK", "Rock");
-            Ui.Field<ToolStripMenuItem>(f, "editToolStripMenuItem").PerformClick();
-            foreach (string datei in dateien)
-            {
-                Ui.Answer("Open", datei);
-                Ui.Field<ToolStripMenuItem>(f, "fileHinufügenToolStripMenuItem").PerformClick();
-            }
-            DataGridView liste = Ui.Field<DataGridView>(f, "dGVdateilist");
-            Assert.True(Ui.WaitFor(() => liste.Rows.Count == dateien.Length));
-            return liste;
-        }
 
         [Fact]
         public void KeysDriveDecksMixerAndLists()
@@ -82,7 +68,7 @@ namespace DigiJay.Tests
             string b = TestFiles.Wav(musik, "b.wav", 20, 120, "Beta", "Zwei");
             StartTests.MitFenster(true, f =>
             {
-                DataGridView liste = Gruppe(f, a, b);
+                DataGridView liste = StartTests.Gruppe(f, "Rock", a, b);
                 DataGridView playlist = Ui.Field<DataGridView>(f, "dGVplaylist");
                 BassControl p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
                 // the monitor on its own output (Audio settings), so that the decks show their monitor buttons
@@ -190,7 +176,7 @@ namespace DigiJay.Tests
                     Ui.Find<Button>(dlg, "kButtonOK").PerformClick();
                 });
                 Ui.Field<ToolStripMenuItem>(f, "programmToolStripMenuItem").PerformClick();
-                DataGridView liste = Gruppe(f, a, b);
+                DataGridView liste = StartTests.Gruppe(f, "Rock", a, b);
                 BassControl p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
                 PlayerControl deck = Ui.Field<PlayerControl>(f, "playerControl1");
                 using (port)

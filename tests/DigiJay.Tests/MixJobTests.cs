@@ -10,18 +10,6 @@ namespace DigiJay.Tests
     /// <summary>Decks laden, mischen und vorhören im laufenden Hauptfenster.</summary>
     public class MixJobTests
     {
-        /// <summary>Legt die Gruppe "Mix" an und lädt die Dateien über "Lade File" hinein.</summary>
-        private static void Archiv(Form1 f, params string[] dateien)
-        {
-            Ui.Answer("OK", "Mix");
-            Ui.Field<ToolStripMenuItem>(f, "editToolStripMenuItem").PerformClick();
-            foreach (string datei in dateien)
-            {
-                Ui.Answer("Open", datei);
-                Ui.Field<ToolStripMenuItem>(f, "fileHinufügenToolStripMenuItem").PerformClick();
-            }
-            Ui.Pump(300);
-        }
 
         /// <summary>Wählt die Zeile der Datei in der Liste aus und gibt der Liste den Fokus.</summary>
         private static void Waehle(DataGridView liste, string datei)
@@ -71,7 +59,7 @@ namespace DigiJay.Tests
             string d = TestFiles.Wav(musik, "d.wav", 3, artist: "D", title: "Vier");
             StartTests.MitFenster(true, f =>
             {
-                Archiv(f, a, b, c, d);
+                StartTests.Gruppe(f, "Mix", a, b, c, d);
                 DataGridView liste = Ui.Field<DataGridView>(f, "dGVdateilist"), playlist = Ui.Field<DataGridView>(f, "dGVplaylist");
                 BassControl p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
                 foreach (string datei in new[] { a, b })
@@ -120,7 +108,7 @@ namespace DigiJay.Tests
         /// <summary>Start wie ein Benutzer: Gruppe mit den Dateien, die ersten beiden in die Decks, die übrigen ans Ende der Playlist.</summary>
         private static void Decks(Form1 f, params string[] dateien)
         {
-            Archiv(f, dateien);
+            StartTests.Gruppe(f, "Mix", dateien);
             DataGridView liste = Ui.Field<DataGridView>(f, "dGVdateilist");
             Waehle(liste, dateien[0]);
             Ui.Field<ToolStripMenuItem>(f, "playerAToolStripMenuItem").PerformClick();
@@ -336,7 +324,7 @@ namespace DigiJay.Tests
             string b = TestFiles.Wav(musik, "b.wav", 15, artist: "B", title: "Zwei");
             StartTests.MitFenster(true, f =>
             {
-                Archiv(f, a, b);
+                StartTests.Gruppe(f, "Mix", a, b);
                 DataGridView liste = Ui.Field<DataGridView>(f, "dGVdateilist"), playlist = Ui.Field<DataGridView>(f, "dGVplaylist");
                 BassControl mon = Ui.Field<BassControl>(f, "playerMon"), p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
 

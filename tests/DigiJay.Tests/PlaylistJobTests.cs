@@ -12,20 +12,6 @@ namespace DigiJay.Tests
 {
     public class PlaylistJobTests
     {
-        /// <summary>On the window thread: a new group "Rock" with these files, shown in the file list.</summary>
-        private static DataGridView GruppeMit(Form1 f, params string[] dateien)
-        {
-            Ui.Answer("OK", "Rock");
-            Ui.Field<ToolStripMenuItem>(f, "editToolStripMenuItem").PerformClick();
-            foreach (string datei in dateien)
-            {
-                Ui.Answer("Open", datei);
-                Ui.Field<ToolStripMenuItem>(f, "fileHinufügenToolStripMenuItem").PerformClick();
-            }
-            DataGridView liste = Ui.Field<DataGridView>(f, "dGVdateilist");
-            Assert.True(Ui.WaitFor(() => liste.Rows.Count == dateien.Length));
-            return liste;
-        }
 
         /// <summary>Selects the file's row in the grid and gives the grid the focus, as a click on it does.</summary>
         private static void Waehle(DataGridView grid, string datei)
@@ -140,7 +126,7 @@ namespace DigiJay.Tests
             string e = TestFiles.Wav(musik, "e.wav", 7, artist: "Epsilon", title: "Fuenf");
             StartTests.MitFenster(true, f =>
             {
-                DataGridView liste = GruppeMit(f, a, b, c, d);
+                DataGridView liste = StartTests.Gruppe(f, "Rock", a, b, c, d);
                 DataGridView pl = Ui.Field<DataGridView>(f, "dGVplaylist");
                 foreach (string x in new[] { a, b, c })
                 {
@@ -198,7 +184,7 @@ namespace DigiJay.Tests
             string sml = Path.Combine(daten, "Playlists", "liste.sml"), m3u = Path.Combine(musik, "export.m3u");
             StartTests.MitFenster(true, f =>
             {
-                DataGridView liste = GruppeMit(f, a, b, c);
+                DataGridView liste = StartTests.Gruppe(f, "Rock", a, b, c);
                 DataGridView pl = Ui.Field<DataGridView>(f, "dGVplaylist");
                 foreach (string x in new[] { a, b, c })
                 {
@@ -258,7 +244,7 @@ namespace DigiJay.Tests
             string b = TestFiles.Wav(musik, "b.wav", 3, artist: "Beta", title: "Zwei");
             StartTests.MitFenster(true, f =>
             {
-                DataGridView liste = GruppeMit(f, a, b);
+                DataGridView liste = StartTests.Gruppe(f, "Rock", a, b);
                 foreach (string x in new[] { a, b })
                 {
                     Waehle(liste, x);
@@ -318,7 +304,7 @@ namespace DigiJay.Tests
             string c = TestFiles.Wav(musik, "c.wav", 5, artist: "Gamma", title: "Drei");
             StartTests.MitFenster(true, f =>
             {
-                DataGridView liste = GruppeMit(f, a, b, c);
+                DataGridView liste = StartTests.Gruppe(f, "Rock", a, b, c);
                 DataGridView pl = Ui.Field<DataGridView>(f, "dGVplaylist");
                 KryptonListBox wuensche = Ui.Field<KryptonListBox>(f, "listboxWish");
                 Control knopf = Ui.Field<Control>(f, "kcButtonWhish");

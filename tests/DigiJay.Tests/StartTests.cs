@@ -58,6 +58,21 @@ namespace DigiJay.Tests
             });
         }
 
+        /// <summary>On the window thread: a new group with these files ("Neue Hauptgruppe", "Lade File"), shown in the file list.</summary>
+        internal static DataGridView Gruppe(Form1 f, string name, params string[] dateien)
+        {
+            Ui.Answer("OK", name);
+            Ui.Field<ToolStripMenuItem>(f, "editToolStripMenuItem").PerformClick();
+            foreach (string datei in dateien)
+            {
+                Ui.Answer("Open", datei);
+                Ui.Field<ToolStripMenuItem>(f, "fileHinufügenToolStripMenuItem").PerformClick();
+            }
+            DataGridView liste = Ui.Field<DataGridView>(f, "dGVdateilist");
+            Assert.True(Ui.WaitFor(() => liste.Rows.Count == dateien.Length));
+            return liste;
+        }
+
         private static string[] Gruppen(Form1 f)
         {
             return Ui.Field<TreeView>(f, "treeView1").Nodes.Cast<TreeNode>().Select(n => n.Name).ToArray();
@@ -86,13 +101,7 @@ namespace DigiJay.Tests
             string b = TestFiles.Wav(musik, "b.wav", 3, artist: "Beta", title: "Zwei");
             MitFenster(true, f =>
             {
-                Ui.Answer("OK", "Rock");
-                Ui.Field<ToolStripMenuItem>(f, "editToolStripMenuItem").PerformClick();
-                foreach (string datei in new[] { a, b })
-                {
-                    Ui.Answer("Open", datei);
-                    Ui.Field<ToolStripMenuItem>(f, "fileHinufügenToolStripMenuItem").PerformClick();
-                }
+                Gruppe(f, "Rock", a, b);
                 Ui.Raise(Ui.Field<Control>(f, "btAddAll"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0));
                 DataGridView playlist = Ui.Field<DataGridView>(f, "dGVplaylist");
                 Assert.True(Ui.WaitFor(() => playlist.Rows.Count == 2));
