@@ -11,14 +11,6 @@ namespace DigiJay.Tests
     public class MixJobTests
     {
 
-        /// <summary>Wählt die Zeile der Datei in der Liste aus und gibt der Liste den Fokus.</summary>
-        private static void Waehle(DataGridView liste, string datei)
-        {
-            liste.Focus();
-            liste.ClearSelection();
-            liste.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["File"].Value.ToString() == datei).Selected = true;
-            Ui.Pump(50);
-        }
 
         private static string[] Playliste(Form1 f)
         {
@@ -64,7 +56,7 @@ namespace DigiJay.Tests
                 BassControl p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
                 foreach (string datei in new[] { a, b })
                 {
-                    Waehle(liste, datei);
+                    StartTests.Waehle(liste, datei);
                     Ui.Field<ToolStripMenuItem>(f, "alsNächstesLadenToolStripMenuItem").PerformClick();
                 }
 
@@ -74,13 +66,13 @@ namespace DigiJay.Tests
                 Assert.Equal(new[] { b, a }, Playliste(f));
 
                 // Dateiliste » "-> Player A"
-                Waehle(liste, a);
+                StartTests.Waehle(liste, a);
                 Ui.Field<ToolStripMenuItem>(f, "playerAToolStripMenuItem").PerformClick();
                 Assert.Equal(a, p1.Filename);
                 Assert.Equal(new[] { a, b }, Playliste(f));
 
                 // Alt+B in der Dateiliste
-                Waehle(liste, c);
+                StartTests.Waehle(liste, c);
                 Taste(f, Keys.Alt | Keys.B);
                 Assert.Equal(c, p2.Filename);
                 Assert.Equal(new[] { c, a, b }, Playliste(f));
@@ -93,11 +85,11 @@ namespace DigiJay.Tests
                 Assert.Equal("&", Marke(f, d));
 
                 // Playlist » "-> Player B" und Alt+A in der Playlist
-                Waehle(playlist, b);
+                StartTests.Waehle(playlist, b);
                 Ui.Field<ToolStripMenuItem>(f, "toolStripMenuItem28").PerformClick();
                 Assert.Equal(b, p2.Filename);
                 Assert.Equal(new[] { b, c, d, a }, Playliste(f));
-                Waehle(playlist, a);
+                StartTests.Waehle(playlist, a);
                 Taste(f, Keys.Alt | Keys.A);
                 Assert.Equal(a, p1.Filename);
                 Assert.Equal(new[] { a, b, c, d }, Playliste(f));
@@ -110,13 +102,13 @@ namespace DigiJay.Tests
         {
             StartTests.Gruppe(f, "Mix", dateien);
             DataGridView liste = Ui.Field<DataGridView>(f, "dGVdateilist");
-            Waehle(liste, dateien[0]);
+            StartTests.Waehle(liste, dateien[0]);
             Ui.Field<ToolStripMenuItem>(f, "playerAToolStripMenuItem").PerformClick();
-            Waehle(liste, dateien[1]);
+            StartTests.Waehle(liste, dateien[1]);
             Ui.Field<ToolStripMenuItem>(f, "playerBToolStripMenuItem").PerformClick();
             foreach (string datei in dateien.Skip(2))
             {
-                Waehle(liste, datei);
+                StartTests.Waehle(liste, datei);
                 Ui.Field<ToolStripMenuItem>(f, "alsNächstesLadenToolStripMenuItem").PerformClick();
             }
             BassControl p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
@@ -338,7 +330,7 @@ namespace DigiJay.Tests
                 Assert.False(mon.Active);
 
                 // Leertaste in der Dateiliste
-                Waehle(liste, b);
+                StartTests.Waehle(liste, b);
                 Ui.Raise(liste, "OnKeyDown", new KeyEventArgs(Keys.Space));
                 Assert.True(Ui.WaitFor(() => mon.Active && mon.Filename == b));
 
@@ -357,7 +349,7 @@ namespace DigiJay.Tests
                 Assert.Equal(-2f, eq[8], 1);
 
                 // Doppelklick in der Playlist
-                Waehle(liste, a);
+                StartTests.Waehle(liste, a);
                 Ui.Field<ToolStripMenuItem>(f, "alsNächstesLadenToolStripMenuItem").PerformClick();
                 Doppelklick(playlist, a);
                 Assert.True(Ui.WaitFor(() => mon.Active && mon.Filename == a));

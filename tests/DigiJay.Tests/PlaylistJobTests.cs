@@ -13,13 +13,6 @@ namespace DigiJay.Tests
     public class PlaylistJobTests
     {
 
-        /// <summary>Selects the file's row in the grid and gives the grid the focus, as a click on it does.</summary>
-        private static void Waehle(DataGridView grid, string datei)
-        {
-            grid.Focus();
-            grid.ClearSelection();
-            grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["File"].Value.ToString() == datei).Selected = true;
-        }
 
         /// <summary>On the window thread: the next dialogs that open are answered in turn, each as Ui.Answer answers one
         /// ("button" or "button|text"; a folder dialog gets the text as its folder).</summary>
@@ -130,21 +123,21 @@ namespace DigiJay.Tests
                 DataGridView pl = Ui.Field<DataGridView>(f, "dGVplaylist");
                 foreach (string x in new[] { a, b, c })
                 {
-                    Waehle(liste, x);
+                    StartTests.Waehle(liste, x);
                     Klick(f, "alsNächstesLadenToolStripMenuItem");          // -> Playlist (Ende)
                 }
-                Waehle(liste, d);
+                StartTests.Waehle(liste, d);
                 Klick(f, "playlistNächstesToolStripMenuItem");              // -> Playlist (Nächstes)
                 Assert.Equal(new[] { "a.wav", "b.wav", "d.wav", "c.wav" }, Playlist(f));
                 Assert.Equal("Gesamt: 00:00:18", Gesamt(f));
 
-                Waehle(pl, c);
+                StartTests.Waehle(pl, c);
                 Klick(f, "playlistNächstesToolStripMenuItem1");             // in the playlist: -> Playlist (Nächstes)
                 Assert.Equal(new[] { "a.wav", "b.wav", "c.wav", "d.wav" }, Playlist(f));
 
-                Waehle(pl, b);
+                StartTests.Waehle(pl, b);
                 Klick(f, "toolStripMenuItem30");                            // ausgewählte(n) Titel entfernen
-                Waehle(pl, a);
+                StartTests.Waehle(pl, a);
                 Ui.Raise(pl, "OnKeyDown", new KeyEventArgs(Keys.Delete));
                 Assert.Equal(new[] { "c.wav", "d.wav" }, Playlist(f));
                 Assert.Equal("Gesamt: 00:00:11", Gesamt(f));
@@ -163,7 +156,7 @@ namespace DigiJay.Tests
                 Assert.Equal(new[] { "a.wav", "d.wav", "e.wav", "b.wav", "c.wav" }, Playlist(f));
 
                 // the row loaded into a deck is coloured, and coloured otherwise while it plays
-                Waehle(pl, b);
+                StartTests.Waehle(pl, b);
                 Klick(f, "toolStripMenuItem27");                            // -> Player A
                 Assert.Equal(new[] { "b.wav", "a.wav", "d.wav", "e.wav", "c.wav" }, Playlist(f));
                 Assert.Equal(Global.ColorLoaded, Farbe(pl, 0));
@@ -188,7 +181,7 @@ namespace DigiJay.Tests
                 DataGridView pl = Ui.Field<DataGridView>(f, "dGVplaylist");
                 foreach (string x in new[] { a, b, c })
                 {
-                    Waehle(liste, x);
+                    StartTests.Waehle(liste, x);
                     Klick(f, "alsNächstesLadenToolStripMenuItem");
                 }
                 Antworten("Save|" + sml);
@@ -199,10 +192,10 @@ namespace DigiJay.Tests
                 Assert.Equal(new[] { "#EXTM3U", "#EXTINF:3,Alpha - Eins", a, "#EXTINF:4,Beta - Zwei", b, "#EXTINF:5,Gamma - Drei", c }, File.ReadAllLines(m3u));
 
                 // the burn folder is asked for once, then the playlist's and the file list's songs are copied there
-                Waehle(pl, b);
+                StartTests.Waehle(pl, b);
                 Antworten("OK|" + brennen);
                 Klick(f, "kopiereNachBrenntempToolStripMenuItem");
-                Waehle(liste, c);
+                StartTests.Waehle(liste, c);
                 Klick(f, "kopiereNachBrenntempToolStripMenuItem1");
                 Assert.Equal(new[] { "b.wav", "c.wav" }, Directory.GetFiles(brennen).Select(Path.GetFileName).OrderBy(x => x).ToArray());
 
@@ -212,7 +205,7 @@ namespace DigiJay.Tests
                 Assert.Equal("Gesamt: 00:00:00", Gesamt(f));
 
                 // loading replaces (No) or appends (Yes); songs that no longer exist are left out
-                Waehle(liste, c);
+                StartTests.Waehle(liste, c);
                 Klick(f, "alsNächstesLadenToolStripMenuItem");
                 File.Delete(b);
                 Antworten("Open|" + sml, "No");
@@ -247,13 +240,13 @@ namespace DigiJay.Tests
                 DataGridView liste = StartTests.Gruppe(f, "Rock", a, b);
                 foreach (string x in new[] { a, b })
                 {
-                    Waehle(liste, x);
+                    StartTests.Waehle(liste, x);
                     Klick(f, "alsNächstesLadenToolStripMenuItem");
                 }
                 Antworten("Save|" + Path.Combine(listen, "Soul.sml"));
                 Klick(f, "savePlaylistToolStripMenuItem");
                 // a song played past the set percentage is one of the day's played titles
-                Waehle(liste, a);
+                StartTests.Waehle(liste, a);
                 Klick(f, "playerAToolStripMenuItem");
                 SpieleA(f);
                 MP3List gespielt = Ui.Field<MP3List>(f, "saveliste");
@@ -313,7 +306,7 @@ namespace DigiJay.Tests
                 ((KryptonCheckButton)knopf).PerformClick();
                 Assert.True(Ui.Field<Control>(f, "kgroupWish").Visible);
 
-                Waehle(liste, a);
+                StartTests.Waehle(liste, a);
                 Klick(f, "wishlistToolStripMenuItem");                      // -> Wishlist
                 DragEventArgs e = new DragEventArgs(new DataObject(new string[,] { { b, "" } }), 0, 0, 0, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
                 Ui.Raise(knopf, "OnDragEnter", e);                          // songs from the file list onto the Wishlist button
@@ -333,7 +326,7 @@ namespace DigiJay.Tests
 
                 foreach (string x in new[] { a, b, c })
                 {
-                    Waehle(liste, x);
+                    StartTests.Waehle(liste, x);
                     Klick(f, "wishlistToolStripMenuItem");
                 }
                 waehleWunsch(0);

@@ -73,6 +73,15 @@ namespace DigiJay.Tests
             return liste;
         }
 
+        /// <summary>Selects the file's row in the list and gives the list the focus, as a click on it does.</summary>
+        internal static void Waehle(DataGridView liste, string datei)
+        {
+            liste.Focus();
+            liste.ClearSelection();
+            liste.Rows.Cast<DataGridViewRow>().First(r => r.Cells["File"].Value.ToString() == datei).Selected = true;
+            Ui.Pump(50);
+        }
+
         private static string[] Gruppen(Form1 f)
         {
             return Ui.Field<TreeView>(f, "treeView1").Nodes.Cast<TreeNode>().Select(n => n.Name).ToArray();
