@@ -70,7 +70,6 @@ namespace SplashScreen
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "DigiJay";
-            this.TopMost = true;
             this.Click += new System.EventHandler(this.SplashScreen_Click);
             this.ResumeLayout(false);
         }
@@ -82,7 +81,7 @@ namespace SplashScreen
         public SplashScreen()
         {
             InitializeComponent();
-            lbVersion.Text = "Version " + Application.ProductVersion.Split('+')[0];   // ohne die Quellrevision des Builds, sie passt nicht in die Zeile
+            lbVersion.Text = "Version " + Application.ProductVersion;
         }
 
         /// <summary>

@@ -677,12 +677,12 @@ namespace DigiJay
                     playliste.loadPlayList(settings.Savedir + "PLAY.xml");
                     DataTable filesPlaylist = playliste.getPlayTable();
                     string FilesNotFound = string.Empty;
-                    foreach (DataRow dr in filesPlaylist.Rows)
+                    foreach (DataRow dr in filesPlaylist.Select())
                     {
                         if (!File.Exists(dr["File"].ToString()))
                         {
-                            playliste.deletefromFilelist("PLAY", new string[] { dr["File"].ToString() });
                             FilesNotFound += dr["File"] + "\n";
+                            playliste.deletefromFilelist("PLAY", new string[] { dr["File"].ToString() });
                         }
                     }
                     if (FilesNotFound != string.Empty)

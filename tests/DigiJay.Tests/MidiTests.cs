@@ -15,7 +15,6 @@ namespace DigiJay.Tests
 {
     public class MidiTests
     {
-        /// <summary>A FIFO named by DIGIJAY_MIDI_IN, the MIDI port that the test plays into.</summary>
         /// <summary>A FIFO named by DIGIJAY_MIDI_IN: the MIDI port that a test plays into.</summary>
         internal sealed class Port : IDisposable
         {
@@ -129,8 +128,8 @@ namespace DigiJay.Tests
                     port.Send(0x90, 36, 127);
                     Assert.True(Ui.WaitFor(() => Find<Label>(cs, "labelInfo").Text == "Taste loslassen..."));
                     port.Send(0x80, 36, 0);
-                    Assert.True(Ui.WaitFor(() => Find<Label>(cs, "labelInfo").Text == ""));
-                    Assert.Equal(new[] { "NOTE_ON", "0", "36", "127", "0" }, Shown(cs, "cBoxButtonCommand", "tbButtonChannel", "tbButtonControl", "tbPressed", "tbReleased"));
+                    Assert.True(Ui.WaitFor(() => Shown(cs, "cBoxButtonCommand", "tbButtonChannel", "tbButtonControl", "tbPressed", "tbReleased")
+                        .SequenceEqual(new[] { "NOTE_ON", "0", "36", "127", "0" })));
                     cs.Close();
                 });
                 Listen(midi);

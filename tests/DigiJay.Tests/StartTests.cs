@@ -102,19 +102,22 @@ namespace DigiJay.Tests
         }
 
         [Fact]
-        public void SecondStartRestoresGroupAndPlaylistAndLoadsTheDecks()
+        public void SecondStartRestoresGroupAndPlaylistWithoutAVanishedSongAndLoadsTheDecks()
         {
             NeuerDatenordner();
             string musik = TestFiles.Folder();
             string a = TestFiles.Wav(musik, "a.wav", 3, artist: "Alpha", title: "Eins");
+            string weg = TestFiles.Wav(musik, "weg.wav", 3);
             string b = TestFiles.Wav(musik, "b.wav", 3, artist: "Beta", title: "Zwei");
             MitFenster(true, f =>
             {
-                Gruppe(f, "Rock", a, b);
+                Gruppe(f, "Rock", a, weg, b);
                 Ui.Raise(Ui.Field<Control>(f, "btAddAll"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0));
                 DataGridView playlist = Ui.Field<DataGridView>(f, "dGVplaylist");
-                Assert.True(Ui.WaitFor(() => playlist.Rows.Count == 2));
+                Assert.True(Ui.WaitFor(() => playlist.Rows.Count == 3));
             });
+            File.Delete(weg);
+            Ui.Run(() => Ui.Answer("OK"));   // "Folgende Files konnten nicht geladen werden: …"
             MitFenster(false, f =>
             {
                 Assert.Contains("Rock", Gruppen(f));
