@@ -106,5 +106,12 @@ namespace DigiJay
         {
             return kTextName.Text.Trim();
         }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (DialogResult == DialogResult.OK && getName() == "")
+                DialogResult = DialogResult.Cancel;   // ohne Namen wird keine Gruppe angelegt
+            base.OnFormClosing(e);
+        }
     }
 }
