@@ -42,7 +42,7 @@ namespace DigiJay
                     {
                         KryptonMessageBox.Show("Ungültige Zeichen (%)");
                     }
-                    else if (dateiliste.GroupExists(treeView1.SelectedNode.Name + "%" + dialog.getName().ToUpper()))
+                    else if (dateiliste.GroupExists(node.FullPath.Replace(oldName, settings.toUpper ? dialog.getName().ToUpper() : dialog.getName())))
                     {
                         KryptonMessageBox.Show("Diese Gruppe existiert bereits!");
                     }
@@ -104,7 +104,7 @@ namespace DigiJay
                 {
                     for (int i = 0; i < treeView1.Nodes.Count; i++)
                     {
-                        if (treeView1.Nodes[i].Text == name.ToUpper())
+                        if (treeView1.Nodes[i].Text == (settings.toUpper ? name.ToUpper() : name))
                         {
                             KryptonMessageBox.Show("Diese Gruppe existiert bereits!");
                             return;
@@ -146,7 +146,7 @@ namespace DigiJay
                 {
                     for (int i = 0; i < treeView1.SelectedNode.Nodes.Count; i++)
                     {
-                        if (treeView1.SelectedNode.Nodes[i].Text == name.ToUpper())
+                        if (treeView1.SelectedNode.Nodes[i].Text == (settings.toUpper ? name.ToUpper() : name))
                         {
                             KryptonMessageBox.Show("Diese Untergruppe existiert bereits!");
                             return;
