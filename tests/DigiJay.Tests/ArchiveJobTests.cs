@@ -99,6 +99,24 @@ namespace DigiJay.Tests
                 Assert.True(archiv.GroupExists("Rock%Indie"));
                 Assert.False(archiv.GroupExists("Rock%Alt"));
 
+                // refused, with GROSSBUCHSTABEN off and on: an empty name, and one that is there already as it would be stored
+                string[] gruppen = Baum(tree.Nodes);
+                foreach (var (gross, gruppe, menu, name) in new[] { (false, "Pop", "editToolStripMenuItem", "Pop"),
+                    (false, "Rock", "neueUntergruppeToolStripMenuItem", "Indie"), (false, "Pop", "gruppeUmbenennenToolStripMenuItem", "Rock"),
+                    (true, "Pop", "editToolStripMenuItem", "standard"), (true, "Pop", "gruppeUmbenennenToolStripMenuItem", "standard") })
+                    foreach (string eingabe in new[] { " ", name })
+                    {
+                        Ui.Field<ProgSettings>(f, "settings").toUpper = gross;   // "Verwende GROSSBUCHSTABEN"
+                        tree.SelectedNode = tree.Nodes[gruppe];
+                        Waehle("OK", d =>
+                        {
+                            Alle(d).OfType<TextBox>().First().Text = eingabe;
+                            if (eingabe != " ") Ui.Answer("OK");   // "Diese (Unter)gruppe existiert bereits!"
+                        });
+                        Klick(f, menu);
+                        Assert.Equal(gruppen, Baum(tree.Nodes));
+                    }
+
                 tree.SelectedNode = tree.Nodes["Rock"];
                 Waehle("OK", d => Farbe(d, rot));
                 Klick(f, "gruppenfarbeÄndernToolStripMenuItem");
