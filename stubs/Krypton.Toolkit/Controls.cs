@@ -27,6 +27,13 @@ namespace ComponentFactory.Krypton.Toolkit
                 l.TextAlign = (ContentAlignment)((t.TextH == PaletteRelativeAlign.Center ? 2 : 1) << (t.TextV == PaletteRelativeAlign.Near ? 0 : 4));
         }
 
+        // Black or white, whichever stands out from the back that shows (a transparent back shows its parent's).
+        internal static Color TextOn(Control c)
+        {
+            while (c.BackColor.A < 255 && c.Parent != null) c = c.Parent;
+            return c.BackColor.GetBrightness() < 0.5f ? Color.White : Color.Black;
+        }
+
         internal static void SetParams(ScrollBar s, int pos, int min, int max, int small, int large)
         {
             s.Minimum = min;
@@ -54,6 +61,8 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonButton : Button
     {
+        Color foreColor;
+
         public KryptonButton()
         {
             Values = new ButtonValues(this);
@@ -64,6 +73,14 @@ namespace ComponentFactory.Krypton.Toolkit
         public ButtonValues Values { get; }
         public PaletteTriple StateCommon { get; }
         public ButtonStyle ButtonStyle { get; set; }
+
+        // Without a text colour of its own it writes in one that stands out from its back, as the toolkit draws
+        // its buttons (Mono would take the text colour around it: black on the dark dialogs).
+        public override Color ForeColor
+        {
+            get => foreColor.IsEmpty ? Look.TextOn(this) : foreColor;
+            set { foreColor = value; base.ForeColor = value; }
+        }
 
         // The extra text stands under the text, or in the middle when there is no text.
         protected override void OnPaint(PaintEventArgs e)
@@ -205,6 +222,14 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         public KryptonTextBox() { StateCommon = Look.Hook(this, new PaletteTriple()); }
         public PaletteTriple StateCommon { get; }
+
+        // As in the toolkit it writes in the text colour of its state values (the window text colour while they
+        // have none); a colour set on its ForeColor is not what it writes with.
+        public override Color ForeColor
+        {
+            get { Color c = StateCommon?.Content.ShortText.Color1 ?? Color.Empty; return c.IsEmpty ? SystemColors.WindowText : c; }
+            set => base.ForeColor = ForeColor;
+        }
     }
 
     public class KryptonMaskedTextBox : MaskedTextBox
