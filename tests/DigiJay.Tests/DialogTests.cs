@@ -65,6 +65,15 @@ namespace DigiJay.Tests
                 Ui.Find<KryptonButton>(dlg, "kbtLoad").PerformClick();
                 Assert.Equal(Color.Red.ToArgb(), palette.Cargo.Color1.ToArgb());
                 Assert.Equal(Color.Red.ToArgb(), Global.Wavecolor1.ToArgb());
+
+                // Standard loads the design beside the program, here the test host: the build's copy goes there for the click.
+                string standard = Path.Combine(Application.StartupPath, "Default.dgjdesign");
+                bool placed = !File.Exists(standard);
+                if (placed) File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Default.dgjdesign"), standard);
+                try { Ui.Find<KryptonButton>(dlg, "btDefault").PerformClick(); }
+                finally { if (placed) File.Delete(standard); }
+                Assert.Equal(Color.FromArgb(192, 0, 0).ToArgb(), Global.Wavecolor1.ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), palette.PanelStyles.PanelCommon.StateCommon.Color1.ToArgb());
                 dlg.Close();
             });
         }
