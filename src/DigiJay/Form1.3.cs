@@ -380,7 +380,7 @@ namespace DigiJay
 
         private void volumeEQControlMon_OnBassChanged(object sender, float value)
         {
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < 4; i++)
                 playerMon.setEQ(i, value);
         }
 

@@ -1501,7 +1501,7 @@ namespace DigiJay
 
         private void volumeEQControl1_OnBassChanged(object sender, float value)
         {
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < 4; i++)
                 this.player1.setEQ(i, value);
         }
 

@@ -322,7 +322,7 @@ namespace DigiJay.Tests
                 Assert.Equal(5.0, player.getPosition(), 1);
 
                 deck.VolumeControl.KillBass();
-                Assert.Equal(new float[] { -12, -12, -12, -12, -12, 0 }, new ArraySegment<float>(player.getEQgain(), 0, 6));
+                Assert.Equal(new float[] { -12, -12, -12, -12, 0, 0 }, new ArraySegment<float>(player.getEQgain(), 0, 6));
 
                 Klick("kButtonplay1");
                 int voll = Pegel();

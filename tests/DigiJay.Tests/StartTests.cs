@@ -114,6 +114,11 @@ namespace DigiJay.Tests
                 Ui.Raise(Ui.Field<Control>(f, "btAddAll"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0));
                 DataGridView playlist = Ui.Field<DataGridView>(f, "dGVplaylist");
                 Assert.True(Ui.WaitFor(() => playlist.Rows.Count == 2));
+                // deck A's knobs: bass -6, mid +4, treble +6
+                VolumeEQControl strip = Ui.Field<PlayerControl>(f, "playerControl1").VolumeControl;
+                Ui.Find<Digijay.KnobControl>(strip, "BassKnob").Value = 60;
+                Ui.Find<Digijay.KnobControl>(strip, "MidKnob").Value = 160;
+                Ui.Find<Digijay.KnobControl>(strip, "TrebKnob").Value = 180;
             });
             MitFenster(false, f =>
             {
@@ -121,6 +126,8 @@ namespace DigiJay.Tests
                 Assert.Equal(2, Ui.Field<DataGridView>(f, "dGVplaylist").Rows.Count);
                 BassControl p1 = Ui.Field<BassControl>(f, "player1"), p2 = Ui.Field<BassControl>(f, "player2");
                 Assert.True(Ui.WaitFor(() => p1.Interpret_Titel == "Alpha - Eins" && p2.Interpret_Titel == "Beta - Zwei"));
+                VolumeEQControl strip = Ui.Field<PlayerControl>(f, "playerControl1").VolumeControl;
+                Assert.Equal(new[] { 60, 160, 180 }, new[] { "BassKnob", "MidKnob", "TrebKnob" }.Select(k => Ui.Find<Digijay.KnobControl>(strip, k).Value));
             });
         }
     }
