@@ -325,6 +325,9 @@ namespace DigiJay.Tests
                 Ui.Pump(100);
                 int voll = Pegel(mon);
                 Assert.True(voll > 1000, voll.ToString());
+                // der Monitormixer offen: seine Pegelanzeige geht mit dem Titel
+                Ui.Field<ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup>(f, "btCollapseVol").PerformClick();
+                Assert.True(Ui.WaitFor(() => Ui.Find<ProgressBar>(Ui.Field<Control>(f, "volumeEQControlMon"), "LevelL").Value > 1000), "Pegelanzeige des Monitors");
                 Doppelklick(liste, a);
                 Assert.False(mon.Active);
 
