@@ -54,6 +54,8 @@ namespace Un4seen.Bass
         static readonly BlockingCollection<Action> SyncQueue = new BlockingCollection<Action>();
         static int next = 1, cur = -1;
         static Thread clockThread;
+        // the window given to BASS_Init: the waveform calls back on its thread (see WaveForm)
+        internal static System.Windows.Forms.Control Window;
 
         internal static bool Ok() { Err = BASSError.BASS_OK; return true; }
         internal static bool No(BASSError e) { Err = e; return false; }
@@ -76,6 +78,7 @@ namespace Un4seen.Bass
         public static bool BASS_Init(int device, int freq, BASSInit flags, IntPtr win) => BASS_Init(device, freq, flags, win, Guid.Empty);
         public static bool BASS_Init(int device, int freq, BASSInit flags, IntPtr win, Guid clsid)
         {
+            if (win != IntPtr.Zero) Window = System.Windows.Forms.Control.FromHandle(win);
             lock (L)
             {
                 if (device == -1) device = 1;

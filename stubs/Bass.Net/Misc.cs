@@ -117,9 +117,16 @@ namespace Un4seen.Bass.Misc
             finally { IsRenderingInProgress = false; }
         }
 
+        // GDI+ under Mono does not survive text measured or drawn on two threads at once, and the callback draws
+        // (the waveform with its marker names, the deck's picture): it runs on the thread of the BASS window
         void Call(int done, int total, TimeSpan t, bool finished)
         {
-            try { proc?.Invoke(done, total, t, finished); }
+            var win = B.Window;
+            try
+            {
+                if (win != null && win.IsHandleCreated && win.InvokeRequired) win.Invoke((MethodInvoker)(() => proc?.Invoke(done, total, t, finished)));
+                else proc?.Invoke(done, total, t, finished);
+            }
             catch (Exception e) { Debug.Print("WAVEFORMPROC: " + e.Message); }
         }
 

@@ -174,6 +174,19 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteContent StateCommon { get; }
         public LabelStyle LabelStyle { get; set; }
 
+        // Mono measures a label's text as it changes, and GDI+ there does not survive text measured on two threads
+        // at once: text set from another thread is set on the thread of the label's window.
+        public override string Text
+        {
+            get => base.Text;
+            set
+            {
+                Control win = TopLevelControl;
+                if (win != null && win.IsHandleCreated && win.InvokeRequired) win.BeginInvoke((MethodInvoker)(() => base.Text = value));
+                else base.Text = value;
+            }
+        }
+
         // Docked to fill its parent, the label takes the parent's area as under Windows (Mono keeps it at its text's size).
         protected override void OnDockChanged(EventArgs e)
         {
