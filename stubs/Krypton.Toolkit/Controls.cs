@@ -180,6 +180,8 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonLabel : Label
     {
+        Color foreColor;
+
         public KryptonLabel()
         {
             AutoSize = true;
@@ -190,6 +192,13 @@ namespace ComponentFactory.Krypton.Toolkit
         public LabelValues Values { get; }
         public PaletteContent StateCommon { get; }
         public LabelStyle LabelStyle { get; set; }
+
+        // Without a text colour of its own it writes in one that stands out from its back, as a button does.
+        public override Color ForeColor
+        {
+            get => foreColor.IsEmpty ? Look.TextOn(this) : foreColor;
+            set { foreColor = value; base.ForeColor = value; }
+        }
 
         // Mono measures a label's text as it changes, and GDI+ there does not survive text measured on two threads
         // at once: text set from another thread is set on the thread of the label's window.
@@ -214,8 +223,12 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonCheckBox : CheckBox
     {
+        Color foreColor;
+
+        // It sizes itself to its text, as in the toolkit.
         public KryptonCheckBox()
         {
+            AutoSize = true;
             Values = new LabelValues(this);
             StateCommon = Look.Hook(this, new PaletteContent());
         }
@@ -223,6 +236,13 @@ namespace ComponentFactory.Krypton.Toolkit
         public LabelValues Values { get; }
         public PaletteContent StateCommon { get; }
         public LabelStyle LabelStyle { get; set; }
+
+        // Without a text colour of its own it writes in one that stands out from its back, as a button does.
+        public override Color ForeColor
+        {
+            get => foreColor.IsEmpty ? Look.TextOn(this) : foreColor;
+            set { foreColor = value; base.ForeColor = value; }
+        }
     }
 
     public class KryptonRadioButton : RadioButton

@@ -237,11 +237,12 @@ namespace ComponentFactory.Krypton.Toolkit
             catch (Exception ex) { if (!silent) KryptonMessageBox.Show(ex.Message); }
         }
 
-        // The colours and fonts the program asks for by style; the state is not told apart.
+        // The colours and fonts the program asks for by style; the state is not told apart. Where the palette
+        // holds no text colour for a style, the text is in its common label colour.
         public Color GetBackColor1(PaletteBackStyle style, PaletteState state) => Or(BackOf(style).Color1, SystemColors.Control);
         public Color GetBackColor2(PaletteBackStyle style, PaletteState state) => Or(BackOf(style).Color2, GetBackColor1(style, state));
         public Color GetContentShortTextColor1(PaletteContentStyle style, PaletteState state) =>
-            Or(TextOf(style).Color1, Or(Common.StateCommon.Content.ShortText.Color1, SystemColors.ControlText));
+            Or(TextOf(style).Color1, Or(Common.StateCommon.Content.ShortText.Color1, Or(LabelStyles.LabelCommon.StateCommon.ShortText.Color1, SystemColors.ControlText)));
         public Font GetContentShortTextFont(PaletteContentStyle style, PaletteState state) =>
             TextOf(style).Font ?? Common.StateCommon.Content.ShortText.Font ?? Control.DefaultFont;
 

@@ -74,6 +74,8 @@ namespace DigiJay.Tests
                 finally { if (placed) File.Delete(standard); }
                 Assert.Equal(Color.FromArgb(192, 0, 0).ToArgb(), Global.Wavecolor1.ToArgb());
                 Assert.Equal(Color.Black.ToArgb(), palette.PanelStyles.PanelCommon.StateCommon.Color1.ToArgb());
+                Assert.Equal(Color.LightBlue.ToArgb(), Global.ColorLoaded.ToArgb());
+                Assert.Equal(Color.LightGreen.ToArgb(), Global.ColorPlaying.ToArgb());
                 dlg.Close();
             });
         }
