@@ -658,7 +658,7 @@ namespace DigiJay
                         if(monitoring)
                         {
                             MonitoringStart();
-                            if (settings.MuteOnMonitor) setVolume(0, true);
+                            if (settings.MuteOnMonitor) Bass.BASS_ChannelSetAttribute(Stream, BASSAttribute.BASS_ATTRIB_VOL, 0);
                         }
                         else
                             if (!AudioInOut.ASIO)MonitoringStop();

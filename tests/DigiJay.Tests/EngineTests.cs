@@ -138,6 +138,14 @@ namespace DigiJay.Tests
             int pegel = 0, naechster = 0;
             player.PLM_Notify += (s, l, r) => pegel = l;
             player.OnLoadNext += s => naechster++;
+            // geladen, während der Monitor (stummschaltend) läuft: danach spielt der Player wieder laut
+            player.Settings.MuteOnMonitor = true;
+            player.MonitoringStart();
+            int geladen = 0;
+            player.FileLoaded += (s, e) => geladen++;
+            player.loadFile(player.Filename, false);
+            Assert.True(Warte(() => geladen == 1));
+            player.MonitoringStop();
             player.Play();
             Assert.True(Warte(() => pegel > 3000));
             int voll = pegel;
