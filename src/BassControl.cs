@@ -1700,7 +1700,7 @@ namespace DigiJay
                     BeatcheckDone = true;
                 }
             }
-            catch { }
+            catch { beats = WF.Wave.beats; }
         }
 
         public int RenderSleep

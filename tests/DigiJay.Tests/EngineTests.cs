@@ -193,6 +193,17 @@ namespace DigiJay.Tests
             player.unLoop();
             Thread.Sleep(600);
             Assert.True(player.getPosition() > 1.5);
+
+            // BPM aus dem Tag, aber keine Schläge in der stillen Welle: Beat-Sync läuft ohne Absturz
+            string still = TestFiles.Wav(TestFiles.Folder(), null, 5);
+            File.WriteAllBytes(still, File.ReadAllBytes(still).Take(44).Concat(new byte[5 * 44100 * 4]).ToArray());
+            using (TagLib.File f = TagLib.File.Create(still)) { f.Tag.BeatsPerMinute = 120; f.Save(); }
+            Laden(player, still, true);
+            player.RenderWave(false, Color.White, 0.2f, false);
+            Assert.True(Warte(() => player.Renderfinished && player.BPM > 0));
+            Thread.Sleep(100);
+            player.ArmForBeatSync();
+            player.SetBeatsyncPos();
         }
 
         [Fact]
