@@ -971,6 +971,7 @@ namespace DigiJay
                 }
                 else
                 {
+                    if (copy != null) { copy.Stop(); copy.Dispose(); }
                     copy = new DSP_StreamCopy(streamtempo, 10);
                     copy.StreamCopyDevice = audio.MonDevice;
                     copy.StreamCopyFlags = GetSpeakerFlag(audio.MonSpeaker);
