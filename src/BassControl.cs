@@ -704,7 +704,7 @@ namespace DigiJay
                 fadetime = value;
                 if (AudioInOut.ASIO)
                 {
-                    Bass.BASS_ChannelRemoveSync(mainout, synchandle);
+                    BassMix.BASS_Mixer_ChannelRemoveSync(mainout, synchandle);
                     synchandle = BassMix.BASS_Mixer_ChannelSetSync(mainout, BASSSync.BASS_SYNC_POS, Bass.BASS_ChannelSeconds2Bytes(mainout, cueout - fadetime), sync, IntPtr.Zero);
                 }
                 else
@@ -1856,7 +1856,7 @@ namespace DigiJay
             }
             else
             {
-                BassMix.BASS_Mixer_ChannelRemoveSync(streamtempo, endhandle);
+                Bass.BASS_ChannelRemoveSync(streamtempo, endhandle);
                 endhandle = Bass.BASS_ChannelSetSync(streamtempo, BASSSync.BASS_SYNC_POS, Bass.BASS_ChannelSeconds2Bytes(streamtempo, getPosition() + _time), StopSync, IntPtr.Zero);
             }
         }
@@ -1871,7 +1871,7 @@ namespace DigiJay
             }
             else
             {
-                BassMix.BASS_Mixer_ChannelRemoveSync(streamtempo, endhandle);
+                Bass.BASS_ChannelRemoveSync(streamtempo, endhandle);
                 Bass.BASS_ChannelPause(streamtempo);
             }
             if (loadnext != null) loadnext(this);
