@@ -791,7 +791,7 @@ namespace DigiJay
         }
         public void slideTo(float freq, int time, bool reverse)
         {
-            if (reverse && getPosition() < 0.3+ time / 1000) { freq = 0; time = 1; }
+            if (reverse && getPosition() < 0.3+ time / 1000.0) { freq = 0; time = 1; }
 
             if (AudioInOut.ASIO)
             {
