@@ -856,7 +856,7 @@ namespace DigiJay
         }
         public bool setEQ(int _band, float _gain)
         {
-            bool result = false;
+            bool result = true;
             if (_band >= 0)
             {
                 EQ0.lBand = _band;
