@@ -1251,7 +1251,7 @@ namespace DigiJay
                         else
                         {
                             TimeSpan time = TimeSpan.FromSeconds(_pos);
-                            return (time.Hours * 60 + time.Minutes) + ":" + time.Seconds.ToString("00") + "." + time.Milliseconds.ToString("00").Substring(0, 2);
+                            return (time.Hours * 60 + time.Minutes) + ":" + time.Seconds.ToString("00") + "." + time.Milliseconds.ToString("000").Substring(0, 2);
                         }
                     else
                         return "--:--:--";
@@ -1267,7 +1267,7 @@ namespace DigiJay
                         else
                         {
                             TimeSpan time = TimeSpan.FromSeconds(_pos);
-                            return (time.Hours * 60 + time.Minutes) + ":" + time.Seconds.ToString("00") + "." + time.Milliseconds.ToString("00").Substring(0,2);
+                            return (time.Hours * 60 + time.Minutes) + ":" + time.Seconds.ToString("00") + "." + time.Milliseconds.ToString("000").Substring(0,2);
                         }
                     else
                         return "--:--:--";
