@@ -1318,7 +1318,7 @@ namespace DigiJay
             get
             {
 
-                double proc = 128.0 * ((double)Bass.BASS_ChannelGetLevel(mainout) / 2147483648.0);
+                double proc = 128.0 * ((double)Bass.BASS_ChannelGetLevel(Stream) / 2147483648.0);
                 return Convert.ToInt32(proc);
             }
         }
