@@ -1589,8 +1589,8 @@ namespace DigiJay
                     short l = (short)(Math.Pow(WF.Wave.data[i].left / Math.Sqrt(32768), 2) * (WF.Wave.data[i].left < 0 ? -1 : 1));
                     short r = (short)(Math.Pow(WF.Wave.data[i].right / Math.Sqrt(32768), 2) * (WF.Wave.data[i].right < 0 ? -1 : 1));
                     short dist = 28000;
-                    l = (short)((double)l * norm * 1.2);
-                    r = (short)((double)r * norm * 1.2);
+                    l = (short)Math.Max(-Int16.MaxValue, Math.Min(Int16.MaxValue, (double)l * norm * 1.2));
+                    r = (short)Math.Max(-Int16.MaxValue, Math.Min(Int16.MaxValue, (double)r * norm * 1.2));
                     if (l > dist) l = Int16.MaxValue;
                     else if (l < -dist) l = -Int16.MaxValue;
                     if (r > dist) r = Int16.MaxValue;
