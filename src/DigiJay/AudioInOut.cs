@@ -354,6 +354,7 @@ namespace DigiJay
                     rate = (int)BassAsio.BASS_ASIO_GetRate();
                     int inChannel = (input.InChannel - 1) * 2;
 
+                    Bass.BASS_StreamFree(input.Stream);
                     input.Stream = Bass.BASS_StreamCreate(rate, 2, BASSFlag.BASS_SAMPLE_FLOAT | BASSFlag.BASS_STREAM_DECODE, BASSStreamProc.STREAMPROC_PUSH);                    
 
                     inproc = new DigiJayAsioHandler();
