@@ -1884,7 +1884,7 @@ namespace DigiJay
                     if (settings.InvertPitch)
                     {
                         this.tempo1 = (tBtempo1.Value - settings.Tempomax * 10) / 10f;
-                        this.pitch1 = this.tempo1 / 5;
+                        this.pitch1 = this.tempo1 / 10;
                     }
                     else
                     {
