@@ -1904,6 +1904,7 @@ namespace DigiJay
             double currentpos = (this.pbWave1.Width / player1.getLenght()) * player1.getPosition();
             System.Drawing.Brush currentpen = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(180, System.Drawing.Color.Black));
             formGraphics.FillRectangle(currentpen, 0, 0, (float)currentpos, (float)this.pbWave1.Height);
+            currentpen.Dispose();
         }
 
         public VolumeEQControl VolumeControl
