@@ -658,7 +658,7 @@ namespace DigiJay
                         if(monitoring)
                         {
                             MonitoringStart();
-                            if (settings.MuteOnMonitor) setVolume(0, true);
+                            if (settings.MuteOnMonitor) Bass.BASS_ChannelSetAttribute(Stream, BASSAttribute.BASS_ATTRIB_VOL, 0);
                         }
                         else
                             if (!AudioInOut.ASIO)MonitoringStop();
@@ -704,7 +704,7 @@ namespace DigiJay
                 fadetime = value;
                 if (AudioInOut.ASIO)
                 {
-                    Bass.BASS_ChannelRemoveSync(mainout, synchandle);
+                    BassMix.BASS_Mixer_ChannelRemoveSync(mainout, synchandle);
                     synchandle = BassMix.BASS_Mixer_ChannelSetSync(mainout, BASSSync.BASS_SYNC_POS, Bass.BASS_ChannelSeconds2Bytes(mainout, cueout - fadetime), sync, IntPtr.Zero);
                 }
                 else
@@ -791,7 +791,7 @@ namespace DigiJay
         }
         public void slideTo(float freq, int time, bool reverse)
         {
-            if (reverse && getPosition() < 0.3+ time / 1000) { freq = 0; time = 1; }
+            if (reverse && getPosition() < 0.3+ time / 1000.0) { freq = 0; time = 1; }
 
             if (AudioInOut.ASIO)
             {
@@ -856,7 +856,7 @@ namespace DigiJay
         }
         public bool setEQ(int _band, float _gain)
         {
-            bool result = false;
+            bool result = true;
             if (_band >= 0)
             {
                 EQ0.lBand = _band;
@@ -971,6 +971,7 @@ namespace DigiJay
                 }
                 else
                 {
+                    if (copy != null) { copy.Stop(); copy.Dispose(); }
                     copy = new DSP_StreamCopy(streamtempo, 10);
                     copy.StreamCopyDevice = audio.MonDevice;
                     copy.StreamCopyFlags = GetSpeakerFlag(audio.MonSpeaker);
@@ -1250,7 +1251,7 @@ namespace DigiJay
                         else
                         {
                             TimeSpan time = TimeSpan.FromSeconds(_pos);
-                            return (time.Hours * 60 + time.Minutes) + ":" + time.Seconds.ToString("00") + "." + time.Milliseconds.ToString("00").Substring(0, 2);
+                            return (time.Hours * 60 + time.Minutes) + ":" + time.Seconds.ToString("00") + "." + time.Milliseconds.ToString("000").Substring(0, 2);
                         }
                     else
                         return "--:--:--";
@@ -1266,7 +1267,7 @@ namespace DigiJay
                         else
                         {
                             TimeSpan time = TimeSpan.FromSeconds(_pos);
-                            return (time.Hours * 60 + time.Minutes) + ":" + time.Seconds.ToString("00") + "." + time.Milliseconds.ToString("00").Substring(0,2);
+                            return (time.Hours * 60 + time.Minutes) + ":" + time.Seconds.ToString("00") + "." + time.Milliseconds.ToString("000").Substring(0,2);
                         }
                     else
                         return "--:--:--";
@@ -1317,7 +1318,7 @@ namespace DigiJay
             get
             {
 
-                double proc = 128.0 * ((double)Bass.BASS_ChannelGetLevel(mainout) / 2147483648.0);
+                double proc = 128.0 * ((double)Bass.BASS_ChannelGetLevel(Stream) / 2147483648.0);
                 return Convert.ToInt32(proc);
             }
         }
@@ -1588,8 +1589,8 @@ namespace DigiJay
                     short l = (short)(Math.Pow(WF.Wave.data[i].left / Math.Sqrt(32768), 2) * (WF.Wave.data[i].left < 0 ? -1 : 1));
                     short r = (short)(Math.Pow(WF.Wave.data[i].right / Math.Sqrt(32768), 2) * (WF.Wave.data[i].right < 0 ? -1 : 1));
                     short dist = 28000;
-                    l = (short)((double)l * norm * 1.2);
-                    r = (short)((double)r * norm * 1.2);
+                    l = (short)Math.Max(-Int16.MaxValue, Math.Min(Int16.MaxValue, (double)l * norm * 1.2));
+                    r = (short)Math.Max(-Int16.MaxValue, Math.Min(Int16.MaxValue, (double)r * norm * 1.2));
                     if (l > dist) l = Int16.MaxValue;
                     else if (l < -dist) l = -Int16.MaxValue;
                     if (r > dist) r = Int16.MaxValue;
@@ -1700,7 +1701,7 @@ namespace DigiJay
                     BeatcheckDone = true;
                 }
             }
-            catch { }
+            catch { beats = WF.Wave.beats; }
         }
 
         public int RenderSleep
@@ -1855,7 +1856,7 @@ namespace DigiJay
             }
             else
             {
-                BassMix.BASS_Mixer_ChannelRemoveSync(streamtempo, endhandle);
+                Bass.BASS_ChannelRemoveSync(streamtempo, endhandle);
                 endhandle = Bass.BASS_ChannelSetSync(streamtempo, BASSSync.BASS_SYNC_POS, Bass.BASS_ChannelSeconds2Bytes(streamtempo, getPosition() + _time), StopSync, IntPtr.Zero);
             }
         }
@@ -1870,7 +1871,7 @@ namespace DigiJay
             }
             else
             {
-                BassMix.BASS_Mixer_ChannelRemoveSync(streamtempo, endhandle);
+                Bass.BASS_ChannelRemoveSync(streamtempo, endhandle);
                 Bass.BASS_ChannelPause(streamtempo);
             }
             if (loadnext != null) loadnext(this);

@@ -1884,7 +1884,7 @@ namespace DigiJay
                     if (settings.InvertPitch)
                     {
                         this.tempo1 = (tBtempo1.Value - settings.Tempomax * 10) / 10f;
-                        this.pitch1 = this.tempo1 / 5;
+                        this.pitch1 = this.tempo1 / 10;
                     }
                     else
                     {
@@ -1904,6 +1904,7 @@ namespace DigiJay
             double currentpos = (this.pbWave1.Width / player1.getLenght()) * player1.getPosition();
             System.Drawing.Brush currentpen = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(180, System.Drawing.Color.Black));
             formGraphics.FillRectangle(currentpen, 0, 0, (float)currentpos, (float)this.pbWave1.Height);
+            currentpen.Dispose();
         }
 
         public VolumeEQControl VolumeControl

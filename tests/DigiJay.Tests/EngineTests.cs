@@ -138,6 +138,14 @@ namespace DigiJay.Tests
             int pegel = 0, naechster = 0;
             player.PLM_Notify += (s, l, r) => pegel = l;
             player.OnLoadNext += s => naechster++;
+            // geladen, während der Monitor (stummschaltend) läuft: danach spielt der Player wieder laut
+            player.Settings.MuteOnMonitor = true;
+            player.MonitoringStart();
+            int geladen = 0;
+            player.FileLoaded += (s, e) => geladen++;
+            player.loadFile(player.Filename, false);
+            Assert.True(Warte(() => geladen == 1));
+            player.MonitoringStop();
             player.Play();
             Assert.True(Warte(() => pegel > 3000));
             int voll = pegel;
@@ -185,6 +193,17 @@ namespace DigiJay.Tests
             player.unLoop();
             Thread.Sleep(600);
             Assert.True(player.getPosition() > 1.5);
+
+            // BPM aus dem Tag, aber keine Schläge in der stillen Welle: Beat-Sync läuft ohne Absturz
+            string still = TestFiles.Wav(TestFiles.Folder(), null, 5);
+            File.WriteAllBytes(still, File.ReadAllBytes(still).Take(44).Concat(new byte[5 * 44100 * 4]).ToArray());
+            using (TagLib.File f = TagLib.File.Create(still)) { f.Tag.BeatsPerMinute = 120; f.Save(); }
+            Laden(player, still, true);
+            player.RenderWave(false, Color.White, 0.2f, false);
+            Assert.True(Warte(() => player.Renderfinished && player.BPM > 0));
+            Thread.Sleep(100);
+            player.ArmForBeatSync();
+            player.SetBeatsyncPos();
         }
 
         [Fact]
