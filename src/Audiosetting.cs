@@ -702,7 +702,7 @@ namespace DigiJay
 
 		private string[] getChannels(int outputs)
 		{
-			string[] kanallist = new string[outputs / 2];
+			string[] kanallist = new string[(outputs + 1) / 2];
 			int i = 1;
 			while (i <= outputs)
 			{
@@ -710,6 +710,10 @@ namespace DigiJay
 				{
 					string ausgabe = i - 1 + "/" + i;
 					kanallist[i / 2 - 1] = ausgabe;
+				}
+				else if (i == outputs)
+				{
+					kanallist[i / 2] = i.ToString();
 				}
 				i++;
 			}
@@ -790,9 +794,10 @@ namespace DigiJay
 			this.player2.Speaker = this.cBPlayer2_kanal.SelectedIndex + 1;
 			this.playerMon.Device = this.cBMonitor_device.SelectedIndex;
 			this.playerMon.Speaker = this.cBMonitor_kanal.SelectedIndex + 1;
-			this.audio.Buffer = (int)this.numUpDownBuffer1.Value;
-			this.audio.Buffer = (int)this.numUpDownBuffer2.Value;
-			this.audio.Buffer = (int)this.numUpDownBuffer3.Value;
+			int buffer = this.audio.Buffer;
+			this.audio.Buffer = (this.numUpDownBuffer1.Value != buffer) ? (int)this.numUpDownBuffer1.Value : this.audio.Buffer;
+			this.audio.Buffer = (this.numUpDownBuffer2.Value != buffer) ? (int)this.numUpDownBuffer2.Value : this.audio.Buffer;
+			this.audio.Buffer = (this.numUpDownBuffer3.Value != buffer) ? (int)this.numUpDownBuffer3.Value : this.audio.Buffer;
 			this.player1.SoftwareMixer = this.kcBoxSWMixer.Checked;
 			this.player2.SoftwareMixer = this.kcBoxSWMixer.Checked;
 			this.playerMon.SoftwareMixer = this.kcBoxSWMixer.Checked;

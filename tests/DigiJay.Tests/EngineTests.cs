@@ -243,6 +243,22 @@ namespace DigiJay.Tests
             Assert.Equal(1, p1.Device);
             Assert.Equal(1, p1.Speaker);
             Assert.Equal(300, audio.Buffer);
+
+            // one buffer for all outputs: the box changed is saved; a device with a single output offers that channel
+            Ui.Run(() =>
+            {
+                using (Audiosetting dialog = new Audiosetting(p1.Settings, audio, audio.DevicesInfo.Concat(new[] { "Mono", "1" }).ToArray(), p1, p2, mon, args, IntPtr.Zero))
+                {
+                    dialog.Show();
+                    Func<string, Control> feld = name => dialog.Controls.Find(name, true)[0];
+                    ((NumericUpDown)feld("numUpDownBuffer1")).Value = 400;
+                    ((ComboBox)feld("cBPlayer2_device")).SelectedIndex = 2;
+                    Assert.Equal(new object[] { "1" }, ((ComboBox)feld("cBPlayer2_kanal")).Items.Cast<object>());
+                    ((Button)feld("kButtonsave")).PerformClick();
+                }
+            });
+            Assert.Equal(400, audio.Buffer);
+            Assert.Equal(2, p2.Device);
         }
     }
 }
