@@ -209,6 +209,7 @@ namespace DigiJay
             Global.Wavecolor2 = palette.Cargo.Color2;
             Global.ColorLoaded = palette.Cargo.Color4;
             Global.ColorPlaying = palette.Cargo.Color5;
+            Designer_Shown(this, EventArgs.Empty);
             FirePropertychanged();
         }
 

@@ -76,6 +76,9 @@ namespace DigiJay.Tests
                 Assert.Equal(Color.Black.ToArgb(), palette.PanelStyles.PanelCommon.StateCommon.Color1.ToArgb());
                 Assert.Equal(Color.LightBlue.ToArgb(), Global.ColorLoaded.ToArgb());
                 Assert.Equal(Color.LightGreen.ToArgb(), Global.ColorPlaying.ToArgb());
+                // the buttons show the loaded colours: changing one keeps the others
+                Ui.Find<KryptonColorButton>(dlg, "ColorBt2").SelectedColor = Color.Orange;
+                Assert.Equal(Color.FromArgb(192, 0, 0).ToArgb(), Global.Wavecolor1.ToArgb());
                 dlg.Close();
             });
         }
