@@ -106,7 +106,7 @@ namespace DigiJay
 
         private void kButtonOK_Click(object sender, EventArgs e)
         {
-            devicename = kryptonComboBox1.SelectedItem.ToString();
+            devicename = kryptonComboBox1.Text;
         }
         public string DeviceName
         {

@@ -120,6 +120,11 @@ namespace DigiJay.Tests
                 Ui.Find<ComboBox>(dlg, "kryptonComboBox1").SelectedIndex = 1;
                 Ui.Find<KryptonButton>(dlg, "kButtonOK").PerformClick();
                 Assert.Equal("Port B", dlg.DeviceName);
+                // a name typed into the box selects no item
+                Ui.Find<ComboBox>(dlg, "kryptonComboBox1").SelectedIndex = -1;
+                Ui.Find<ComboBox>(dlg, "kryptonComboBox1").Text = "Port C";
+                Ui.Find<KryptonButton>(dlg, "kButtonOK").PerformClick();
+                Assert.Equal("Port C", dlg.DeviceName);
                 dlg.Close();
 
                 dlg = new SelectDevice(new string[0]);
