@@ -130,7 +130,7 @@ namespace DigiJay
                         else
                         {
                             Invoke(new MethodInvoker(uncheckLearn));
-                            KryptonMessageBox.Show("Diese Taste ist bereits vergeben");
+                            BeginInvoke(new MethodInvoker(delegate { KryptonMessageBox.Show("Diese Taste ist bereits vergeben"); }));
                         }
                     }
                 }
@@ -274,7 +274,7 @@ namespace DigiJay
                     labelInfo.Text = "Taste drücken...";
                 }
                 else
-                    labelInfo.Visible = false;
+                    uncheckLearn();
             }
             else if (selectedfunction == "Fader")
             {
@@ -286,11 +286,11 @@ namespace DigiJay
                 {
                     if (!midi.addPot(fadfunc, tempmesage, min, max,cBoxEndless.Checked))
                         KryptonMessageBox.Show("Fader bzw. Poti bereits vergeben!");
-
-                    midi.Learn = false;
-                    kcbuttonLearn.Checked = false;
-                    UpdateView();
                 }
+                midi.Learn = false;
+                kcbuttonLearn.Checked = false;
+                UpdateView();
+                fad.Dispose();
             }
             else if (selectedfunction == "Wheel")
             {
@@ -301,7 +301,7 @@ namespace DigiJay
                 }
                 else
                 {
-                    labelInfo.Visible = false;
+                    uncheckLearn();
                     UpdateView();
                 }
             }
@@ -314,7 +314,7 @@ namespace DigiJay
                 }
                 else
                 {
-                    labelInfo.Visible = false;
+                    uncheckLearn();
                     UpdateView();
                 }
             }
