@@ -1188,6 +1188,7 @@ namespace DigiJay
             cBoxSearchField.Checked = settings.SelectSearchField;
 
             anzeige = true;
+            aktualisieren();
 
             cBoxSaveAfterAsk.Checked = settings.SaveAfterAsk;
             numUDRemain.Value = settings.RemainingToWarn;
