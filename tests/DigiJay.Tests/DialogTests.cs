@@ -76,6 +76,9 @@ namespace DigiJay.Tests
                 Assert.Equal(Color.Black.ToArgb(), palette.PanelStyles.PanelCommon.StateCommon.Color1.ToArgb());
                 Assert.Equal(Color.LightBlue.ToArgb(), Global.ColorLoaded.ToArgb());
                 Assert.Equal(Color.LightGreen.ToArgb(), Global.ColorPlaying.ToArgb());
+                // the buttons show the loaded colours: changing one keeps the others
+                Ui.Find<KryptonColorButton>(dlg, "ColorBt2").SelectedColor = Color.Orange;
+                Assert.Equal(Color.FromArgb(192, 0, 0).ToArgb(), Global.Wavecolor1.ToArgb());
                 dlg.Close();
             });
         }
@@ -117,6 +120,11 @@ namespace DigiJay.Tests
                 Ui.Find<ComboBox>(dlg, "kryptonComboBox1").SelectedIndex = 1;
                 Ui.Find<KryptonButton>(dlg, "kButtonOK").PerformClick();
                 Assert.Equal("Port B", dlg.DeviceName);
+                // a name typed into the box selects no item
+                Ui.Find<ComboBox>(dlg, "kryptonComboBox1").SelectedIndex = -1;
+                Ui.Find<ComboBox>(dlg, "kryptonComboBox1").Text = "Port C";
+                Ui.Find<KryptonButton>(dlg, "kButtonOK").PerformClick();
+                Assert.Equal("Port C", dlg.DeviceName);
                 dlg.Close();
 
                 dlg = new SelectDevice(new string[0]);
