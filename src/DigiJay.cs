@@ -211,30 +211,30 @@ namespace DigiJay {
                 case ButtonFunction.ChangeCue1:
                     if (keydown)
                     {
-                        playerControl1.ChangeCue();
+                        this.Invoke((MethodInvoker)this.playerControl1.ChangeCue);
                     }
                     break;
 
                 case ButtonFunction.ChangeCue2:
                     if (keydown)
                     {
-                        playerControl2.ChangeCue();
+                        this.Invoke((MethodInvoker)this.playerControl2.ChangeCue);
                     }
                     break;
 
                 case ButtonFunction.Auto:
                     if (keydown)
-                        this.kCheckButtonAuto.Checked = !this.kCheckButtonAuto.Checked;
+                        this.Invoke((MethodInvoker)delegate { this.kCheckButtonAuto.Checked = !this.kCheckButtonAuto.Checked; });
                     break;
 
                 case ButtonFunction.Break:
                     if (keydown)
-                        this.kCheckButtonBreak.PerformClick();
+                        this.Invoke((MethodInvoker)this.kCheckButtonBreak.PerformClick);
                     break;
 
                 case ButtonFunction.Talk:
                     if (keydown)
-                        this.kCheckButtonTalk.PerformClick();
+                        this.Invoke((MethodInvoker)this.kCheckButtonTalk.PerformClick);
                     break;
 
                 case ButtonFunction.Fade:
@@ -251,12 +251,12 @@ namespace DigiJay {
 
                 case ButtonFunction.MonitorP1:
                     if (keydown)
-                        this.playerControl1.MonitorClick();
+                        this.Invoke((MethodInvoker)this.playerControl1.MonitorClick);
                     break;
 
                 case ButtonFunction.MonitorP2:
                     if (keydown)
-                        this.playerControl2.MonitorClick();
+                        this.Invoke((MethodInvoker)this.playerControl2.MonitorClick);
                     break;
 
                 case ButtonFunction.NextList:
@@ -275,17 +275,17 @@ namespace DigiJay {
                     break;
                 case ButtonFunction.LoadToMonitorAndStart:
                     if (keydown)
-                        this.dGVdateilist_KeyDown(this, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Space));
+                        this.Invoke(new KeyEventHandler(this.dGVdateilist_KeyDown), this, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Space));
                     break;
 
                 case ButtonFunction.Sync1:
                     if (keydown)
-                        this.kbtSync1_MouseDown(this.kbtSync1, null);
+                        this.Invoke(new MouseEventHandler(this.kbtSync1_MouseDown), this.kbtSync1, null);
                     break;
 
                 case ButtonFunction.Sync2:
                     if (keydown)
-                        this.kbtSync2_MouseDown(this.kbtSync2, null);
+                        this.Invoke(new MouseEventHandler(this.kbtSync2_MouseDown), this.kbtSync2, null);
                     break;
             }
         }

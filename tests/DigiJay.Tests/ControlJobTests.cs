@@ -156,7 +156,8 @@ namespace DigiJay.Tests
             midi.setDevice(port.Pfad);
             midi.Stop();
             ButtonFunction[] tasten = { ButtonFunction.Play1, ButtonFunction.Cue_Stop1, ButtonFunction.CuePlay1, ButtonFunction.KillBass1, ButtonFunction.PitchBendUp1,
-                ButtonFunction.LoopIn1, ButtonFunction.LoopOut1, ButtonFunction.Loop1, ButtonFunction.LoadTo1, ButtonFunction.LoadTo2, ButtonFunction.Sync1 };
+                ButtonFunction.LoopIn1, ButtonFunction.LoopOut1, ButtonFunction.Loop1, ButtonFunction.LoadTo1, ButtonFunction.LoadTo2, ButtonFunction.Sync1,
+                ButtonFunction.Auto, ButtonFunction.Talk, ButtonFunction.Break, ButtonFunction.LoadToMonitorAndStart };
             for (int i = 0; i < tasten.Length; i++)
                 Assert.True(midi.addButton(tasten[i], new MidiShortMessage(MIDIStatus.NOTE_ON, 0, (byte)(40 + i), 127), 127, 0));
             ControlFunction[] regler = { ControlFunction.PitchTempo1, ControlFunction.Vol1, ControlFunction.Crossfader };
@@ -260,6 +261,28 @@ namespace DigiJay.Tests
                     Assert.Equal(kreuz.Minimum, kreuz.Value);
                     regel(3, 127);
                     Assert.Equal(kreuz.Maximum, kreuz.Value);
+
+                    // auto, talk, break and the monitor, on the window thread as the keys
+                    int fenster = Environment.CurrentManagedThreadId;
+                    bool fremd = false;
+                    EventHandler faden = (s, e) => fremd |= Environment.CurrentManagedThreadId != fenster;
+                    KryptonCheckButton auto = Ui.Field<KryptonCheckButton>(f, "kCheckButtonAuto"), talk = Ui.Field<KryptonCheckButton>(f, "kCheckButtonTalk"), pause = Ui.Field<KryptonCheckButton>(f, "kCheckButtonBreak");
+                    BassControl mon = Ui.Field<BassControl>(f, "playerMon");
+                    auto.CheckedChanged += faden;
+                    talk.Click += faden;
+                    pause.Click += faden;
+                    mon.PLM_Notify += (s, l, r) => faden(s, null);
+                    drueck(ButtonFunction.Auto);
+                    Assert.True(auto.Checked, "auto");
+                    drueck(ButtonFunction.Auto);
+                    drueck(ButtonFunction.Talk);
+                    Assert.True(talk.Checked, "talk");
+                    drueck(ButtonFunction.Talk);
+                    drueck(ButtonFunction.Break);
+                    Assert.True(pause.Checked && !talk.Enabled, "break");
+                    drueck(ButtonFunction.LoadToMonitorAndStart);
+                    Assert.True(Ui.WaitFor(() => mon.Active && mon.Filename == a), "monitor");
+                    Assert.False(fremd, "off the window thread");
                 }
             });
             Environment.SetEnvironmentVariable("DIGIJAY_MIDI_IN", null);
