@@ -99,6 +99,19 @@ namespace DigiJay.Tests
             });
             foreach (string datei in new[] { "config.ini", "groups.xml", "PLAY.xml" })
                 Assert.True(File.Exists(Path.Combine(daten, datei)), datei);
+
+            // "Speichern" with a group whose file cannot be written: the user does not quit ("No"), the other files are written all the same
+            MitFenster(false, f =>
+            {
+                Gruppe(f, "AC/DC");
+                Ui.Answer("No");   // "… Trotzdem beenden?"
+                Ui.Field<ToolStripMenuItem>(f, "beendenToolStripMenuItem").PerformClick();
+                Ui.Answer("OK", "ACDC");   // the group renamed, as the message asks
+                Ui.Field<ToolStripMenuItem>(f, "gruppeUmbenennenToolStripMenuItem").PerformClick();
+                Assert.Equal(Cursors.Default, f.Cursor);
+                Assert.Contains("Diverse:", File.ReadAllText(Path.Combine(daten, "config.ini")));
+                Assert.True(File.Exists(Path.Combine(daten, "PLAY.xml")));
+            });
         }
 
         [Fact]

@@ -147,13 +147,14 @@ namespace DigiJay
 
 			//config schreiben
 			StreamWriter sw1 = new System.IO.StreamWriter(this.settings.Savedir + "config.ini");
+			bool gespeichert = true;
 			try
 			{
 				this.dateiliste.saveList(this.settings.Savedir, clearplayed);
 			}
 			catch (System.Exception ex) 
             {
-                if (KryptonMessageBox.Show(ex.ToString() + "\n\nTrotzdem beenden?", "Error", MessageBoxButtons.YesNo) == DialogResult.No) return false;
+                if (KryptonMessageBox.Show(ex.ToString() + "\n\nTrotzdem beenden?", "Error", MessageBoxButtons.YesNo) == DialogResult.No) gespeichert = false;   // nicht beenden: die übrigen Einstellungen trotzdem schreiben
 			}
             kryptonPalette1.Export(System.IO.Path.Combine(this.settings.Savedir,"Lastdesign.dgjdesign"),true,true);
             sw1.WriteLine("ASIO:" + AudioInOut.ASIO);
@@ -356,7 +357,7 @@ namespace DigiJay
 			this.cuelist.Save(this.settings.Savedir);
 			
 			int num = 0;
-			if ((inklSavelist == true))
+			if ((inklSavelist == true) && gespeichert)
 			{
 				savetable = saveliste.getPlayTable();
 				if ((savetable.Rows.Count>=1))
@@ -376,7 +377,7 @@ namespace DigiJay
 				}
 			}
 			this.Cursor = Cursors.Default;
-			return true;
+			return gespeichert;
 		}
 	}
 }
