@@ -287,7 +287,7 @@ namespace DigiJay
                             string child = "";
                             TreeNode[] nodex = treeView1.Nodes.Find(groupname, true);
                             String rootnodename = treeView1.Nodes[0].Name;
-                            treeView1.SelectedNode = nodex[0];
+                            if (nodex.Length > 0) treeView1.SelectedNode = nodex[0];
                             if (groupname.Contains("%"))
                             {
                                 ToLook = groupname.Substring(0, groupname.IndexOf("%"));

@@ -133,6 +133,10 @@ namespace DigiJay.Tests
                 Ui.Find<Digijay.KnobControl>(strip, "BassKnob").Value = 60;
                 Ui.Find<Digijay.KnobControl>(strip, "MidKnob").Value = 160;
                 Ui.Find<Digijay.KnobControl>(strip, "TrebKnob").Value = 180;
+                // the selected group deleted before closing
+                Gruppe(f, "Pop");
+                Ui.Answer("Yes");   // "Wollen Sie die Gruppe "Pop" wirklich löschen?"
+                Ui.Field<ToolStripMenuItem>(f, "löschenToolStripMenuItem").PerformClick();
             });
             File.Delete(weg);
             Ui.Run(() => Ui.Answer("OK"));   // "Folgende Files konnten nicht geladen werden: …"
