@@ -62,8 +62,8 @@ namespace DigiJay
             {
                 BinaryFormatter bf = new BinaryFormatter();
                 FileStream streamIn = new FileStream(Path.Combine(settings.Savedir, "Treecolors.set"), FileMode.Open);
-                colordict = (Dictionary<string, Color>)bf.Deserialize(streamIn);
-                streamIn.Close();
+                try { colordict = (Dictionary<string, Color>)bf.Deserialize(streamIn); }
+                finally { streamIn.Close(); }
                 foreach (string s in colordict.Keys)
                 {
                     TreeNode[] gefunden = treeView1.Nodes.Find(s, true);
@@ -77,8 +77,9 @@ namespace DigiJay
                 BinaryFormatter bf = new BinaryFormatter();
                 FileStream streamIn = new FileStream(settings.Savedir + "LastMidiSettings.mapp", FileMode.Open);
                 bf.Binder = new DllBinder();
-                DigiJayMidi SavedMidiDevice = (DigiJayMidi)bf.Deserialize(streamIn);
-                streamIn.Close();
+                DigiJayMidi SavedMidiDevice;
+                try { SavedMidiDevice = (DigiJayMidi)bf.Deserialize(streamIn); }
+                finally { streamIn.Close(); }
 
                 foreach (string s in MidiInputDevice.GetDeviceDescriptions())
                 {
@@ -121,6 +122,7 @@ namespace DigiJay
                     }
                     catch
                     {
+                        stream.Close();
                         setSettingsDefault(true);
                         return;
                     }
