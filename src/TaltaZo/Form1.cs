@@ -497,7 +497,7 @@ namespace DigiJay
                 }
 
                 //Das aktuelle Programmupdate wird aus einer Textdatei ermittelt
-                string st = client.DownloadString("http://www.update-server.example/media/current.TXT");
+                string st = client.DownloadString("https://www.update-server.example/media/current.TXT");
 
                 //Die 2 Zeilen (Zeilenvorschub) zerlegen
                 string[] zeilen = st.Split('\n');
@@ -508,8 +508,8 @@ namespace DigiJay
                 double aktuell =  
                     double.Parse(temp[0] + "." + temp[1] + temp[2] + temp[3], CultureInfo.InvariantCulture);
 
-                //Update-Version mit der aktuellen Version vergleichen
-                if(update > aktuell)
+                //Update-Version mit der aktuellen Version vergleichen; das Update nur über HTTPS laden
+                if(update > aktuell && new Uri(zeilen[1].Trim()).Scheme == Uri.UriSchemeHttps)
                 {
                     //Updateinfo, wenn eine neueres Update verfügbar ist
                     if (KryptonMessageBox.Show("Eine neue Version (" 
@@ -532,6 +532,7 @@ namespace DigiJay
 
             }
             catch { }
+            finally { client.Dispose(); }
         }
     }
 }
