@@ -108,7 +108,7 @@ namespace DigiJay
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 
             //einen Steam erstellen
-            FileStream fs = new FileStream(settings.Savedir + "LastMidiSettings.mapp", FileMode.OpenOrCreate);
+            FileStream fs = new FileStream(settings.Savedir + "LastMidiSettings.mapp", FileMode.Create);
             bf.Serialize(fs, midi);
             fs.Close();
         }
@@ -329,11 +329,9 @@ namespace DigiJay
             dGVdateilist.DataSource = dateiliste.getFileDataView("sjhlhfklhsfklhsfkhfksdhfksdnfdjkhfksdfjhsdfhskdhfksdhfkdshfksfkdshfdjshf");
             Loading load = new Loading(pfad, groupname, dateiliste, settings);
 
-            if (load.ShowDialog() == DialogResult.OK)
-            {
-                dateiliste.deleteGroup("sjhlhfklhsfklhsfkhfksdhfksdnfdjkhfksdfjhsdfhskdhfksdhfkdshfksfkdshfdjshf");
-                RefreshGrid(0);
-            }
+            load.ShowDialog();   // auch nach einem Fehler (Cancel) die Hilfsgruppe wieder entfernen
+            dateiliste.deleteGroup("sjhlhfklhsfklhsfkhfksdhfksdnfdjkhfksdfjhsdfhskdhfksdhfkdshfksfkdshfdjshf");
+            RefreshGrid(0);
         }
 
         private void fileHinufügenToolStripMenuItem_Click(object sender, EventArgs e)
@@ -539,7 +537,7 @@ namespace DigiJay
             {
                 kGroupCover2.Visible = kGroupCover1.Visible = true;
                 width = (kgroupWave_play1.Width - kGrougFade.Width) / 2;
-                if (width < 100)
+                if (width < 109)
                 {
                     kGroupCover1.Size = new System.Drawing.Size(width, width);
                     kGroupCover2.Size = new System.Drawing.Size(width, width);
