@@ -274,12 +274,12 @@ namespace DigiJay
                               dateiliste.SortFileView(groupname, s + ", Interpret, Titel");
                   }
 
-                  if (dGVdateilist.Columns["Nr."].Visible)
+                  if (dGVdateilist.Columns["Nr."].Visible && dGVdateilist.Rows.Count > 0)
                   {
                       int planz = dGVdateilist.Height / dGVdateilist.Rows[0].Height - 1;
                       if (planz > dGVdateilist.Rows.Count) planz = dGVdateilist.Rows.Count;
                       int ersterindex = dGVdateilist.FirstDisplayedScrollingRowIndex;
-                      for (int index = ersterindex; index < (planz + ersterindex); index++)
+                      for (int index = ersterindex; index < (planz + ersterindex) && index < dGVdateilist.Rows.Count; index++)
                       {
                           dGVdateilist["Nr.", index].Value = index + 1;
                       }
@@ -415,7 +415,7 @@ namespace DigiJay
                                     for (int i = posneu; i < dGVdateilist.Rows.Count; i++)
                                     {
                                         s = dGVdateilist.Rows[i].Cells[dGVdateilist.SortedColumn.Index].Value.ToString();
-                                        if (s.StartsWith(eingabe))
+                                        if (s.StartsWith(eingabe, StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             dGVdateilist.ClearSelection();
                                             posneu = i;
@@ -484,12 +484,12 @@ namespace DigiJay
 
 
                 }
-                if (dGVdateilist.Columns["Nr."].Visible)
+                if (dGVdateilist.Columns["Nr."].Visible && dGVdateilist.Rows.Count > 0)
                 {
                     int planz = dGVdateilist.Height / dGVdateilist.Rows[0].Height - 1;
                     if (planz > dGVdateilist.Rows.Count) planz = dGVdateilist.Rows.Count;
                     int ersterindex = dGVdateilist.FirstDisplayedScrollingRowIndex;
-                    for (int index = ersterindex; index < (planz + ersterindex); index++)
+                    for (int index = ersterindex; index < (planz + ersterindex) && index < dGVdateilist.Rows.Count; index++)
                     {
                         dGVdateilist["Nr.", index].Value = index + 1;
                     }

@@ -105,6 +105,23 @@ namespace DigiJay.Tests
                 Ui.Pump(100);
                 Assert.Equal(new[] { "Zeta" }, Interpreten(grid));
                 Assert.False(File.Exists(b));
+
+                // with the number column shown: the last song deleted; typing two letters of a mixed-case name
+                // scrolls to it at the end of a long list, which is sorted then
+                Menue(ansicht, "Nummer");
+                Klick(grid, "Interpret", 0);
+                Ui.Answer("Yes");
+                Ui.Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                Assert.Empty(Interpreten(grid));
+                Laden(f, new[] { c, Song(musik, "d.wav", "Moos", "Vier", 100) }.Concat(Enumerable.Range(0, 14).Select(i => TestFiles.Wav(musik, i + ".wav", 1, artist: "A" + i, title: "T"))).ToArray());
+                Kopf(grid, "Interpret");
+                Ui.Pump(1100);   // the letters typed before are forgotten
+                Ui.Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.M));
+                Ui.Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.O));
+                Ui.Pump(100);
+                Assert.Equal("Moos", grid.SelectedRows[0].Cells["Interpret"].Value);
+                Kopf(grid, "Titel");
+                Assert.Equal("16", grid.Rows[15].Cells["Nr."].Value);
             });
         }
 
