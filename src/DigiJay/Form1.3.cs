@@ -76,7 +76,7 @@ namespace DigiJay
                     string not_found = string.Empty;
                     while ((Zeile = SR.ReadLine()) != null)
                     {
-                        if (Zeile != "")
+                        if (Zeile != "" && Zeile.IndexOf('|') >= 0)
                         {
 
                             MP3TAG tag = new MP3TAG(Zeile.Remove(Zeile.IndexOf('|')), settings);
@@ -88,6 +88,7 @@ namespace DigiJay
                         }
 
                     }
+                    SR.Close();
                     if (not_found != string.Empty)
                         ComponentFactory.Krypton.Toolkit.KryptonMessageBox.Show("Folgende Files konntnen nicht geladen werden:\n" + not_found);
                     RefreshGrid(0);
@@ -95,6 +96,7 @@ namespace DigiJay
                 else if (kryptonFileDialog1.FileName.EndsWith(".m3u", StringComparison.OrdinalIgnoreCase))
                 {
                     string path_m3u = kryptonFileDialog1.FileName;
+                    FileStream fileStream = null;
                     try
                     {
 
@@ -107,7 +109,7 @@ namespace DigiJay
                                 playliste.ClearPlaylist();
                             }
                             // Create an instance of StreamReader to read from a file.
-                            FileStream fileStream = new FileStream(path_m3u, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                            fileStream = new FileStream(path_m3u, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                             StreamReader streamReader = new StreamReader(fileStream, Encoding.Default, true);
                             string head = streamReader.ReadLine();
                             if (head == "#EXTM3U")
@@ -161,6 +163,10 @@ namespace DigiJay
                     catch (Exception)
                     {
                         ComponentFactory.Krypton.Toolkit.KryptonMessageBox.Show("Die Datei wurde nicht gefunden oder ist nicht gültig!", "Fehler beim importieren", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
+                    finally
+                    {
+                        if (fileStream != null) fileStream.Close();
                     }
 
                 }

@@ -220,7 +220,7 @@ namespace DigiJay.Tests
                 Klick(f, "loadListToolStripMenuItem");
                 Assert.Equal(new[] { "c.wav", "a.wav" }, Playlist(f));
                 string lst = Path.Combine(musik, "bpm.LST");
-                File.WriteAllLines(lst, new[] { a + "|Alpha|Eins", "", c + "|Gamma|Drei" });
+                File.WriteAllLines(lst, new[] { "Party", a + "|Alpha|Eins", "", c + "|Gamma|Drei" });   // a line without '|' names no file
                 Antworten("Open|" + lst, "Yes");
                 Klick(f, "loadListToolStripMenuItem");
                 Assert.Equal(new[] { "c.wav", "a.wav", "a.wav", "c.wav" }, Playlist(f));
