@@ -98,6 +98,15 @@ namespace DigiJay.Tests
                 Assert.Equal(new[] { "SUCHE", "STANDARD", "Rock", "Rock%Indie", "Pop" }, Baum(tree.Nodes));
                 Assert.True(archiv.GroupExists("Rock%Indie"));
                 Assert.False(archiv.GroupExists("Rock%Alt"));
+                tree.SelectedNode = tree.Nodes["Rock"];   // a subgroup whose name is part of its parent's name
+                Ui.Answer("OK", "Ro");
+                Klick(f, "neueUntergruppeToolStripMenuItem");
+                Ui.Answer("OK", "Punk");
+                Klick(f, "gruppeUmbenennenToolStripMenuItem");
+                Assert.Equal("Rock%Punk", tree.SelectedNode.Name);
+                Assert.True(archiv.GroupExists("Rock%Punk"));
+                Ui.Answer("Yes");
+                Klick(f, "löschenToolStripMenuItem");
 
                 // refused, with GROSSBUCHSTABEN off and on: an empty name, and one that is there already as it would be stored
                 string[] gruppen = Baum(tree.Nodes);

@@ -42,7 +42,7 @@ namespace DigiJay
                     {
                         KryptonMessageBox.Show("Ungültige Zeichen (%)");
                     }
-                    else if (dateiliste.GroupExists(node.FullPath.Replace(oldName, settings.toUpper ? dialog.getName().ToUpper() : dialog.getName())))
+                    else if (dateiliste.GroupExists(node.FullPath.Remove(node.FullPath.Length - oldName.Length) + (settings.toUpper ? dialog.getName().ToUpper() : dialog.getName())))
                     {
                         KryptonMessageBox.Show("Diese Gruppe existiert bereits!");
                     }
@@ -50,12 +50,12 @@ namespace DigiJay
                     {
                         if (settings.toUpper)
                         {
-                            node.Name = node.FullPath.Replace(oldName, dialog.getName().ToUpper());
+                            node.Name = node.FullPath.Remove(node.FullPath.Length - oldName.Length) + dialog.getName().ToUpper();
                             node.Text = dialog.getName().ToUpper();
                         }
                         else
                         {
-                            node.Name = node.FullPath.Replace(oldName, dialog.getName());
+                            node.Name = node.FullPath.Remove(node.FullPath.Length - oldName.Length) + dialog.getName();
                             node.Text = dialog.getName();
                         }
                         dateiliste.changeGroupName(groupname, node.Name.ToString());
