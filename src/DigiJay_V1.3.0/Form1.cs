@@ -121,7 +121,7 @@ namespace DigiJay
                     dGVdateilist.ContextMenuStrip = cmsAnsichtDatei;
                 else
                 {
-                    if (dGVdateilist.Columns[hittestinfo.ColumnIndex].Name != "Rating")
+                    if (hittestinfo.ColumnIndex < 0 || dGVdateilist.Columns[hittestinfo.ColumnIndex].Name != "Rating")
                         dGVdateilist.ContextMenuStrip = cMSdgv;
                     else
                     {
@@ -168,7 +168,7 @@ namespace DigiJay
                     Debug.Print("Try load File: " + array[k, 0]);
                     if (fi.Exists == false)
                     {
-                        KryptonMessageBox.Show(fi.FullName + " existiert nicht!");
+                        Invoke(new MethodInvoker(delegate { KryptonMessageBox.Show(fi.FullName + " existiert nicht!"); }));
                         continue;
                     }
                     try
@@ -281,7 +281,7 @@ namespace DigiJay
                         dGVplaylist.Invalidate(new Rectangle(0, 0, 10, dGVplaylist.Height));
                         return;
                     }
-                    playliste.addtoPlayList(TAG, posneu);
+                    playliste.addtoPlayList(TAG, posneu + i);
                     dateiliste.setIsinPlaylist(Files[i]);
                 }
                 zeichnen = false;
