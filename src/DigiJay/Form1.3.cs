@@ -304,7 +304,7 @@ namespace DigiJay
                     {
                         TagLib.IPicture pic = tagfile.Tag.Pictures[0];
                         MemoryStream ms = new MemoryStream(pic.Data.Data);
-                        cdcover = Image.FromStream(ms);
+                        using (Image bild = Image.FromStream(ms)) cdcover = new Bitmap(bild);
                         ms.Dispose();
                     }
                     if (cdcover == null)
@@ -335,7 +335,9 @@ namespace DigiJay
         }
         public void DrawCover()
         {
+            Image alt = pBoxCover.Image;
             pBoxCover.Image = cdcover;
+            if (alt != null && alt != cdcover) alt.Dispose();
             kGroupCover.Visible = true;
         }
         private void timerBild_Tick(object sender, EventArgs e)
@@ -421,15 +423,17 @@ namespace DigiJay
 
             Graphics g = e.Graphics;
 
-            g.DrawLine(new Pen(Brushes.White), pBoxWave1_play.Width / 2, 0, pBoxWave1_play.Width / 2, pBoxWave1_play.Height);
+            g.DrawLine(Pens.White, pBoxWave1_play.Width / 2, 0, pBoxWave1_play.Width / 2, pBoxWave1_play.Height);
             if (img != null)
             {
                 g.DrawImage(img, new Rectangle(0, 0, img.Width, img.Height), player1.Offset * -1, 0, img.Width, img.Height, GraphicsUnit.Pixel);
                 Rectangle rec = new Rectangle(0, 0, 32, pBoxWave1_play.Height);
                 LinearGradientBrush widen = new LinearGradientBrush(rec, ComponentFactory.Krypton.Toolkit.KryptonManager.CurrentGlobalPalette.GetBackColor1(ComponentFactory.Krypton.Toolkit.PaletteBackStyle.ButtonStandalone, ComponentFactory.Krypton.Toolkit.PaletteState.Tracking), Color.Transparent, LinearGradientMode.Horizontal);
                 g.FillRectangle(widen, rec);
+                widen.Dispose();
                 widen = new LinearGradientBrush(new Rectangle(pBoxWave1_play.Width - 44, 0, 44, pBoxWave1_play.Height), Color.Transparent, ComponentFactory.Krypton.Toolkit.KryptonManager.CurrentGlobalPalette.GetBackColor1(ComponentFactory.Krypton.Toolkit.PaletteBackStyle.ButtonStandalone, ComponentFactory.Krypton.Toolkit.PaletteState.Tracking), LinearGradientMode.Horizontal);
                 g.FillRectangle(widen, pBoxWave1_play.Width - 43.9f, 0, 44, pBoxWave1_play.Height);
+                widen.Dispose();
             }
         }
         private void pBoxWave2_play_Paint(object sender, PaintEventArgs e)
@@ -439,15 +443,17 @@ namespace DigiJay
 
             Graphics g = e.Graphics;
 
-            g.DrawLine(new Pen(Brushes.White), pBoxWave2_play.Width / 2, 0, pBoxWave2_play.Width / 2, pBoxWave2_play.Height);
+            g.DrawLine(Pens.White, pBoxWave2_play.Width / 2, 0, pBoxWave2_play.Width / 2, pBoxWave2_play.Height);
             if (img != null)
             {
                 g.DrawImage(img, new Rectangle(0, 0, img.Width, img.Height), player2.Offset * -1, 0, img.Width, img.Height, GraphicsUnit.Pixel);
                 Rectangle rec = new Rectangle(0, 0, 32, pBoxWave2_play.Height);
                 LinearGradientBrush widen = new LinearGradientBrush(rec, ComponentFactory.Krypton.Toolkit.KryptonManager.CurrentGlobalPalette.GetBackColor1(ComponentFactory.Krypton.Toolkit.PaletteBackStyle.ButtonStandalone, ComponentFactory.Krypton.Toolkit.PaletteState.Tracking), Color.Transparent, LinearGradientMode.Horizontal);
                 g.FillRectangle(widen, rec);
+                widen.Dispose();
                 widen = new LinearGradientBrush(new Rectangle(pBoxWave2_play.Width - 44, 0, 44, pBoxWave2_play.Height), Color.Transparent, ComponentFactory.Krypton.Toolkit.KryptonManager.CurrentGlobalPalette.GetBackColor1(ComponentFactory.Krypton.Toolkit.PaletteBackStyle.ButtonStandalone, ComponentFactory.Krypton.Toolkit.PaletteState.Tracking), LinearGradientMode.Horizontal);
                 g.FillRectangle(widen, pBoxWave2_play.Width - 43.9f, 0, 44, pBoxWave2_play.Height);
+                widen.Dispose();
             }
 
         }
@@ -658,9 +664,9 @@ namespace DigiJay
                 {
                     float skalier;
                     if (args[0] == "/lowres")
-                        skalier = (float)pBoxWave2_play.Width / wavezoom / player2.FrameResolution * 3;
+                        skalier = (float)pBoxWave2_play.Width / wavezoom / player2.FrameResolution * 6;
                     else
-                        skalier = (float)pBoxWave2_play.Width / wavezoom / player2.FrameResolution;
+                        skalier = (float)pBoxWave2_play.Width / wavezoom / player2.FrameResolution * 3;
                     double neue_pos = (pos_temp - e.X) / (skalier * 10);
                     neue_pos = pos_temp_sec + neue_pos;
                     if (neue_pos < 0) neue_pos = 0;
