@@ -34,10 +34,12 @@ namespace DigiJay {
                             dateiliste.search(tbSuche.Text, searchfor);
                         }
                         else {
+                            setSearchBox();
                             return;
                         }
                     }
                     else {
+                        setSearchBox();
                         return;
                     }
                 }
@@ -360,7 +362,7 @@ namespace DigiJay {
 
                             g.FillPolygon(Brushes.Red, pTopLeftEdge);
                             g.FillPolygon(Brushes.Red, pTopRightEdge);
-                            g.DrawLine(new Pen(Color.Red, 2), new Point(left, NodeOver.Bounds.Top), new Point(right, NodeOver.Bounds.Top));
+                            using (Pen stift = new Pen(Color.Red, 2)) g.DrawLine(stift, new Point(left, NodeOver.Bounds.Top), new Point(right, NodeOver.Bounds.Top));
 
                             break;
                         }
@@ -382,7 +384,7 @@ namespace DigiJay {
 
                             g.FillPolygon(Brushes.Red, pTopLeftEdge);
                             g.FillPolygon(Brushes.Red, pTopRightEdge);
-                            g.DrawLine(new Pen(Color.Red, 2), new Point(left, NodeOver.Bounds.Top), new Point(right, NodeOver.Bounds.Top));
+                            using (Pen stift = new Pen(Color.Red, 2)) g.DrawLine(stift, new Point(left, NodeOver.Bounds.Top), new Point(right, NodeOver.Bounds.Top));
 
                             break;
                         }
@@ -468,6 +470,10 @@ namespace DigiJay {
                 ((DataGridView)dGVdateilist).DataSource = dateiliste.getFileDataView("sjhlhfklhsfklhsfkhfksdhfksdnfdjkhfksdfjhsdfhskdhfksdhfkdshfksfkdshfdjshf");
                 Loading l = new Loading(openFileDialog1.FileName,groupname, settings, dateiliste);
                 if (l.ShowDialog() == DialogResult.OK) {
+                    dateiliste.deleteGroup("sjhlhfklhsfklhsfkhfksdhfksdnfdjkhfksdfjhsdfhskdhfksdhfkdshfksfkdshfdjshf");
+                    RefreshGrid(0);
+                }
+                else {
                     dateiliste.deleteGroup("sjhlhfklhsfklhsfkhfksdhfksdnfdjkhfksdfjhsdfhskdhfksdhfkdshfksfkdshfdjshf");
                     RefreshGrid(0);
                 }

@@ -93,7 +93,7 @@ namespace DigiJay
             player1.setVolume(playerControl1.VolumeControl.Volume, true);
 
             playerControl2.VolumeControl.Volume = 1f;
-            player1.setVolume(playerControl2.VolumeControl.Volume, true);
+            player2.setVolume(playerControl2.VolumeControl.Volume, true);
 
             volumeEQControlMon.Volume = 1f;
             playerMon.setVolume(1f, true);
