@@ -290,9 +290,9 @@ namespace DigiJay
         {
             dev = e.Graphics;
             dev.SmoothingMode = SmoothingMode.AntiAlias;
-            Pen loadedPen = new Pen(new SolidBrush(Global.ColorLoaded), 1.5f);
-            Pen playingPen = new Pen(new SolidBrush(Global.ColorPlaying), 1.5f);
-            Pen markerPen = new Pen(new SolidBrush(Global.HighlightColor), 2f);
+            Pen loadedPen = new Pen(Global.ColorLoaded, 1.5f);
+            Pen playingPen = new Pen(Global.ColorPlaying, 1.5f);
+            Pen markerPen = new Pen(Global.HighlightColor, 2f);
             int offset = 0;
             int margin = 6;
 
@@ -344,11 +344,12 @@ namespace DigiJay
                     break;
             }
 
-            dev.DrawString(fadetime.ToString("#0.0"), new Font("Score Board", 13f, FontStyle.Bold), new SolidBrush(Global.LabelColor), 58f, 2f);
+            loadedPen.Dispose(); playingPen.Dispose(); markerPen.Dispose();
+            using (Font schrift = new Font("Score Board", 13f, FontStyle.Bold)) using (SolidBrush pinsel = new SolidBrush(Global.LabelColor)) dev.DrawString(fadetime.ToString("#0.0"), schrift, pinsel, 58f, 2f);
             if (kCheckButtonBreak.Focused)
-                dev.DrawString("BREAKTIME: " + settings.BreakTime.ToString("#0.0s"), new Font("Microsoft Sans Serif", 10f, FontStyle.Bold), Brushes.Yellow, 10f, (float)(pBfade.Height - 20));
+                using (Font schrift = new Font("Microsoft Sans Serif", 10f, FontStyle.Bold)) dev.DrawString("BREAKTIME: " + settings.BreakTime.ToString("#0.0s"), schrift, Brushes.Yellow, 10f, (float)(pBfade.Height - 20));
             if (kCheckButtonTalk.Focused)
-                dev.DrawString("TALKLEVEL: " + settings.TalkLevel.ToString() + "%", new Font("Microsoft Sans Serif", 10f, FontStyle.Bold), Brushes.Yellow, 10f, (float)(pBfade.Height - 20));
+                using (Font schrift = new Font("Microsoft Sans Serif", 10f, FontStyle.Bold)) dev.DrawString("TALKLEVEL: " + settings.TalkLevel.ToString() + "%", schrift, Brushes.Yellow, 10f, (float)(pBfade.Height - 20));
         }
 
         private void pBfade_MouseMove(object sender, MouseEventArgs e)
@@ -602,7 +603,7 @@ namespace DigiJay
                         tries = 0;
                         while (true)
                         {
-                            randomIndex = random.Next(playliste.getCount(0) - 1);
+                            randomIndex = random.Next(playliste.getCount(0));
                             string candidate = dGVplaylist["File", randomIndex].Value.ToString();
                             if (dGVplaylist["PL", randomIndex].Value.ToString() != "!" && candidate != player2.Filename && candidate != player1.Filename)
                             {
@@ -689,7 +690,7 @@ namespace DigiJay
                         tries = 0;
                         while (true)
                         {
-                            randomIndex = random.Next(playliste.getCount(0) - 1);
+                            randomIndex = random.Next(playliste.getCount(0));
                             string candidate = dGVplaylist["File", randomIndex].Value.ToString();
                             if (dGVplaylist["PL", randomIndex].Value.ToString() != "!" && candidate != player1.Filename && candidate != player2.Filename)
                             {
