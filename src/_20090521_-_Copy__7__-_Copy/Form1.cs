@@ -310,7 +310,9 @@ namespace DigiJay
             if (open.ShowDialog() == DialogResult.OK)
             {
                 Image oldpic = NoCoverImg;
-                Image img = Image.FromFile(open.FileName);
+                Image img;
+                try { img = Image.FromFile(open.FileName); }
+                catch { img = null; }
                 if (img != null)
                 {
                     NoCoverImg = img;
@@ -320,6 +322,8 @@ namespace DigiJay
 
                     if (pBoxCover2.Image == null || pBoxCover2.Image == oldpic)
                         pBoxCover2.Image = NoCoverImg;
+                    if (oldpic != null)
+                        oldpic.Dispose();
                 }
                 else
                 {
@@ -381,7 +385,7 @@ namespace DigiJay
         private void kopieNachBrenntempToolStripMenuItem_Click(object sender, EventArgs e)
         {
             CheckBrenntemp();
-            if (dGVdateilist.SelectedRows.Count > 0)
+            if (dGVdateilist.SelectedRows.Count > 0 && Directory.Exists(brenntemp))
             {
                 for (int i = 0; i < dGVdateilist.SelectedRows.Count; i++)
                 {
@@ -405,7 +409,7 @@ namespace DigiJay
         {
             CheckBrenntemp();
 
-            if (dGVplaylist.SelectedRows.Count > 0)
+            if (dGVplaylist.SelectedRows.Count > 0 && Directory.Exists(brenntemp))
             {
                 for (int i = 0; i < dGVplaylist.SelectedRows.Count; i++)
                 {
