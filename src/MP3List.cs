@@ -238,6 +238,7 @@ namespace DigiJay
         {
             _gruppenname = _gruppenname.Replace('.','%');
             
+            DataTable table = null;
             for (int i = 0; i < tablelist.Count; i++)
             {
                 table = tablelist[i];
@@ -379,6 +380,7 @@ namespace DigiJay
 
         public void deletefromFilelist(string _gruppenname, string [] _filenames)
         {
+            DataTable table = null;
             for (int i = 0; i < tablelist.Count; i++)
             {
                 table = tablelist[i];
@@ -540,7 +542,7 @@ namespace DigiJay
         {
             for (int i = 0; i < tablelist.Count; i++)
             {
-                table = tablelist[i];
+                DataTable table = tablelist[i];
                 for (int j = 0; j < table.Rows.Count; j++)
                 {
                     if (table.Rows[j]["File"].ToString() == _filename)
@@ -557,7 +559,7 @@ namespace DigiJay
         {
             for (int i = 0; i < tablelist.Count; i++)
             {
-                table = tablelist[i];
+                DataTable table = tablelist[i];
                 for (int j = 0; j < table.Rows.Count; j++)
                 {
                     if (table.Rows[j]["File"].ToString() == _filename)
@@ -610,7 +612,7 @@ namespace DigiJay
             Debug.Print("set out of Playlist: " + _filename);
             for (int i = 0; i < tablelist.Count; i++)
             {
-                table = tablelist[i];
+                DataTable table = tablelist[i];
                 for (int j = 0; j < table.Rows.Count; j++)
                 {
                     if (table.Rows[j]["File"].ToString() == _filename)
@@ -626,7 +628,7 @@ namespace DigiJay
         {
             for (int i = 0; i < tablelist.Count; i++)
             {
-                table = tablelist[i];
+                DataTable table = tablelist[i];
                 for (int j = 0; j < table.Rows.Count; j++)
                 {
                     if (table.Rows[j]["PL"].ToString() == "!")
@@ -655,7 +657,7 @@ namespace DigiJay
             {
                 string _dateiname = "";
 
-                table = tablelist[i];
+                DataTable table = tablelist[i];
                 
                 lock (table)
                 {
@@ -692,7 +694,7 @@ namespace DigiJay
         {
             for (int i = 0; i < tablelist.Count; i++)
             {
-                table = tablelist[i];
+                DataTable table = tablelist[i];
                 for (int j = 0; j < table.Rows.Count; j++)
                 {
                     if (table.Rows[j]["PL"].ToString() == "&")
@@ -956,7 +958,7 @@ namespace DigiJay
         {
             for (int i = 0; i < tablelist.Count; i++)
             {
-                table = tablelist[i];
+                DataTable table = tablelist[i];
                 if (table.TableName == _gruppenname) table.Clear();
             }
         }
@@ -965,7 +967,7 @@ namespace DigiJay
         {
             for (int i = 0; i < tablelist.Count; i++)
             {
-                table = tablelist[i];
+                DataTable table = tablelist[i];
                 if (table.TableName == _gruppenname) return table.Rows.Count;
             }
             return 0;
@@ -973,7 +975,7 @@ namespace DigiJay
         
         public int getCount(int _gruppe)
         {
-            table = tablelist[_gruppe];
+            DataTable table = tablelist[_gruppe];
             return table.Rows.Count;
         }
 

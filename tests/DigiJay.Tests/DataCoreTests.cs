@@ -124,6 +124,14 @@ namespace DigiJay.Tests
             neu.loadPlayList(sml);
             Assert.Equal(2, neu.getCount(0));
             Assert.Equal("Zwei", neu.getPlayTable().Rows[0]["Interpret"]);
+
+            // counting another group of the list leaves the playlist where it is
+            neu = new MP3List(settings);
+            neu.addGroup("ABEND", false);
+            neu.addGroup("PLAY", false);
+            neu.getCount("ABEND");
+            neu.addtoPlayList(new MP3TAG(TestFiles.Wav(dir, null, 1, artist: "Drei", title: "3"), settings), 0);
+            Assert.Equal(new[] { 0, 1 }, new[] { neu.getCount("ABEND"), neu.getCount("PLAY") });
         }
 
         [Fact]
