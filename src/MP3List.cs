@@ -98,7 +98,7 @@ namespace DigiJay
                 {
                     try
                     {
-                        table = tablelist[i];
+                        DataTable table = tablelist[i];
                         
                         DataRow[] rows = null;
 
