@@ -55,15 +55,15 @@ namespace DigiJay
 
         public void search(string _suche, string _column)
         {
-            suche = _suche.TrimStart(new Char[] { '*' }).TrimEnd(new Char[] { '*' });
-            if( suche.Contains("*"))
-            {
-                suche = suche.Replace('*', ',');
-            }
-
-            searchcolumn = _column;
             if (!searcher.IsBusy)
             {
+                suche = _suche.TrimStart(new Char[] { '*' }).TrimEnd(new Char[] { '*' });
+                if( suche.Contains("*"))
+                {
+                    suche = suche.Replace('*', ',');
+                }
+
+                searchcolumn = _column;
                 tablelist[0].Rows.Clear();
 
                 searcher.RunWorkerAsync();

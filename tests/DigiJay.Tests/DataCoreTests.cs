@@ -90,6 +90,21 @@ namespace DigiJay.Tests
 
             res = Suche(liste, "130-140", "BPM");
             Assert.Equal("Moby", Assert.Single(res.Rows.Cast<DataRow>())["Interpret"]);
+
+            // a second search while the first still runs (a big group before House) leaves the first as it was asked
+            MP3List zwei = new MP3List(TestFiles.Settings());
+            zwei.addGroup("SUCHE", true);
+            zwei.addGroup("Gross", true);
+            DataTable gross = zwei.getFileTable("Gross");
+            for (int i = 0; i < 5000; i++) { DataRow r = gross.NewRow(); r["File"] = r["Interpret"] = "/musik/" + i + ".mp3"; gross.Rows.Add(r); }
+            zwei.addGroup("House", true);
+            foreach (DataRow r in liste.getFileTable("House").Rows) zwei.getFileTable("House").ImportRow(r);
+            ManualResetEvent fertig = new ManualResetEvent(false);
+            zwei.OnSearchFinished += delegate { fertig.Set(); };
+            zwei.search("punk", "Interpret");
+            zwei.search("130-140", "BPM");
+            Assert.True(fertig.WaitOne(10000));
+            Assert.Equal("Da Funk", Assert.Single(zwei.getFileTable("SUCHE").Rows.Cast<DataRow>())["Titel"]);
         }
 
         [Fact]
