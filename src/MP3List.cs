@@ -227,6 +227,7 @@ namespace DigiJay
                 viewsort.Add(settings.DefaultSortString);
                 dv.Sort = settings.DefaultSortString;
             }
+            else viewsort.Add("");
         }
 
         public List<DataTable> getList()

@@ -105,6 +105,15 @@ namespace DigiJay.Tests
             zwei.search("130-140", "BPM");
             Assert.True(fertig.WaitOne(10000));
             Assert.Equal("Da Funk", Assert.Single(zwei.getFileTable("SUCHE").Rows.Cast<DataRow>())["Titel"]);
+
+            // a group named Play (not the playlist) keeps the sort of the groups after it
+            liste.addGroup("Play", true);
+            liste.addGroup("Rock", true);
+            liste.SortFileView("Rock", "BPM");
+            liste.getFileDataView("House");
+            Assert.Equal("Interpret, Titel", liste.Sortstring);
+            liste.getFileDataView("Rock");
+            Assert.Equal("BPM", liste.Sortstring);
         }
 
         [Fact]
