@@ -424,7 +424,7 @@ namespace DigiJay
                 {
                     tablelist.Remove(tablelist[i]);
                     tableview.Remove(tableview[i]);
-                    viewsort.Remove(viewsort[i]);
+                    viewsort.RemoveAt(i);
                 }
             }
         }
