@@ -936,6 +936,7 @@ namespace DigiJay
                 lout.Close();
                 lin.Close();
 
+                tablelist[tablelist.Count - 1].Clear();
                 tablelist[tablelist.Count - 1].ReadXml(_dateiname + "2");
 
                 File.Delete(_dateiname + "2");

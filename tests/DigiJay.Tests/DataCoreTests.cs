@@ -149,6 +149,15 @@ namespace DigiJay.Tests
             Assert.Equal(2, neu.getCount(0));
             Assert.Equal("Zwei", neu.getPlayTable().Rows[0]["Interpret"]);
 
+            // an old list whose last entry has an empty year is read once
+            string alt = Path.Combine(dir, "alt.sml"), text = File.ReadAllText(sml);
+            int jahr = text.LastIndexOf("<Jahr>0</Jahr>");
+            File.WriteAllText(alt, text.Remove(jahr, 14).Insert(jahr, "<Jahr />"));
+            neu = new MP3List(settings);
+            neu.addGroup("PLAY", false);
+            neu.loadPlayList(alt);
+            Assert.Equal(2, neu.getCount(0));
+
             // counting another group of the list leaves the playlist where it is
             neu = new MP3List(settings);
             neu.addGroup("ABEND", false);
