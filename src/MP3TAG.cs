@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using TagLib;
 using TagLib.Id3v2;
 
@@ -44,8 +45,9 @@ namespace DigiJay
                     Kbps = f.Properties.AudioBitrate;
 
                     TagLib.Id3v2.Tag id3 = f.GetTag(TagTypes.Id3v2, false) as TagLib.Id3v2.Tag;
+                    // die eigene Bewertung (POPM ohne User, wie Rating sie schreibt) vor denen anderer Programme
                     if (id3 != null)
-                        foreach (PopularimeterFrame popm in id3.GetFrames<PopularimeterFrame>())
+                        foreach (PopularimeterFrame popm in id3.GetFrames<PopularimeterFrame>().OrderBy(p => p.User != ""))
                         {
                             rating = popm.Rating;
                             break;

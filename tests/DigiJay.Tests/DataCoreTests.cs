@@ -42,6 +42,18 @@ namespace DigiJay.Tests
             MP3TAG tag = new MP3TAG(wav, TestFiles.Settings());
             tag.Rating = 204;
             Assert.Equal(204, new MP3TAG(wav, TestFiles.Settings()).Rating);
+
+            // a file that another player has rated already
+            wav = TestFiles.Wav(TestFiles.Folder(), null, 1, artist: "A", title: "B");
+            using (TagLib.File f = TagLib.File.Create(wav))
+            {
+                TagLib.Id3v2.PopularimeterFrame.Get((TagLib.Id3v2.Tag)f.GetTag(TagLib.TagTypes.Id3v2), "Windows Media Player 9 Series", true).Rating = 64;
+                f.Save();
+            }
+            tag = new MP3TAG(wav, TestFiles.Settings());
+            Assert.Equal(64, tag.Rating);
+            tag.Rating = 255;
+            Assert.Equal(255, new MP3TAG(wav, TestFiles.Settings()).Rating);
         }
 
         [Fact]
