@@ -17,6 +17,7 @@ namespace DigiJay
         public CueList()
         {
             cuetable = new DataTable("Digijay_CueList");
+            cuetable.CaseSensitive = true;   // Select compares file names with letter case, as the loops do
             initTable();
         }
         /// <summary>
