@@ -496,17 +496,18 @@ namespace DigiJay
 
             if(table != null)
             {
-                System.IO.StreamWriter m3u = new System.IO.StreamWriter(_filename);
-                m3u.WriteLine("#EXTM3U");
-                System.IFormatProvider culture = System.Globalization.CultureInfo.CurrentCulture;
-                foreach (DataRow row in table.Rows)
+                using (System.IO.StreamWriter m3u = new System.IO.StreamWriter(_filename))
                 {
-                    double len = Convert.ToDouble(row["Lenght"].ToString(), culture);
-                    int time = (int)len;
-                    m3u.WriteLine("#EXTINF:" + time + "," + row["Interpret"] + " - " + row["Titel"]);
-                    m3u.WriteLine(row["File"]);
+                    m3u.WriteLine("#EXTM3U");
+                    System.IFormatProvider culture = System.Globalization.CultureInfo.CurrentCulture;
+                    foreach (DataRow row in table.Rows)
+                    {
+                        double len = Convert.ToDouble(row["Lenght"].ToString(), culture);
+                        int time = (int)len;
+                        m3u.WriteLine("#EXTINF:" + time + "," + row["Interpret"] + " - " + row["Titel"]);
+                        m3u.WriteLine(row["File"]);
+                    }
                 }
-                m3u.Close();
             }
         }
 
