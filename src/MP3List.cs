@@ -55,15 +55,15 @@ namespace DigiJay
 
         public void search(string _suche, string _column)
         {
-            suche = _suche.TrimStart(new Char[] { '*' }).TrimEnd(new Char[] { '*' });
-            if( suche.Contains("*"))
-            {
-                suche = suche.Replace('*', ',');
-            }
-
-            searchcolumn = _column;
             if (!searcher.IsBusy)
             {
+                suche = _suche.TrimStart(new Char[] { '*' }).TrimEnd(new Char[] { '*' });
+                if( suche.Contains("*"))
+                {
+                    suche = suche.Replace('*', ',');
+                }
+
+                searchcolumn = _column;
                 tablelist[0].Rows.Clear();
 
                 searcher.RunWorkerAsync();
@@ -98,7 +98,7 @@ namespace DigiJay
                 {
                     try
                     {
-                        table = tablelist[i];
+                        DataTable table = tablelist[i];
                         
                         DataRow[] rows = null;
 
@@ -227,6 +227,7 @@ namespace DigiJay
                 viewsort.Add(settings.DefaultSortString);
                 dv.Sort = settings.DefaultSortString;
             }
+            else viewsort.Add("");
         }
 
         public List<DataTable> getList()
@@ -238,6 +239,7 @@ namespace DigiJay
         {
             _gruppenname = _gruppenname.Replace('.','%');
             
+            DataTable table = null;
             for (int i = 0; i < tablelist.Count; i++)
             {
                 table = tablelist[i];
@@ -379,6 +381,7 @@ namespace DigiJay
 
         public void deletefromFilelist(string _gruppenname, string [] _filenames)
         {
+            DataTable table = null;
             for (int i = 0; i < tablelist.Count; i++)
             {
                 table = tablelist[i];
@@ -421,7 +424,7 @@ namespace DigiJay
                 {
                     tablelist.Remove(tablelist[i]);
                     tableview.Remove(tableview[i]);
-                    viewsort.Remove(viewsort[i]);
+                    viewsort.RemoveAt(i);
                 }
             }
         }
@@ -493,17 +496,18 @@ namespace DigiJay
 
             if(table != null)
             {
-                System.IO.StreamWriter m3u = new System.IO.StreamWriter(_filename);
-                m3u.WriteLine("#EXTM3U");
-                System.IFormatProvider culture = System.Globalization.CultureInfo.CurrentCulture;
-                foreach (DataRow row in table.Rows)
+                using (System.IO.StreamWriter m3u = new System.IO.StreamWriter(_filename))
                 {
-                    double len = Convert.ToDouble(row["Lenght"].ToString(), culture);
-                    int time = (int)len;
-                    m3u.WriteLine("#EXTINF:" + time + "," + row["Interpret"] + " - " + row["Titel"]);
-                    m3u.WriteLine(row["File"]);
+                    m3u.WriteLine("#EXTM3U");
+                    System.IFormatProvider culture = System.Globalization.CultureInfo.CurrentCulture;
+                    foreach (DataRow row in table.Rows)
+                    {
+                        double len = Convert.ToDouble(row["Lenght"].ToString(), culture);
+                        int time = (int)len;
+                        m3u.WriteLine("#EXTINF:" + time + "," + row["Interpret"] + " - " + row["Titel"]);
+                        m3u.WriteLine(row["File"]);
+                    }
                 }
-                m3u.Close();
             }
         }
 
@@ -540,7 +544,7 @@ namespace DigiJay
         {
             for (int i = 0; i < tablelist.Count; i++)
             {
-                table = tablelist[i];
+                DataTable table = tablelist[i];
                 for (int j = 0; j < table.Rows.Count; j++)
                 {
                     if (table.Rows[j]["File"].ToString() == _filename)
@@ -557,7 +561,7 @@ namespace DigiJay
         {
             for (int i = 0; i < tablelist.Count; i++)
             {
-                table = tablelist[i];
+                DataTable table = tablelist[i];
                 for (int j = 0; j < table.Rows.Count; j++)
                 {
                     if (table.Rows[j]["File"].ToString() == _filename)
@@ -610,7 +614,7 @@ namespace DigiJay
             Debug.Print("set out of Playlist: " + _filename);
             for (int i = 0; i < tablelist.Count; i++)
             {
-                table = tablelist[i];
+                DataTable table = tablelist[i];
                 for (int j = 0; j < table.Rows.Count; j++)
                 {
                     if (table.Rows[j]["File"].ToString() == _filename)
@@ -626,7 +630,7 @@ namespace DigiJay
         {
             for (int i = 0; i < tablelist.Count; i++)
             {
-                table = tablelist[i];
+                DataTable table = tablelist[i];
                 for (int j = 0; j < table.Rows.Count; j++)
                 {
                     if (table.Rows[j]["PL"].ToString() == "!")
@@ -655,7 +659,7 @@ namespace DigiJay
             {
                 string _dateiname = "";
 
-                table = tablelist[i];
+                DataTable table = tablelist[i];
                 
                 lock (table)
                 {
@@ -692,7 +696,7 @@ namespace DigiJay
         {
             for (int i = 0; i < tablelist.Count; i++)
             {
-                table = tablelist[i];
+                DataTable table = tablelist[i];
                 for (int j = 0; j < table.Rows.Count; j++)
                 {
                     if (table.Rows[j]["PL"].ToString() == "&")
@@ -933,6 +937,7 @@ namespace DigiJay
                 lout.Close();
                 lin.Close();
 
+                tablelist[tablelist.Count - 1].Clear();
                 tablelist[tablelist.Count - 1].ReadXml(_dateiname + "2");
 
                 File.Delete(_dateiname + "2");
@@ -956,7 +961,7 @@ namespace DigiJay
         {
             for (int i = 0; i < tablelist.Count; i++)
             {
-                table = tablelist[i];
+                DataTable table = tablelist[i];
                 if (table.TableName == _gruppenname) table.Clear();
             }
         }
@@ -965,7 +970,7 @@ namespace DigiJay
         {
             for (int i = 0; i < tablelist.Count; i++)
             {
-                table = tablelist[i];
+                DataTable table = tablelist[i];
                 if (table.TableName == _gruppenname) return table.Rows.Count;
             }
             return 0;
@@ -973,7 +978,7 @@ namespace DigiJay
         
         public int getCount(int _gruppe)
         {
-            table = tablelist[_gruppe];
+            DataTable table = tablelist[_gruppe];
             return table.Rows.Count;
         }
 

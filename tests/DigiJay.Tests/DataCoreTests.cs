@@ -42,6 +42,18 @@ namespace DigiJay.Tests
             MP3TAG tag = new MP3TAG(wav, TestFiles.Settings());
             tag.Rating = 204;
             Assert.Equal(204, new MP3TAG(wav, TestFiles.Settings()).Rating);
+
+            // a file that another player has rated already
+            wav = TestFiles.Wav(TestFiles.Folder(), null, 1, artist: "A", title: "B");
+            using (TagLib.File f = TagLib.File.Create(wav))
+            {
+                TagLib.Id3v2.PopularimeterFrame.Get((TagLib.Id3v2.Tag)f.GetTag(TagLib.TagTypes.Id3v2), "Windows Media Player 9 Series", true).Rating = 64;
+                f.Save();
+            }
+            tag = new MP3TAG(wav, TestFiles.Settings());
+            Assert.Equal(64, tag.Rating);
+            tag.Rating = 255;
+            Assert.Equal(255, new MP3TAG(wav, TestFiles.Settings()).Rating);
         }
 
         [Fact]
@@ -90,6 +102,30 @@ namespace DigiJay.Tests
 
             res = Suche(liste, "130-140", "BPM");
             Assert.Equal("Moby", Assert.Single(res.Rows.Cast<DataRow>())["Interpret"]);
+
+            // a second search while the first still runs (a big group before House) leaves the first as it was asked
+            MP3List zwei = new MP3List(TestFiles.Settings());
+            zwei.addGroup("SUCHE", true);
+            zwei.addGroup("Gross", true);
+            DataTable gross = zwei.getFileTable("Gross");
+            for (int i = 0; i < 5000; i++) { DataRow r = gross.NewRow(); r["File"] = r["Interpret"] = "/musik/" + i + ".mp3"; gross.Rows.Add(r); }
+            zwei.addGroup("House", true);
+            foreach (DataRow r in liste.getFileTable("House").Rows) zwei.getFileTable("House").ImportRow(r);
+            ManualResetEvent fertig = new ManualResetEvent(false);
+            zwei.OnSearchFinished += delegate { fertig.Set(); };
+            zwei.search("punk", "Interpret");
+            zwei.search("130-140", "BPM");
+            Assert.True(fertig.WaitOne(10000));
+            Assert.Equal("Da Funk", Assert.Single(zwei.getFileTable("SUCHE").Rows.Cast<DataRow>())["Titel"]);
+
+            // a group named Play (not the playlist) keeps the sort of the groups after it
+            liste.addGroup("Play", true);
+            liste.addGroup("Rock", true);
+            liste.SortFileView("Rock", "BPM");
+            liste.getFileDataView("House");
+            Assert.Equal("Interpret, Titel", liste.Sortstring);
+            liste.getFileDataView("Rock");
+            Assert.Equal("BPM", liste.Sortstring);
         }
 
         [Fact]
@@ -124,6 +160,23 @@ namespace DigiJay.Tests
             neu.loadPlayList(sml);
             Assert.Equal(2, neu.getCount(0));
             Assert.Equal("Zwei", neu.getPlayTable().Rows[0]["Interpret"]);
+
+            // an old list whose last entry has an empty year is read once
+            string alt = Path.Combine(dir, "alt.sml"), text = File.ReadAllText(sml);
+            int jahr = text.LastIndexOf("<Jahr>0</Jahr>");
+            File.WriteAllText(alt, text.Remove(jahr, 14).Insert(jahr, "<Jahr />"));
+            neu = new MP3List(settings);
+            neu.addGroup("PLAY", false);
+            neu.loadPlayList(alt);
+            Assert.Equal(2, neu.getCount(0));
+
+            // counting another group of the list leaves the playlist where it is
+            neu = new MP3List(settings);
+            neu.addGroup("ABEND", false);
+            neu.addGroup("PLAY", false);
+            neu.getCount("ABEND");
+            neu.addtoPlayList(new MP3TAG(TestFiles.Wav(dir, null, 1, artist: "Drei", title: "3"), settings), 0);
+            Assert.Equal(new[] { 0, 1 }, new[] { neu.getCount("ABEND"), neu.getCount("PLAY") });
         }
 
         [Fact]
