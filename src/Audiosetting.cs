@@ -795,9 +795,9 @@ namespace DigiJay
 			this.playerMon.Device = this.cBMonitor_device.SelectedIndex;
 			this.playerMon.Speaker = this.cBMonitor_kanal.SelectedIndex + 1;
 			int buffer = this.audio.Buffer;
-			this.audio.Buffer = (this.numUpDownBuffer1.Value != buffer) ? (int)this.numUpDownBuffer1.Value : this.audio.Buffer;
-			this.audio.Buffer = (this.numUpDownBuffer2.Value != buffer) ? (int)this.numUpDownBuffer2.Value : this.audio.Buffer;
-			this.audio.Buffer = (this.numUpDownBuffer3.Value != buffer) ? (int)this.numUpDownBuffer3.Value : this.audio.Buffer;
+			if (this.numUpDownBuffer1.Value != buffer) this.audio.Buffer = (int)this.numUpDownBuffer1.Value;
+			if (this.numUpDownBuffer2.Value != buffer) this.audio.Buffer = (int)this.numUpDownBuffer2.Value;
+			if (this.numUpDownBuffer3.Value != buffer) this.audio.Buffer = (int)this.numUpDownBuffer3.Value;
 			this.player1.SoftwareMixer = this.kcBoxSWMixer.Checked;
 			this.player2.SoftwareMixer = this.kcBoxSWMixer.Checked;
 			this.playerMon.SoftwareMixer = this.kcBoxSWMixer.Checked;

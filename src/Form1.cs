@@ -469,14 +469,9 @@ namespace DigiJay {
                 dateiliste.addGroup("sjhlhfklhsfklhsfkhfksdhfksdnfdjkhfksdfjhsdfhskdhfksdhfkdshfksfkdshfdjshf",true);
                 ((DataGridView)dGVdateilist).DataSource = dateiliste.getFileDataView("sjhlhfklhsfklhsfkhfksdhfksdnfdjkhfksdfjhsdfhskdhfksdhfkdshfksfkdshfdjshf");
                 Loading l = new Loading(openFileDialog1.FileName,groupname, settings, dateiliste);
-                if (l.ShowDialog() == DialogResult.OK) {
-                    dateiliste.deleteGroup("sjhlhfklhsfklhsfkhfksdhfksdnfdjkhfksdfjhsdfhskdhfksdhfkdshfksfkdshfdjshf");
-                    RefreshGrid(0);
-                }
-                else {
-                    dateiliste.deleteGroup("sjhlhfklhsfklhsfkhfksdhfksdnfdjkhfksdfjhsdfhskdhfksdhfkdshfksfkdshfdjshf");
-                    RefreshGrid(0);
-                }
+                l.ShowDialog();   // auch nach einem Fehler (Cancel) die Hilfsgruppe wieder entfernen
+                dateiliste.deleteGroup("sjhlhfklhsfklhsfkhfksdhfksdnfdjkhfksdfjhsdfhskdhfksdhfkdshfksfkdshfdjshf");
+                RefreshGrid(0);
             }
         }
 
