@@ -22,6 +22,9 @@ namespace DigiJay.Tests
         internal static Form1 Starten(bool ersterStart)
         {
             if (ersterStart) Ui.Answer("OK");   // "Konfiguration kann nicht geladen werden!"
+            // a start finds Bass free, as in a new process: the devices that tests before left initialised are freed
+            for (int device = 0; device < Un4seen.Bass.Bass.BASS_GetDeviceCount(); device++)
+                if (Un4seen.Bass.Bass.BASS_SetDevice(device)) Un4seen.Bass.Bass.BASS_Free();
             Form1 f = new Form1(new string[0]);
             f.Show();
             Ui.Pump(300);
