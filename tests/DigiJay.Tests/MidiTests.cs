@@ -29,6 +29,17 @@ namespace DigiJay.Tests
 
             public void Send(params byte[] bytes)
             {
+                try { Write(bytes); }
+                catch (IOException)
+                {
+                    // the reader of a device stopped before took the opening and left: write to the current one
+                    Dispose();
+                    Write(bytes);
+                }
+            }
+
+            private void Write(byte[] bytes)
+            {
                 if (writer == null)
                 {
                     Task<FileStream> open = Task.Run(() => new FileStream(Pfad, FileMode.Open, FileAccess.Write, FileShare.ReadWrite));
