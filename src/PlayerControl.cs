@@ -1080,8 +1080,8 @@ namespace DigiJay
 
         //sonstige Variablen
         private bool autoLoop;
-        private int count;
-        private Player type;
+        private int spulenTicks;
+        private Player deck;
 
 
         /// <summary>
@@ -1136,10 +1136,10 @@ namespace DigiJay
             }
         }
 
-        public void SetPlayer(Player _type, BassControl player, BassControl _playerMon, ProgSettings _settings, CueList _cuelist)
+        public void SetPlayer(Player _deck, BassControl player, BassControl _playerMon, ProgSettings _settings, CueList _cuelist)
         {
             this.player1 = player;
-            this.type = _type;
+            this.deck = _deck;
             this.settings = _settings;
             this.cuelist = _cuelist;
             this.playerMon = _playerMon;
@@ -1529,7 +1529,7 @@ namespace DigiJay
 
         private void pbWave1_MouseDown(object sender, MouseEventArgs e)
         {
-            position1 = ((double)e.X / (double)pbWave1.Width) * player1.getLenght();
+            position1 = ((double)e.X / pbWave1.Width) * player1.getLenght();
             if (settings.Denon)
             {
                 if ((!player1.Active) || player1.Looping)
@@ -1635,27 +1635,27 @@ namespace DigiJay
         /// <summary>
         /// setzt den Tempo-Slider und propagiert damit den Tempowert
         /// </summary>
-        public void SetTempo(float temp)
+        public void SetTempo(float tempo)
         {
-            if ((Math.Abs(temp) <= settings.Tempomax) && (Math.Abs(temp) > 0.1))
+            if ((Math.Abs(tempo) <= settings.Tempomax) && (Math.Abs(tempo) > 0.1))
             {
                 if (settings.InvertPitch)
-                    tBtempo1.Value = Convert.ToInt32((temp * 10.0f) + 10.0f * settings.Tempomax);
+                    tBtempo1.Value = Convert.ToInt32((tempo * 10.0f) + 10.0f * settings.Tempomax);
                 else
-                    tBtempo1.Value = Convert.ToInt32((settings.Tempomax * 10.0f) - (temp * 10.0f));
+                    tBtempo1.Value = Convert.ToInt32((settings.Tempomax * 10.0f) - (tempo * 10.0f));
 
-                tempo1 = temp;
+                tempo1 = tempo;
                 player1.setTempo(tempo1, pitch1);
             }
         }
 
-        public void Loop(MouseButtons e)
+        public void Loop(MouseButtons button)
         {
             if (!kcButtonLoop1.Checked && kcButtonLoopIn1.Checked && kcButtonLoopOut1.Checked)
             {
                 if (player1.LoopOut > player1.LoopIn)
                 {
-                    if (e == MouseButtons.Left)
+                    if (button == MouseButtons.Left)
                         player1.Loop(player1.LoopIn, player1.LoopOut, true);
                     else
                     {
@@ -1670,7 +1670,7 @@ namespace DigiJay
                 if (!kcButtonLoopIn1.Checked && !kcButtonLoopOut1.Checked)
                 {
                     autoLoop = true;
-                    if(e == MouseButtons.Left)
+                    if(button == MouseButtons.Left)
                         player1.AutoLoop(true, false);
                     else
                     {
@@ -1784,7 +1784,7 @@ namespace DigiJay
                 this.lbInterpret1.Text = this.player1.MP3TAG.Interpret.Replace("&", "&&");
                 this.lbTitel1.Text = this.player1.MP3TAG.Titel.Replace("&", "&&");
                 this.lbtime1.Text = this.player1.getTime(this.elapsed1);
-                switch (type)
+                switch (deck)
                 {
                     case Player.player1:
                         {
@@ -1902,9 +1902,9 @@ namespace DigiJay
         {
             Graphics formGraphics = e.Graphics;
             double currentpos = (this.pbWave1.Width / player1.getLenght()) * player1.getPosition();
-            System.Drawing.Brush currentpen = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(180, System.Drawing.Color.Black));
-            formGraphics.FillRectangle(currentpen, 0, 0, (float)currentpos, (float)this.pbWave1.Height);
-            currentpen.Dispose();
+            System.Drawing.Brush currentbrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(180, System.Drawing.Color.Black));
+            formGraphics.FillRectangle(currentbrush, 0, 0, (float)currentpos, this.pbWave1.Height);
+            currentbrush.Dispose();
         }
 
         public VolumeEQControl VolumeControl
@@ -2171,14 +2171,14 @@ namespace DigiJay
 
         private void timer_spulen_Tick(object sender, EventArgs e)
         {
-            count++;
+            spulenTicks++;
             switch (spulen)
             {
                 case 1:
                     {
                         if (!player1.Active)
                         {
-                            player1.setPosition(player1.getPosition() - ((double)count / 300));
+                            player1.setPosition(player1.getPosition() - ((double)spulenTicks / 300));
                         }
 
                         break;
@@ -2187,7 +2187,7 @@ namespace DigiJay
                     {
                         if (!player1.Active)
                         {
-                            player1.setPosition(player1.getPosition() + ((double)count / 300));
+                            player1.setPosition(player1.getPosition() + ((double)spulenTicks / 300));
                         }
                         break;
                     }
@@ -2197,7 +2197,7 @@ namespace DigiJay
         private void kButtonspulenbackP1_MouseUp(object sender, MouseEventArgs e)
         {
             timer_spulen.Stop();
-            count = 0;
+            spulenTicks = 0;
             position1 = player1.getPosition();
             if (settings.Denon)
             {
