@@ -14,7 +14,7 @@ namespace DigiJay
         //Virtual occur event
         protected virtual void OnVolumeScrol(object sender,float value) {
             // If have event Handller ?
-            if (OnVolTrackScroll != null) OnVolTrackScroll(this,(float)value);
+            if (OnVolTrackScroll != null) OnVolTrackScroll(this,value);
         }
         
         // Define a new delegat
@@ -98,7 +98,7 @@ namespace DigiJay
 
         private void trackBar1_Scroll(object sender, EventArgs e)
         {
-            volume = (float)trackBar1.Value / 100f;
+            volume = trackBar1.Value / 100f;
             volMax = volume;
             this.toolTip1.SetToolTip(this.trackBar1, trackBar1.Value + "%");
             if (OnVolTrackScroll != null)
@@ -140,21 +140,21 @@ namespace DigiJay
 
         private void TrebKnob_ValueChanged(object Sender)
         {
-            float pTreb = ((float)TrebKnob.Value / 10f) - 12;
+            float pTreb = (TrebKnob.Value / 10f) - 12;
             if (OnTrebChanged != null) OnTrebChanged(this, pTreb);
             this.toolTip1.SetToolTip(this.TrebKnob, pTreb.ToString("#0.0"));
         }
 
         private void MidKnob_ValueChanged(object Sender)
         {
-            float pMid = ((float)MidKnob.Value / 10f) - 12;
+            float pMid = (MidKnob.Value / 10f) - 12;
             if (OnMidChanged != null) OnMidChanged(this, pMid);
             this.toolTip1.SetToolTip(this.MidKnob, pMid.ToString("#0.0"));
         }
 
         private void BassKnob_ValueChanged(object Sender)
         {
-            float pBass = ((float)BassKnob.Value / 10f) - 12;
+            float pBass = (BassKnob.Value / 10f) - 12;
             if (OnBassChanged != null) OnBassChanged(this, pBass);
             this.toolTip1.SetToolTip(this.BassKnob, pBass.ToString("#0.0"));
         }
@@ -250,7 +250,7 @@ namespace DigiJay
             set
             {
                 trackBar1.Value = value;
-                volume = (float)trackBar1.Value / 100f;
+                volume = trackBar1.Value / 100f;
                 this.toolTip1.SetToolTip(this.trackBar1, trackBar1.Value + "%");
             }
         }
