@@ -17,7 +17,7 @@ namespace DigiJay
         private ControlFunction fadfunc = ControlFunction.all;
         private WheelFunction wheelfunc = WheelFunction.all;
         private EndlessFunction endlessfunc = EndlessFunction.all;
-        private byte templearn;
+        private byte pressedValue;
         private int min;
         private int max;
         private bool learnmin = false;
@@ -118,11 +118,11 @@ namespace DigiJay
                     if (labelInfo.Text == "Taste drücken...")
                     {
                         Invoke(new MethodInvoker(ReleaseText));
-                        templearn = message.Data2;
+                        pressedValue = message.Data2;
                     }
                     else
                     {
-                        if (midi.addButton(btfunc, message, templearn, message.Data2))
+                        if (midi.addButton(btfunc, message, pressedValue, message.Data2))
                         {
                             Invoke(new MethodInvoker(uncheckLearn));
                             Invoke(new MethodInvoker(UpdateView));
@@ -147,8 +147,7 @@ namespace DigiJay
                         {
                             int lsb = message.Data1;
                             int msb = message.Data2;
-                            int val = lsb + (msb * 128);
-                            min = val;
+                            min = lsb + (msb * 128);
                         }
                     }
                     else
@@ -161,8 +160,7 @@ namespace DigiJay
                         {
                             int lsb = message.Data1;
                             int msb = message.Data2;
-                            int val = lsb + (msb * 128);
-                            max = val;
+                            max = lsb + (msb * 128);
                         }
                     }
                     tempmesage = message;
@@ -374,12 +372,12 @@ namespace DigiJay
             else if (selectedfunction == "Wheel")
             {
                 TabControl.SelectedTab = tPageWheel;
-                Wheel pot = midi.getWheel(wheelfunc);
-                if (pot != null)
+                Wheel wheel = midi.getWheel(wheelfunc);
+                if (wheel != null)
                 {
-                    cBoxWheelCommand.SelectedItem = pot.Type.ToString();
-                    tbWheelChannel.Text = pot.Channel.ToString();
-                    tbWheelControl.Text = pot.Control.ToString();
+                    cBoxWheelCommand.SelectedItem = wheel.Type.ToString();
+                    tbWheelChannel.Text = wheel.Channel.ToString();
+                    tbWheelControl.Text = wheel.Control.ToString();
                 }
                 else
                 {
@@ -394,12 +392,12 @@ namespace DigiJay
             else if (selectedfunction == "Endless")
             {
                 TabControl.SelectedTab = tPageEndless;
-                EndlessWheel pot = midi.getEndless(endlessfunc);
-                if (pot != null)
+                EndlessWheel endless = midi.getEndless(endlessfunc);
+                if (endless != null)
                 {
-                    ComboEndless.SelectedItem = pot.Type.ToString();
-                    tbEndlessChannel.Text = pot.Channel.ToString();
-                    tbEndlessControl.Text = pot.Control.ToString();
+                    ComboEndless.SelectedItem = endless.Type.ToString();
+                    tbEndlessChannel.Text = endless.Channel.ToString();
+                    tbEndlessControl.Text = endless.Control.ToString();
                 }
                 else
                 {
