@@ -647,7 +647,7 @@ namespace DigiJay
 			this.cBMonitor_device.Items.Clear();
 			this.cbInput_device.Items.Clear();
 			this.cbMicout_device.Items.Clear();
-			this.kanal = new int[_devices.Length / 2];
+			this.kanalzahl = new int[_devices.Length / 2];
 			for (int i = 0; i < _devices.Length; i++)
 			{
 				if (i % 2 == 0)
@@ -663,7 +663,7 @@ namespace DigiJay
 				}
 				else
 				{
-					this.kanal[i - j] = Convert.ToInt16(_devices[i]);
+					this.kanalzahl[i - j] = Convert.ToInt16(_devices[i]);
 					j++;
 				}
 			}
@@ -708,8 +708,7 @@ namespace DigiJay
 			{
 				if (i % 2 == 0)
 				{
-					string ausgabe = i - 1 + "/" + i;
-					kanallist[i / 2 - 1] = ausgabe;
+					kanallist[i / 2 - 1] = i - 1 + "/" + i;
 				}
 				else if (i == outputs)
 				{
@@ -743,7 +742,7 @@ namespace DigiJay
 			{
 				this.cbMicout_kanal.Items.Clear();
 				int index = this.cbMicout_device.SelectedIndex;
-				this.cbMicout_kanal.Items.AddRange(this.getChannels(this.kanal[index]));
+				this.cbMicout_kanal.Items.AddRange(this.getChannels(this.kanalzahl[index]));
 				this.cbMicout_kanal.SelectedIndex = 0;
 			}
 		}
@@ -752,7 +751,7 @@ namespace DigiJay
 		{
 			this.cBPlayer1_kanal.Items.Clear();
 			int index = this.cBPlayer1_device.SelectedIndex;
-			this.cBPlayer1_kanal.Items.AddRange(this.getChannels(this.kanal[index]));
+			this.cBPlayer1_kanal.Items.AddRange(this.getChannels(this.kanalzahl[index]));
 			this.cBPlayer1_kanal.SelectedIndex = 0;
 		}
 
@@ -760,7 +759,7 @@ namespace DigiJay
 		{
 			this.cBPlayer2_kanal.Items.Clear();
 			int index = this.cBPlayer2_device.SelectedIndex;
-			this.cBPlayer2_kanal.Items.AddRange(this.getChannels(this.kanal[index]));
+			this.cBPlayer2_kanal.Items.AddRange(this.getChannels(this.kanalzahl[index]));
 			this.cBPlayer2_kanal.SelectedIndex = 0;
 		}
 
@@ -768,7 +767,7 @@ namespace DigiJay
 		{
 			this.cBMonitor_kanal.Items.Clear();
 			int index = this.cBMonitor_device.SelectedIndex;
-			this.cBMonitor_kanal.Items.AddRange(this.getChannels(this.kanal[index]));
+			this.cBMonitor_kanal.Items.AddRange(this.getChannels(this.kanalzahl[index]));
 			this.cBMonitor_kanal.SelectedIndex = 0;
 		}
 
@@ -1103,7 +1102,7 @@ namespace DigiJay
 
 		private ProgSettings settings;
 
-		private int[] kanal;
+		private int[] kanalzahl;
 
 		private string filename;
 
