@@ -1143,8 +1143,8 @@ namespace DigiJay
             tempomax = settings.Tempomax;
             pitchmax = settings.Pitchmax;
 
-            if (tempomax != 0) numUDtempo.Value = (decimal)tempomax;
-            if (pitchmax != 0) numUDpitch.Value = (decimal)pitchmax;
+            if (tempomax != 0) numUDtempo.Value = tempomax;
+            if (pitchmax != 0) numUDpitch.Value = pitchmax;
 
             invertPitch = settings.InvertPitch;
             cBoxinvPitch.Checked = invertPitch;
@@ -1529,9 +1529,9 @@ namespace DigiJay
                       tbStreamingPath.Text = sfd.FileName;
                       try
                       {
-                          StreamWriter sr = new StreamWriter(sfd.FileName);
-                          sr.WriteLine("sound is comming soon...");
-                          sr.Close();
+                          StreamWriter writer = new StreamWriter(sfd.FileName);
+                          writer.WriteLine("sound is comming soon...");
+                          writer.Close();
                       }
                       catch
                       {
