@@ -77,12 +77,12 @@ namespace DigiJay
 
         private void kbtLoad_Click(object sender, EventArgs e)
         {
-            OpenFileDialog oDi = new OpenFileDialog();
-            oDi.Filter = "DGJ Design|*.dgjdesign";
-            if (oDi.ShowDialog() == DialogResult.OK)
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = "DGJ Design|*.dgjdesign";
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
                 palette.ResetToDefaults(true);
-                palette.Import(oDi.FileName);
+                palette.Import(dialog.FileName);
                 propertyGrid1.Refresh();
                 SetColors();
                 FirePropertychanged();
@@ -91,11 +91,11 @@ namespace DigiJay
 
         private void kbtSave_Click(object sender, EventArgs e)
         {
-            SaveFileDialog oDi = new SaveFileDialog();
-            oDi.Filter = "DGJ Design|*.dgjdesign";
-            if (oDi.ShowDialog() == DialogResult.OK)
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.Filter = "DGJ Design|*.dgjdesign";
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
-                palette.Export(oDi.FileName, true);
+                palette.Export(dialog.FileName, true);
             }
         }
 
