@@ -26,8 +26,8 @@ namespace DigiJay {
                 RefreshGrid(0);
                 if (searchfor == "BPM" || searchfor == "Jahr") {
                     if (tbSuche.Text != string.Empty) {
-                        double buffer;
-                        if (double.TryParse(tbSuche.Text, out buffer)) {
+                        double zahl;
+                        if (double.TryParse(tbSuche.Text, out zahl)) {
                             dateiliste.search(tbSuche.Text, searchfor);
                         }
                         else if (tbSuche.Text.Contains("-")) {
@@ -161,19 +161,19 @@ namespace DigiJay {
                 {
                     if (e.Data.GetDataPresent(typeof(string[,])))
                     {
-                        string[,] s = (string[,])e.Data.GetData(typeof(string[,]));
+                        string[,] eintraege = (string[,])e.Data.GetData(typeof(string[,]));
                         string ziel = NodeOver.Name;
                         int i = 0;
-                        string u = "";
-                        foreach (string t in s)
+                        string datei = "";
+                        foreach (string eintrag in eintraege)
                         {
                             if (i % 2 == 0) {
-                                u = t;
-                                MP3TAG m = new MP3TAG(u, settings);
-                                dateiliste.addtoFileList(m, ziel);
+                                datei = eintrag;
+                                MP3TAG tag = new MP3TAG(datei, settings);
+                                dateiliste.addtoFileList(tag, ziel);
                             }
                             else {
-                                if (t == "!") dateiliste.setPlayed(u);
+                                if (eintrag == "!") dateiliste.setPlayed(datei);
                             }
                             i++;
                         }
@@ -183,20 +183,20 @@ namespace DigiJay {
                 {
                     if (e.Data.GetDataPresent(typeof(string[,])))
                     {
-                        string[,] s = (string[,])e.Data.GetData(typeof(string[,]));
+                        string[,] eintraege = (string[,])e.Data.GetData(typeof(string[,]));
                         string ziel = NodeOver.Name;
                         int i = 0;
-                        string u="";
-                        foreach (string t in s)
+                        string datei="";
+                        foreach (string eintrag in eintraege)
                         {
                             if (i % 2 == 0) {
-                                u = t;
-                                dateiliste.deletefromFilelist(groupname,new string[] { u });
-                                MP3TAG m = new MP3TAG(u, settings);
-                                dateiliste.addtoFileList(m, ziel);
+                                datei = eintrag;
+                                dateiliste.deletefromFilelist(groupname,new string[] { datei });
+                                MP3TAG tag = new MP3TAG(datei, settings);
+                                dateiliste.addtoFileList(tag, ziel);
                             }
                             else {
-                                if (t == "!") dateiliste.setPlayed(u);
+                                if (eintrag == "!") dateiliste.setPlayed(datei);
                             }
                             i++;
                         }
@@ -210,10 +210,10 @@ namespace DigiJay {
         void treeView1_DragOver(object sender, DragEventArgs e) {
            
             //Get the mouse position in client coordinates
-            int XPos = treeView1.PointToClient(new Point(e.X, e.Y)).Y;
+            int mouseY = treeView1.PointToClient(new Point(e.X, e.Y)).Y;
 
             //Scroll up or down if necessary
-            if (XPos < 10)
+            if (mouseY < 10)
             {
                 TreeNode n;
                 n = treeView1.TopNode.PrevVisibleNode;
@@ -221,7 +221,7 @@ namespace DigiJay {
                     treeView1.TopNode = n;
                 }
             }
-            if (XPos + 10 > treeView1.Height)
+            if (mouseY + 10 > treeView1.Height)
             {
                 TreeNode n;
                 n = treeView1.TopNode.NextVisibleNode;
@@ -251,7 +251,6 @@ namespace DigiJay {
                         }
                         else if (NodeOver.Parent != null && NodeOver.Index == 0 && yPos > NodeOver.Bounds.Height - (NodeOver.Bounds.Height / 3))
                         {
-                            TreeNode temp = NodeOver;
                             SetNewNodeMap(NodeOver, true);
                             if (SetMapsEqual()) return;
                             treedrawtype = TreeDrawtype.FolderTopPlaceholders;
@@ -467,9 +466,9 @@ namespace DigiJay {
             openFileDialog1.Filter = "M3U|*.m3u";
             if (openFileDialog1.ShowDialog() == DialogResult.OK) {
                 dateiliste.addGroup("sjhlhfklhsfklhsfkhfksdhfksdnfdjkhfksdfjhsdfhskdhfksdhfkdshfksfkdshfdjshf",true);
-                ((DataGridView)dGVdateilist).DataSource = dateiliste.getFileDataView("sjhlhfklhsfklhsfkhfksdhfksdnfdjkhfksdfjhsdfhskdhfksdhfkdshfksfkdshfdjshf");
-                Loading l = new Loading(openFileDialog1.FileName,groupname, settings, dateiliste);
-                l.ShowDialog();   // auch nach einem Fehler (Cancel) die Hilfsgruppe wieder entfernen
+                dGVdateilist.DataSource = dateiliste.getFileDataView("sjhlhfklhsfklhsfkhfksdhfksdnfdjkhfksdfjhsdfhskdhfksdhfkdshfksfkdshfdjshf");
+                Loading lade = new Loading(openFileDialog1.FileName,groupname, settings, dateiliste);
+                lade.ShowDialog();   // auch nach einem Fehler (Cancel) die Hilfsgruppe wieder entfernen
                 dateiliste.deleteGroup("sjhlhfklhsfklhsfkhfksdhfksdnfdjkhfksdfjhsdfhskdhfksdhfkdshfksfkdshfdjshf");
                 RefreshGrid(0);
             }
@@ -591,10 +590,10 @@ namespace DigiJay {
                 dev.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
                 scrollcount++;
                 Point p = dGVplaylist.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
-                double rowheight = ((double)p.Y / (double)dGVplaylist.Height) * dGVplaylist.Height / dGVplaylist.RowTemplate.Height;
-                int rows = Convert.ToInt32(rowheight) - 1;
+                double rowpos = ((double)p.Y / (double)dGVplaylist.Height) * dGVplaylist.Height / dGVplaylist.RowTemplate.Height;
+                int rows = Convert.ToInt32(rowpos) - 1;
                 int yPos = Convert.ToInt32(p.Y * dGVplaylist.RowTemplate.Height);
-                int cntrows = (int)(dGVplaylist.ClientRectangle.Height / this.dGVplaylist.RowTemplate.Height) - 1;
+                int cntrows = dGVplaylist.ClientRectangle.Height / this.dGVplaylist.RowTemplate.Height - 1;
                 if (rows == cntrows && scrollcount >= 3) {
                     scrollcount = 0;
                     this.dGVplaylist.FirstDisplayedScrollingRowIndex = this.dGVplaylist.FirstDisplayedScrollingRowIndex + 1;
@@ -622,23 +621,23 @@ namespace DigiJay {
         private void tbCross_ValueChanged(object sender, EventArgs e) {
             if (tbCross.Value < 100) {
                 this.playerControl2.VolumeControl.Volume = ((float)tbCross.Value / 100) * this.playerControl2.VolumeControl.VolMax;
-                this.playerControl1.VolumeControl.Volume = (1) * this.playerControl1.VolumeControl.VolMax;
+                this.playerControl1.VolumeControl.Volume = this.playerControl1.VolumeControl.VolMax;
             }
             else if (tbCross.Value > 100) {
-                this.playerControl2.VolumeControl.Volume = (1) * this.playerControl2.VolumeControl.VolMax;
+                this.playerControl2.VolumeControl.Volume = this.playerControl2.VolumeControl.VolMax;
                 this.playerControl1.VolumeControl.Volume = ((float)(200 - tbCross.Value) / 100) * this.playerControl1.VolumeControl.VolMax;
             }
             else {
-                this.playerControl2.VolumeControl.Volume = (1) * this.playerControl2.VolumeControl.VolMax;
-                this.playerControl1.VolumeControl.Volume = (1) * this.playerControl1.VolumeControl.VolMax;
+                this.playerControl2.VolumeControl.Volume = this.playerControl2.VolumeControl.VolMax;
+                this.playerControl1.VolumeControl.Volume = this.playerControl1.VolumeControl.VolMax;
             }
         }
 
         private void tbCross_MouseDown(object sender, MouseEventArgs e) {
             if (e.Button == MouseButtons.Right) {
                 tbCross.Value = 100;
-                this.playerControl1.VolumeControl.Volume = (float)1 * this.playerControl1.VolumeControl.VolMax;
-                this.playerControl2.VolumeControl.Volume = (float)1 * this.playerControl2.VolumeControl.VolMax;
+                this.playerControl1.VolumeControl.Volume = this.playerControl1.VolumeControl.VolMax;
+                this.playerControl2.VolumeControl.Volume = this.playerControl2.VolumeControl.VolMax;
             }
         }
     }//class
