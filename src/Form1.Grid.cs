@@ -122,18 +122,16 @@ namespace DigiJay
 
             
 
-            string[] l = Directory.GetFiles(settings.ListPath);
-            string s;
+            string[] dateien = Directory.GetFiles(settings.ListPath);
             FileInfo fi;
-            foreach (string item in l)
+            foreach (string item in dateien)
             {
-                s = item;
                 fi = new FileInfo(item);
                 if (fi.Extension.ToLower() == ".sml")
                 {
-                    string g = s.Substring(s.LastIndexOf(Path.DirectorySeparatorChar));
-                    string f = g.Remove(g.Length - fi.Extension.Length);
-                    node = new TreeNode(f.TrimStart(Path.DirectorySeparatorChar));
+                    string dateiname = item.Substring(item.LastIndexOf(Path.DirectorySeparatorChar));
+                    string listenname = dateiname.Remove(dateiname.Length - fi.Extension.Length);
+                    node = new TreeNode(listenname.TrimStart(Path.DirectorySeparatorChar));
                     node.Name = item;
                     treeviewLists.Nodes.Add(node);
                 }
@@ -238,40 +236,40 @@ namespace DigiJay
             }
             if (e.Button == MouseButtons.Left)
             {
-          string s = dGVdateilist.Columns[e.ColumnIndex].DataPropertyName;
-        if (s != "Nr.")
+          string spalte = dGVdateilist.Columns[e.ColumnIndex].DataPropertyName;
+        if (spalte != "Nr.")
         {
-          if (s == "Interpret")
+          if (spalte == "Interpret")
                 {
-                    if (dateiliste.Sortstring.Contains(s + " DESC") || dGVdateilist.SortedColumn.Index != e.ColumnIndex)
+                    if (dateiliste.Sortstring.Contains(spalte + " DESC") || dGVdateilist.SortedColumn.Index != e.ColumnIndex)
                                
-                        dateiliste.SortFileView(groupname, s + ", Titel");
+                        dateiliste.SortFileView(groupname, spalte + ", Titel");
                     else
-                        if (dateiliste.Sortstring.StartsWith(s))
-                            dateiliste.SortFileView(groupname, s + " DESC, Titel");
+                        if (dateiliste.Sortstring.StartsWith(spalte))
+                            dateiliste.SortFileView(groupname, spalte + " DESC, Titel");
                         else
-                            dateiliste.SortFileView(groupname, s + ", Titel");
+                            dateiliste.SortFileView(groupname, spalte + ", Titel");
                 }
                 
-                else if (s == "Titel")
+                else if (spalte == "Titel")
                 {
-                    if (dateiliste.Sortstring.Contains(s + " DESC") || dGVdateilist.SortedColumn.Index != e.ColumnIndex)
-                        dateiliste.SortFileView(groupname, s + ", Interpret");
+                    if (dateiliste.Sortstring.Contains(spalte + " DESC") || dGVdateilist.SortedColumn.Index != e.ColumnIndex)
+                        dateiliste.SortFileView(groupname, spalte + ", Interpret");
                     else
-                        if (dateiliste.Sortstring.StartsWith(s))
-                            dateiliste.SortFileView(groupname, s + " DESC, Interpret");
+                        if (dateiliste.Sortstring.StartsWith(spalte))
+                            dateiliste.SortFileView(groupname, spalte + " DESC, Interpret");
                         else
-                            dateiliste.SortFileView(groupname, s + ", Interpret");
+                            dateiliste.SortFileView(groupname, spalte + ", Interpret");
                 }
                 else
                   {
-                      if (dateiliste.Sortstring.Contains(s + " DESC") || dGVdateilist.SortedColumn.Index != e.ColumnIndex)
-                          dateiliste.SortFileView(groupname, s + ", Interpret, Titel");
+                      if (dateiliste.Sortstring.Contains(spalte + " DESC") || dGVdateilist.SortedColumn.Index != e.ColumnIndex)
+                          dateiliste.SortFileView(groupname, spalte + ", Interpret, Titel");
                       else
-                          if (dateiliste.Sortstring.StartsWith(s))
-                              dateiliste.SortFileView(groupname, s + " DESC, Interpret, Titel");
+                          if (dateiliste.Sortstring.StartsWith(spalte))
+                              dateiliste.SortFileView(groupname, spalte + " DESC, Interpret, Titel");
                           else
-                              dateiliste.SortFileView(groupname, s + ", Interpret, Titel");
+                              dateiliste.SortFileView(groupname, spalte + ", Interpret, Titel");
                   }
 
                   if (dGVdateilist.Columns["Nr."].Visible && dGVdateilist.Rows.Count > 0)
@@ -306,8 +304,8 @@ namespace DigiJay
         {
            
 
-            key = (Keys)e.KeyData;
-            if ((e.Shift == true) || (e.Control == true))
+            key = e.KeyData;
+            if (e.Shift || e.Control)
             {
                 if (dGVdateilist.SelectedRows.Count > 0)
                 {
@@ -331,14 +329,14 @@ namespace DigiJay
 
                
 
-                string s;
-                string test2;
+                string zellwert;
+                string treffer;
 
                 if (!dgvEingabe)
                 {
                     if (e.KeyData == Keys.Space && dGVdateilist.SelectedRows.Count > 0) //Wiedergabe Titel Angewählt
                     {
-                        test2 = dGVdateilist.SelectedRows[0].Cells["File"].Value.ToString();
+                        treffer = dGVdateilist.SelectedRows[0].Cells["File"].Value.ToString();
                         playMon(dGVdateilist.SelectedRows[0].Cells["File"].Value.ToString());
                         return;
                     }
@@ -349,12 +347,12 @@ namespace DigiJay
                     if (KryptonMessageBox.Show("Wollen Sie die selektierten Titel wirklich von der Festplatte löschen?", "Frage", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
 
-                        string[] fname = DelSelctedFilesDateilist();
+                        string[] geloeschte = DelSelctedFilesDateilist();
                         try
                         {
-                            foreach (string ss in fname)
+                            foreach (string datei in geloeschte)
                             {
-                                File.Delete(ss);
+                                File.Delete(datei);
                             }
                         }
                         catch
@@ -363,7 +361,7 @@ namespace DigiJay
                         }
                     }
                 }
-                if ((e.Shift == false) && (e.Control == false) && (e.Alt == false) &&
+                if (!e.Shift && !e.Control && !e.Alt &&
                     (key != Keys.Next) && (key != Keys.Prior))
                 {
                     if (e.KeyData != Keys.Down && e.KeyData != Keys.Up && e.KeyData != Keys.Tab)
@@ -372,7 +370,7 @@ namespace DigiJay
                         timerEingabe.Start();
 
                         dgvEingabe = true;
-                        if (e.Control == false)
+                        if (!e.Control)
                         {
                             if (key == Keys.Delete)
                             {
@@ -388,8 +386,8 @@ namespace DigiJay
 
                             try
                             {
-                                char _eingabe = Convert.ToChar(e.KeyValue);
-                                eingabe = eingabe + _eingabe;
+                                char zeichen = Convert.ToChar(e.KeyValue);
+                                eingabe = eingabe + zeichen;
 
                                 if (eingabe.Length == 1)//erstes Zeichen eingegeben
                                 {
@@ -401,10 +399,10 @@ namespace DigiJay
                                     view.RowFilter = dGVdateilist.SortedColumn.Name + " LIKE '" + eingabe.Replace("'", "''") + "*'";
                                     long b = watch.ElapsedMilliseconds;
 
-                                    test2 = (view[0][dGVdateilist.SortedColumn.Name]).ToString();
+                                    treffer = (view[0][dGVdateilist.SortedColumn.Name]).ToString();
                                   
                                     view.RowFilter = "";
-                                    posneu = view.Find(test2);
+                                    posneu = view.Find(treffer);
                                    
                                     watch.Stop();
 
@@ -414,8 +412,8 @@ namespace DigiJay
                                 {
                                     for (int i = posneu; i < dGVdateilist.Rows.Count; i++)
                                     {
-                                        s = dGVdateilist.Rows[i].Cells[dGVdateilist.SortedColumn.Index].Value.ToString();
-                                        if (s.StartsWith(eingabe, StringComparison.CurrentCultureIgnoreCase))
+                                        zellwert = dGVdateilist.Rows[i].Cells[dGVdateilist.SortedColumn.Index].Value.ToString();
+                                        if (zellwert.StartsWith(eingabe, StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             dGVdateilist.ClearSelection();
                                             posneu = i;
@@ -451,10 +449,10 @@ namespace DigiJay
                 {//alle eintäge löschen
 
                     files = new string[dateiliste.getCount(groupname)];
-                    DataTable tmp = dateiliste.getFileTable(groupname);
+                    DataTable tabelle = dateiliste.getFileTable(groupname);
                     for (int i = 0; i < files.Length; i++)
                     {
-                        DataRow dr = tmp.Rows[i];
+                        DataRow dr = tabelle.Rows[i];
                         files[i] = dr["File"].ToString();
 
                     }
@@ -556,7 +554,7 @@ namespace DigiJay
         private void dGVplaylist_KeyDown(object sender, KeyEventArgs e)
         {
            
-            key = (Keys)e.KeyData;
+            key = e.KeyData;
             if (e.KeyData == Keys.Delete)
             {
                 int[] indexarray = new int[dGVplaylist.SelectedRows.Count];
