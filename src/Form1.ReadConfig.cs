@@ -27,12 +27,12 @@ namespace DigiJay
         private void readConfig()
         {
             if (args[0] == "/debug") KryptonMessageBox.Show("Lese Treeview");
-            TreeSave.XmlHandler handle = new TreeSave.XmlHandler();
+            TreeSave.XmlHandler handler = new TreeSave.XmlHandler();
             List<String> liste;
             if (File.Exists(settings.Savedir + "groups.xml"))
             {
-                handle.XmlToTreeView(settings.Savedir + "groups.xml", treeView1);
-                liste = handle.getList();
+                handler.XmlToTreeView(settings.Savedir + "groups.xml", treeView1);
+                liste = handler.getList();
                 foreach (string gruppe in liste)
                 {
                     try
@@ -287,9 +287,9 @@ namespace DigiJay
                             groupname = Convert.ToString(values[1]);
                             string ToLook = "";
                             string child = "";
-                            TreeNode[] nodex = treeView1.Nodes.Find(groupname, true);
+                            TreeNode[] gefunden = treeView1.Nodes.Find(groupname, true);
                             String rootnodename = treeView1.Nodes[0].Name;
-                            if (nodex.Length > 0) treeView1.SelectedNode = nodex[0];
+                            if (gefunden.Length > 0) treeView1.SelectedNode = gefunden[0];
                             if (groupname.Contains("%"))
                             {
                                 ToLook = groupname.Substring(0, groupname.IndexOf("%"));
@@ -308,10 +308,10 @@ namespace DigiJay
                                         if (treeView1.Nodes[i].Text == ToLook)
                                         {
                                             treeView1.SelectedNode = treeView1.Nodes[i];
-                                            int x = treeView1.SelectedNode.Index;
+                                            int elternindex = treeView1.SelectedNode.Index;
                                             for (int j = 0; j < treeView1.SelectedNode.Nodes.Count; j++)
                                             {
-                                                if (treeView1.SelectedNode.Nodes[j].Text == child) treeView1.SelectedNode = treeView1.Nodes[x].Nodes[j];
+                                                if (treeView1.SelectedNode.Nodes[j].Text == child) treeView1.SelectedNode = treeView1.Nodes[elternindex].Nodes[j];
                                             }
                                         }
                                     }
@@ -403,8 +403,7 @@ namespace DigiJay
                             }
                             else
                             {
-                                Size sizex = new Size(Convert.ToInt32(values[2]), Convert.ToInt32(values[1]));
-                                this.Size = sizex;
+                                this.Size = new Size(Convert.ToInt32(values[2]), Convert.ToInt32(values[1]));
                                 this.CenterToScreen();
                             }
                             break;
