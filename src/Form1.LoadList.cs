@@ -24,12 +24,12 @@ namespace DigiJay
     {
         private void kButtonloadlist_Click(object sender, EventArgs e)
         {
-            OpenFileDialog kryptonFileDialog1 = new OpenFileDialog();
-            kryptonFileDialog1.Filter = "Playlisten|*.sml;*.m3u;*.LST|SoundMasterList|*.sml|BPM-PlayList|*.LST|M3U-Playliste|*.m3u";
-            kryptonFileDialog1.InitialDirectory = settings.ListPath;
-            if (kryptonFileDialog1.ShowDialog() == DialogResult.OK)
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.Filter = "Playlisten|*.sml;*.m3u;*.LST|SoundMasterList|*.sml|BPM-PlayList|*.LST|M3U-Playliste|*.m3u";
+            dlg.InitialDirectory = settings.ListPath;
+            if (dlg.ShowDialog() == DialogResult.OK)
             {
-                if (kryptonFileDialog1.FileName.EndsWith(".sml", StringComparison.OrdinalIgnoreCase))
+                if (dlg.FileName.EndsWith(".sml", StringComparison.OrdinalIgnoreCase))
                 {
                     try
                     {
@@ -37,7 +37,7 @@ namespace DigiJay
                         {
                             MP3List list = new MP3List(settings);
                             list.addGroup("PLAY",false);
-                            list.loadPlayList(kryptonFileDialog1.FileName);
+                            list.loadPlayList(dlg.FileName);
                             DataTable tabelle = list.getPlayTable();
 
                             foreach (DataRow zeile in tabelle.Rows)
@@ -52,7 +52,7 @@ namespace DigiJay
                         else
                         {
                             playliste.ClearPlaylist();
-                            playliste.loadPlayList(kryptonFileDialog1.FileName);
+                            playliste.loadPlayList(dlg.FileName);
                             foreach (DataRow dr in playliste.getPlayTable().Select())
                             {
                                 if (!File.Exists(dr["File"].ToString()))
@@ -65,13 +65,13 @@ namespace DigiJay
                         ComponentFactory.Krypton.Toolkit.KryptonMessageBox.Show("Datei konnte nicht geladen werden!");
                     }
                 }
-                else if (kryptonFileDialog1.FileName.EndsWith(".LST", StringComparison.OrdinalIgnoreCase))
+                else if (dlg.FileName.EndsWith(".LST", StringComparison.OrdinalIgnoreCase))
                 {
                     if (ComponentFactory.Krypton.Toolkit.KryptonMessageBox.Show("Wollen Sie die Liste an die bestehende Playliste anhängen?", "Frage", MessageBoxButtons.YesNo) == DialogResult.No)
                     {
                         playliste.ClearPlaylist();
                     }
-                    StreamReader SR = new StreamReader(kryptonFileDialog1.FileName, Encoding.Default);
+                    StreamReader SR = new StreamReader(dlg.FileName, Encoding.Default);
                     string Zeile = "";
                     string not_found = string.Empty;
                     while ((Zeile = SR.ReadLine()) != null)
@@ -93,9 +93,9 @@ namespace DigiJay
                         ComponentFactory.Krypton.Toolkit.KryptonMessageBox.Show("Folgende Files konntnen nicht geladen werden:\n" + not_found);
                     RefreshGrid(0);
                 }
-                else if (kryptonFileDialog1.FileName.EndsWith(".m3u", StringComparison.OrdinalIgnoreCase))
+                else if (dlg.FileName.EndsWith(".m3u", StringComparison.OrdinalIgnoreCase))
                 {
-                    string path_m3u = kryptonFileDialog1.FileName;
+                    string path_m3u = dlg.FileName;
                     FileStream fileStream = null;
                     try
                     {
@@ -178,9 +178,7 @@ namespace DigiJay
         {
             try
             {
-                DataView gridview = dateiliste.getFileDataView(groupname);
-
-                dGVdateilist.DataSource = gridview;
+                dGVdateilist.DataSource = dateiliste.getFileDataView(groupname);
             }
             catch
             {
@@ -190,13 +188,12 @@ namespace DigiJay
         {
             getView();
             lbFileCount.Text = "FILES: " + dateiliste.getCount(groupname);
-            DataView view_fav = playliste.getPlayTable().DefaultView;
-            dGVplaylist.DataSource = view_fav;
+            dGVplaylist.DataSource = playliste.getPlayTable().DefaultView;
 
 
             if (dGVdateilist.Columns["Nr."].Visible)
             {
-                int translate = dGVdateilist.Height / 20;
+                int maxRows = dGVdateilist.Height / 20;
 
                 int firstdisplayed = dGVdateilist.FirstDisplayedScrollingRowIndex;
                 int i = 0;
@@ -205,7 +202,7 @@ namespace DigiJay
                     DataGridViewRow rowd = (DataGridViewRow)row;
                     if (i >= firstdisplayed)
                         rowd.Cells["Nr."].Value = i + 1;
-                    if (i > translate + firstdisplayed)
+                    if (i > maxRows + firstdisplayed)
                         break;
                     i++;
                 }
@@ -213,7 +210,7 @@ namespace DigiJay
             }
             if (dGVplaylist.Columns["Nr."].Visible)
             {
-                int translate = dGVplaylist.Height / 20;
+                int maxRows = dGVplaylist.Height / 20;
 
                 int firstdisplayed = dGVplaylist.FirstDisplayedScrollingRowIndex;
                 int i = 0;
@@ -222,7 +219,7 @@ namespace DigiJay
                     DataGridViewRow rowd = (DataGridViewRow)row;
                     if (i >= firstdisplayed)
                         rowd.Cells["Nr."].Value = i + 1;
-                    if (i > translate + firstdisplayed)
+                    if (i > maxRows + firstdisplayed)
                         break;
                     i++;
                 }
