@@ -523,21 +523,21 @@ namespace DigiJay
             {
                 if (e.Effect == DragDropEffects.Copy)
                 {
-                    string[,] str = (string[,])e.Data.GetData(typeof(string[,]));
+                    string[,] eintraege = (string[,])e.Data.GetData(typeof(string[,]));
 
-                    if (str.Length == 2)
+                    if (eintraege.Length == 2)
                     {
-                        FileInfo file = new FileInfo(str[0, 0]);
+                        FileInfo file = new FileInfo(eintraege[0, 0]);
                         if (!file.Exists)
                         {
                             ComponentFactory.Krypton.Toolkit.KryptonMessageBox.Show(file.FullName + " existiert nicht!");
                             return;
                         }
-                        player1.loadFile(str[0, 0], settings.AnalyseBPM);
-                        CheckWishlist(str[0, 0]);
+                        player1.loadFile(eintraege[0, 0], settings.AnalyseBPM);
+                        CheckWishlist(eintraege[0, 0]);
                         playliste.addtoPlayList(player1.MP3TAG, 0);
 
-                        if (str[0, 1] == "!") playliste.setPlayed(str[0, 0]);
+                        if (eintraege[0, 1] == "!") playliste.setPlayed(eintraege[0, 0]);
                         int pos = playliste.pos_playlist(player2.Filename);
                         played = false;
                         if (pos > 0)
@@ -548,7 +548,7 @@ namespace DigiJay
                             if (played)
                                 playliste.setPlayed(player2.Filename);
                         }
-                        dateiliste.setIsinPlaylist(str[0, 0]);
+                        dateiliste.setIsinPlaylist(eintraege[0, 0]);
                     }
                 }
             }
