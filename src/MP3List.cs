@@ -395,9 +395,9 @@ namespace DigiJay
             {
                 try
                 {
-                    string t = filename.Replace("'", "''");
+                    string escaped = filename.Replace("'", "''");
 
-                    DataRow[] rows = table.Select("File = '" + t + "'");
+                    DataRow[] rows = table.Select("File = '" + escaped + "'");
                     foreach (DataRow rr in rows)
                     {
                         table.Rows.Remove(rr);
@@ -736,8 +736,8 @@ namespace DigiJay
         {
             string _dateiname = _pfad + _gruppenname + ".xml";
 
-            DataSet dataSet1 = new DataSet();
-            dataSet1.Locale = System.Globalization.CultureInfo.InvariantCulture;
+            DataSet dataSet = new DataSet();
+            dataSet.Locale = System.Globalization.CultureInfo.InvariantCulture;
 
             table = new DataTable(_gruppenname);
             TableInit(table, true);
@@ -745,21 +745,21 @@ namespace DigiJay
             tablelist.Add(table);
             DataView dv = new DataView();
 
-            bool schiefgegangen = false;
+            bool geladen = false;
             if (File.Exists(_dateiname))
             {
                 try
                 {
                     tablelist[tablelist.Count - 1].ReadXml(_dateiname);
-                    schiefgegangen = true;
+                    geladen = true;
                 }
                 catch
                 {
                     Debug.Print("Fehler beim normalen laden!");
                 }
-                if (!schiefgegangen)
+                if (!geladen)
                 {
-                    dataSet1.ReadXmlSchema(_dateiname);
+                    dataSet.ReadXmlSchema(_dateiname);
                     StreamReader lin = new StreamReader(_dateiname);
 
                     StreamWriter lout = new StreamWriter(_dateiname + "2");
@@ -804,10 +804,10 @@ namespace DigiJay
                             }
                             else if (line.TrimStart().StartsWith("<Track>"))
                             {
-                                string Jahr = line.Replace("<Track>", "").Replace("</Track>", "");
-                                int year;
+                                string Track = line.Replace("<Track>", "").Replace("</Track>", "");
+                                int track;
 
-                                if (int.TryParse(Jahr, out year))
+                                if (int.TryParse(Track, out track))
                                 {
                                     lout.WriteLine(line);
                                 }
@@ -857,8 +857,8 @@ namespace DigiJay
         {
             string _dateiname = _filename;
 
-            DataSet dataSet1 = new DataSet();
-            dataSet1.Locale = System.Globalization.CultureInfo.InvariantCulture;
+            DataSet dataSet = new DataSet();
+            dataSet.Locale = System.Globalization.CultureInfo.InvariantCulture;
             if (table == null)
             {
                 table = new DataTable("PLAY");
@@ -866,16 +866,16 @@ namespace DigiJay
                 tablelist.Add(table);
             }
 
-            bool schiefgegangen = false;
+            bool geladen = false;
             try
             {
                 tablelist[tablelist.Count - 1].ReadXml(_dateiname);
-                schiefgegangen = true;
+                geladen = true;
             }
             catch { }
-            if (!schiefgegangen)
+            if (!geladen)
             {
-                dataSet1.ReadXmlSchema(_dateiname);
+                dataSet.ReadXmlSchema(_dateiname);
                 StreamReader lin = new StreamReader(_dateiname);
 
                 StreamWriter lout = new StreamWriter(_dateiname + "2");
@@ -920,10 +920,10 @@ namespace DigiJay
                         }
                         else if (line.TrimStart().StartsWith("<Track>"))
                         {
-                            string Jahr = line.Replace("<Track>", "").Replace("</Track>", "");
-                            int year;
+                            string Track = line.Replace("<Track>", "").Replace("</Track>", "");
+                            int track;
 
-                            if (int.TryParse(Jahr, out year))
+                            if (int.TryParse(Track, out track))
                             {
                                 lout.WriteLine(line);
                             }
