@@ -158,23 +158,21 @@ namespace DigiJay
                 }
             }
 
-            foreach (DataRow[] searched_rows in res_rows)
+            foreach (DataRow[] rows in res_rows)
             {
-                DataRow[] rows = searched_rows;
                 if (!searcher.CancellationPending)
                 {
                     foreach (DataRow row in rows)
                     {
-                        DataRow r = row;
                         if (!searcher.CancellationPending)
                         {
-                            bool schondrin = Res.Rows.Contains(r["File"]);
+                            bool schondrin = Res.Rows.Contains(row["File"]);
 
                             if (!schondrin)
                             {
                                 try
                                 {
-                                    Res.ImportRow(r);
+                                    Res.ImportRow(row);
                                 }
                                 catch
                                 {
@@ -193,8 +191,7 @@ namespace DigiJay
                     Res.Clear();
                     foreach (DataRow row in sndrows)
                     {
-                        DataRow r = row;
-                        if (!searcher.CancellationPending) Res.ImportRow(r);
+                        if (!searcher.CancellationPending) Res.ImportRow(row);
                     }
                 }
             }
