@@ -36,7 +36,7 @@ namespace DigiJay
             {
                 foreach (DataRow r in cuetable.Rows)
                 {
-                    tr = (DataRow)r;
+                    tr = r;
                     if (tr["Filename"].ToString() == filename)
                     {
                         tr["CUE" + cuepoint] = pos;
@@ -71,7 +71,7 @@ namespace DigiJay
             {
             foreach (DataRow r in cuetable.Rows)
             {
-                tr = (DataRow)r;
+                tr = r;
                 if (tr["Filename"].ToString() == filename)
                 {
                     tr["LoopIn" + loopnr] = posin;
