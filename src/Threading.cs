@@ -30,19 +30,19 @@ namespace DigiJay
         /// <summary>
         /// Bringt die Zeilen des Files ("file") im Archiv und in der Playlist auf die Bewertung "Rate"; das File selbst hat sie schon (MP3TAG.Rating)
         /// </summary>
-        public static void WriteRating(Hashtable ha)
+        public static void WriteRating(Hashtable bewertung)
         {
             MP3List liste = archiv;
             if (liste == null) return;
             SendOrPostCallback schreibe = delegate (object o)
             {
-                string datei = ha["file"].ToString().Replace("'", "''");
+                string datei = bewertung["file"].ToString().Replace("'", "''");
                 List<DataTable> tabellen = new List<DataTable>(liste.getList());
                 if (Playliste != null) tabellen.AddRange(Playliste.getList());
                 foreach (DataTable tabelle in tabellen)
                     foreach (DataRow zeile in tabelle.Select("File = '" + datei + "'"))
                     {
-                        zeile["Rating"] = ha["Rate"];
+                        zeile["Rating"] = bewertung["Rate"];
                         zeile.AcceptChanges();
                     }
             };
