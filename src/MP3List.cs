@@ -395,9 +395,9 @@ namespace DigiJay
                     string escaped = filename.Replace("'", "''");
 
                     DataRow[] rows = table.Select("File = '" + escaped + "'");
-                    foreach (DataRow rr in rows)
+                    foreach (DataRow row in rows)
                     {
-                        table.Rows.Remove(rr);
+                        table.Rows.Remove(row);
                     }
                 }
                 catch (Exception)
