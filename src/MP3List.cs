@@ -158,23 +158,21 @@ namespace DigiJay
                 }
             }
 
-            foreach (DataRow[] searched_rows in res_rows)
+            foreach (DataRow[] rows in res_rows)
             {
-                DataRow[] rows = searched_rows;
                 if (!searcher.CancellationPending)
                 {
                     foreach (DataRow row in rows)
                     {
-                        DataRow r = row;
                         if (!searcher.CancellationPending)
                         {
-                            bool schondrin = Res.Rows.Contains(r["File"]);
+                            bool schondrin = Res.Rows.Contains(row["File"]);
 
                             if (!schondrin)
                             {
                                 try
                                 {
-                                    Res.ImportRow(r);
+                                    Res.ImportRow(row);
                                 }
                                 catch
                                 {
@@ -193,8 +191,7 @@ namespace DigiJay
                     Res.Clear();
                     foreach (DataRow row in sndrows)
                     {
-                        DataRow r = row;
-                        if (!searcher.CancellationPending) Res.ImportRow(r);
+                        if (!searcher.CancellationPending) Res.ImportRow(row);
                     }
                 }
             }
@@ -395,12 +392,12 @@ namespace DigiJay
             {
                 try
                 {
-                    string t = filename.Replace("'", "''");
+                    string escaped = filename.Replace("'", "''");
 
-                    DataRow[] rows = table.Select("File = '" + t + "'");
-                    foreach (DataRow rr in rows)
+                    DataRow[] rows = table.Select("File = '" + escaped + "'");
+                    foreach (DataRow row in rows)
                     {
-                        table.Rows.Remove(rr);
+                        table.Rows.Remove(row);
                     }
                 }
                 catch (Exception)
@@ -736,8 +733,8 @@ namespace DigiJay
         {
             string _dateiname = _pfad + _gruppenname + ".xml";
 
-            DataSet dataSet1 = new DataSet();
-            dataSet1.Locale = System.Globalization.CultureInfo.InvariantCulture;
+            DataSet dataSet = new DataSet();
+            dataSet.Locale = System.Globalization.CultureInfo.InvariantCulture;
 
             table = new DataTable(_gruppenname);
             TableInit(table, true);
@@ -745,21 +742,21 @@ namespace DigiJay
             tablelist.Add(table);
             DataView dv = new DataView();
 
-            bool schiefgegangen = false;
+            bool geladen = false;
             if (File.Exists(_dateiname))
             {
                 try
                 {
                     tablelist[tablelist.Count - 1].ReadXml(_dateiname);
-                    schiefgegangen = true;
+                    geladen = true;
                 }
                 catch
                 {
                     Debug.Print("Fehler beim normalen laden!");
                 }
-                if (!schiefgegangen)
+                if (!geladen)
                 {
-                    dataSet1.ReadXmlSchema(_dateiname);
+                    dataSet.ReadXmlSchema(_dateiname);
                     StreamReader lin = new StreamReader(_dateiname);
 
                     StreamWriter lout = new StreamWriter(_dateiname + "2");
@@ -804,10 +801,10 @@ namespace DigiJay
                             }
                             else if (line.TrimStart().StartsWith("<Track>"))
                             {
-                                string Jahr = line.Replace("<Track>", "").Replace("</Track>", "");
-                                int year;
+                                string Track = line.Replace("<Track>", "").Replace("</Track>", "");
+                                int track;
 
-                                if (int.TryParse(Jahr, out year))
+                                if (int.TryParse(Track, out track))
                                 {
                                     lout.WriteLine(line);
                                 }
@@ -857,8 +854,8 @@ namespace DigiJay
         {
             string _dateiname = _filename;
 
-            DataSet dataSet1 = new DataSet();
-            dataSet1.Locale = System.Globalization.CultureInfo.InvariantCulture;
+            DataSet dataSet = new DataSet();
+            dataSet.Locale = System.Globalization.CultureInfo.InvariantCulture;
             if (table == null)
             {
                 table = new DataTable("PLAY");
@@ -866,16 +863,16 @@ namespace DigiJay
                 tablelist.Add(table);
             }
 
-            bool schiefgegangen = false;
+            bool geladen = false;
             try
             {
                 tablelist[tablelist.Count - 1].ReadXml(_dateiname);
-                schiefgegangen = true;
+                geladen = true;
             }
             catch { }
-            if (!schiefgegangen)
+            if (!geladen)
             {
-                dataSet1.ReadXmlSchema(_dateiname);
+                dataSet.ReadXmlSchema(_dateiname);
                 StreamReader lin = new StreamReader(_dateiname);
 
                 StreamWriter lout = new StreamWriter(_dateiname + "2");
@@ -920,10 +917,10 @@ namespace DigiJay
                         }
                         else if (line.TrimStart().StartsWith("<Track>"))
                         {
-                            string Jahr = line.Replace("<Track>", "").Replace("</Track>", "");
-                            int year;
+                            string Track = line.Replace("<Track>", "").Replace("</Track>", "");
+                            int track;
 
-                            if (int.TryParse(Jahr, out year))
+                            if (int.TryParse(Track, out track))
                             {
                                 lout.WriteLine(line);
                             }
