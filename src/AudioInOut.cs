@@ -144,7 +144,7 @@ namespace DigiJay
             set
             {
                 if (value < 1 || value > 5000) throw new System.Exception("Bufferwert ungültig!");
-                bool aktgen = Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_BUFFER, value);
+                bool result = Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_BUFFER, value);
             }
         }
 
@@ -205,7 +205,7 @@ namespace DigiJay
 
                                     
             BASSError error;
-            bool freq;
+            bool played;
 
             if (!asio)
             {
@@ -225,13 +225,13 @@ namespace DigiJay
                     mix3 = BassMix.BASS_Mixer_StreamCreate(44100, 2, GetSpeakerFlag(playermon.Speaker));
                 }
 
-                freq = Bass.BASS_ChannelPlay(mix1, false);
+                played = Bass.BASS_ChannelPlay(mix1, false);
                 error = Bass.BASS_ErrorGetCode();
 
-                freq = Bass.BASS_ChannelPlay(mix2, false);
+                played = Bass.BASS_ChannelPlay(mix2, false);
                 error = Bass.BASS_ErrorGetCode();
 
-                freq = Bass.BASS_ChannelPlay(mix3, false);
+                played = Bass.BASS_ChannelPlay(mix3, false);
                 error = Bass.BASS_ErrorGetCode();
 
                 Bass.BASS_ChannelSetPosition(mix1, 0L);
@@ -283,7 +283,7 @@ namespace DigiJay
                 result = BassAsio.BASS_ASIO_ChannelSetFormat(false, speaker, BASSASIOFormat.BASS_ASIO_FORMAT_FLOAT);                
                 result = BassAsio.BASS_ASIO_ChannelJoin(false, speaker + 1, speaker);
                 
-                BASSASIOActive ss = BassAsio.BASS_ASIO_ChannelIsActive(false, speaker);
+                BASSASIOActive active = BassAsio.BASS_ASIO_ChannelIsActive(false, speaker);
                                 
                 if (player1.Output != player2.Output)
                 {
@@ -545,7 +545,7 @@ namespace DigiJay
         {            
             bool result = false;
 
-            int confignetbuffer = Bass.BASS_GetConfig(BASSConfig.BASS_CONFIG_UPDATETHREADS);
+            int updateThreads = Bass.BASS_GetConfig(BASSConfig.BASS_CONFIG_UPDATETHREADS);
             result = Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_UPDATETHREADS, 5);
 
             result = Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_UPDATEPERIOD, 50);
@@ -558,7 +558,7 @@ namespace DigiJay
 
             Debug.Print("Found " + devices.Length + " ASIO driver");
 
-            int[] cdevices = new int[devices.Length];
+            int[] outputs = new int[devices.Length];
             
             // we use the "NO SOUND" device for decoding/processing
             result = Bass.BASS_Init(0, 48000, BASSInit.BASS_DEVICE_DEFAULT, IntPtr.Zero);
@@ -582,10 +582,10 @@ namespace DigiJay
                     Debug.Print("Device Name: " + info.name);
 
                     int latency = BassAsio.BASS_ASIO_GetLatency(false);
-                    double ms = (double)(latency * 1000) / BassAsio.BASS_ASIO_GetRate();
+                    double ms = latency * 1000 / BassAsio.BASS_ASIO_GetRate();
 
                     arrinfo.Add(devices[counter].ToString());
-                    cdevices[counter] = info.outputs;
+                    outputs[counter] = info.outputs;
                     Debug.Print("Outputs: " + info.outputs);
 
                     asio = true;
@@ -596,7 +596,7 @@ namespace DigiJay
                     BASSError err = BassAsio.BASS_ASIO_ErrorGetCode();
                     Debug.Print("Error: " + err.ToString());
                     arrinfo.Add(devices[counter].ToString());
-                    cdevices[counter] = 0;
+                    outputs[counter] = 0;
                 }
                 
             }
@@ -610,7 +610,7 @@ namespace DigiJay
                 if (counter % 2 == 0) deviceinfo[counter] = devices[index].ToString();                    
                 else 
                 {
-                    deviceinfo[counter] = cdevices[index].ToString();
+                    deviceinfo[counter] = outputs[index].ToString();
                     index++;
                 }
             }
