@@ -473,8 +473,6 @@ namespace DigiJay
                     if (filename != null)
                     {
                         TAG = new MP3TAG(filename, settings);
-                        TAG.Interpret = TAG.Interpret;
-                        TAG.Titel = TAG.Titel;
                     }
                     Thread th = new Thread(new ThreadStart(load));
                     th.Start();
@@ -535,8 +533,7 @@ namespace DigiJay
                     this.info = Bass.BASS_GetInfo();
                     if (info.Extension.ToLower() == ".cda")
                     {
-                        int freq = BassCd.BASS_CD_GetInfo(0).maxspeed;
-                        BassCd.BASS_CD_SetSpeed(0, freq);
+                        BassCd.BASS_CD_SetSpeed(0, BassCd.BASS_CD_GetInfo(0).maxspeed);
                         stream = Bass.BASS_StreamCreateFile(filename, 0, length, GetStreamFlag());
                         if (_hGCFile.IsAllocated) _hGCFile.Free();
                     }
@@ -636,13 +633,13 @@ namespace DigiJay
                         {
                             if (cover == null)
                             {
-                                FileInfo comall = new FileInfo(filename);
-                                var x = comall.Directory.GetFiles("*.jpg", SearchOption.TopDirectoryOnly);
+                                FileInfo file = new FileInfo(filename);
+                                var jpgs = file.Directory.GetFiles("*.jpg", SearchOption.TopDirectoryOnly);
 
 
-                                if (x.Length > 0)
+                                if (jpgs.Length > 0)
                                 {
-                                    cover = Image.FromFile(x[0].FullName);
+                                    cover = Image.FromFile(jpgs[0].FullName);
                                 }
                             }
                         }
@@ -785,9 +782,7 @@ namespace DigiJay
         }
         public bool isSliding()
         {
-            bool result;
-            result = Bass.BASS_ChannelIsSliding(mainout, BASSAttribute.BASS_ATTRIB_FREQ);
-            return result;
+            return Bass.BASS_ChannelIsSliding(mainout, BASSAttribute.BASS_ATTRIB_FREQ);
         }
         public void slideTo(float freq, int time, bool reverse)
         {
@@ -831,7 +826,7 @@ namespace DigiJay
                 result = Bass.BASS_ChannelSlideAttribute(streamtempo, BASSAttribute.BASS_ATTRIB_FREQ, _freq, time);
             }
             else result = Bass.BASS_ChannelSlideAttribute(mainout, BASSAttribute.BASS_ATTRIB_FREQ, freq, time);
-            if (!result) { BASSError xp = Bass.BASS_ErrorGetCode(); }
+            if (!result) { BASSError error = Bass.BASS_ErrorGetCode(); }
 
         }
         public void changeDirection(bool reverse)
@@ -1005,7 +1000,7 @@ namespace DigiJay
             else
             {
                 string[] timesplit = time.Split(':');
-                timesplit[0] = Convert.ToString((int)(((float)sekunden / 86400) * 24) + Convert.ToInt32(timesplit[0]));
+                timesplit[0] = Convert.ToString((int)((sekunden / 86400) * 24) + Convert.ToInt32(timesplit[0]));
 
                 return timesplit[0] + ":" + timesplit[1] + ":" + timesplit[2];
             }
@@ -1236,9 +1231,9 @@ namespace DigiJay
                 else
                     return "--:--";
         }
-        public string getTime(bool y)
+        public string getTime(bool countUp)
             {
-                if (y)
+                if (countUp)
                 { //zählt hoch
                     double _pos = 0;
                     _pos = Bass.BASS_ChannelBytes2Seconds(streamtempo, Bass.BASS_ChannelGetPosition(streamtempo));
@@ -1318,8 +1313,8 @@ namespace DigiJay
             get
             {
 
-                double proc = 128.0 * ((double)Bass.BASS_ChannelGetLevel(Stream) / 2147483648.0);
-                return Convert.ToInt32(proc);
+                double level = 128.0 * (Bass.BASS_ChannelGetLevel(Stream) / 2147483648.0);
+                return Convert.ToInt32(level);
             }
         }
         public bool dynamicAmp(bool ein, string typ)
@@ -1386,7 +1381,7 @@ namespace DigiJay
                     Bass.BASS_ChannelSetAttribute(streamtempo, BASSAttribute.BASS_ATTRIB_TEMPO, _tempo);
                 }
                 tempo = _tempo;
-                long i = s.ElapsedMilliseconds;
+                long elapsed = s.ElapsedMilliseconds;
                 if (pitch != _pitch)
                 {
                     float newfreq = (channel_info.freq * _pitch / 100);
@@ -1396,7 +1391,7 @@ namespace DigiJay
                 pitch = _pitch;
                 ratio = BassFx.BASS_FX_TempoGetRateRatio(streamtempo);
     
-                i = s.ElapsedMilliseconds;
+                elapsed = s.ElapsedMilliseconds;
                 if (bpmchanged != null)
                 {
                     bpmchanged(this, null);
@@ -1630,8 +1625,8 @@ namespace DigiJay
                     else synchandle = Bass.BASS_ChannelSetSync(streamtempo, BASSSync.BASS_SYNC_POS, Bass.BASS_ChannelSeconds2Bytes(streamtempo, cueout / 2), sync, IntPtr.Zero);
                     if (this.changeFadetime != null) changeFadetime(this, (float)cueout / 2);
                 }
-                BASSError s = Bass.BASS_ErrorGetCode();
-                Debug.Print("Errors? " + s.ToString());
+                BASSError error = Bass.BASS_ErrorGetCode();
+                Debug.Print("Errors? " + error.ToString());
                 if (waveRendered != null)
                     waveRendered(this, null);
                 renderfin = finished;
@@ -1656,7 +1651,7 @@ namespace DigiJay
                 if (bpm > 0)
                 {
                     int passes = 10;
-                    long oneBeat = Bass.BASS_ChannelSeconds2Bytes(streamtempo, 60f / (float)bpm);
+                    long oneBeat = Bass.BASS_ChannelSeconds2Bytes(streamtempo, 60f / bpm);
                     double oneBeatSec = Bass.BASS_ChannelBytes2Seconds(streamtempo, oneBeat);
                     long end = Bass.BASS_ChannelSeconds2Bytes(streamtempo, getLenght());
                     float gain = WF.GainFactor;
@@ -1670,8 +1665,8 @@ namespace DigiJay
                             WaveForm.WaveBuffer.Level l = WF.Wave.data[frame];
                             long diff = WF.Wave.beats[i + 1] - WF.Wave.beats[i];
                             long diffoll = diff - oneBeat;
-                            double test = Bass.BASS_ChannelBytes2Seconds(streamtempo, diffoll);
-                            if (Math.Abs(test) < 0.005)
+                            double deviation = Bass.BASS_ChannelBytes2Seconds(streamtempo, diffoll);
+                            if (Math.Abs(deviation) < 0.005)
                                 passed+=1;
                             else
                                 passed = 0;
@@ -1683,10 +1678,10 @@ namespace DigiJay
                         }
                         if (pos != -1) break;
                     }
-                    List<double> tmp =new List<double>();
+                    List<double> positionsInBeats =new List<double>();
                     foreach (long one in WF.Wave.beats)
                     {
-                        tmp.Add((double)one/(double)oneBeat);
+                        positionsInBeats.Add((double)one/(double)oneBeat);
                     }
                     if(pos==-1)pos=0;
                     long diffbeats = WF.Wave.beats[pos] / oneBeat;
@@ -1886,14 +1881,14 @@ namespace DigiJay
                 if (WF != null)
                 {
                     timerWave.Stop();
-                    WaveForm.WAVEFORMDRAWTYPE tmp = WF.DrawWaveForm;
+                    WaveForm.WAVEFORMDRAWTYPE drawType = WF.DrawWaveForm;
                     if (settings.WaveformStyle == 1) WF.DrawWaveForm = WaveForm.WAVEFORMDRAWTYPE.Mono;
                     else WF.DrawWaveForm = WaveForm.WAVEFORMDRAWTYPE.HalfMono;
                     WF.DrawGradient = true;
 
                     WF.DrawBeat = WaveForm.BEATDRAWTYPE.None;
                     Image img = WF.CreateBitmap(pictureBox.Width, pictureBox.Height, -1, -1, false);
-                    WF.DrawWaveForm = tmp;
+                    WF.DrawWaveForm = drawType;
                     timerWave.Start();
                     if (WF.IsRendered)
                     {
@@ -2157,7 +2152,7 @@ namespace DigiJay
         public void analyseBPM(int start, int end)
         {
             BeatcheckDone = false;
-            IFormatProvider germany = CultureInfo.GetCultureInfo("en-us");
+            IFormatProvider english = CultureInfo.GetCultureInfo("en-us");
 
 
             Debug.Print("read BPM from Tag");
