@@ -229,7 +229,7 @@ namespace DigiJay
 
         private double cuein_db = -40;
         private double cueout_db = -40;
-        private float temp_bpm;
+        private float analysed_bpm;
         private int streamtempo;
         private int streamcopy = 0;
         private GCHandle _hGCFile;
@@ -240,12 +240,12 @@ namespace DigiJay
         private int mixstream;
         private ProgSettings settings;
         private int rendersleep = 50;
-        private int c = 0;
+        private int redrawcounter = 0;
         private byte[] buffer;
         private bool loading;
         private double fadetime;
         private object wavelocker = new object();
-        private bool reverse_temp;
+        private bool reversed;
         private int beatsynchandle;
         private AudioInOut.Output outut;
         private float monvolume;
@@ -262,7 +262,7 @@ namespace DigiJay
         private bool liveBPM = false;
         private int autobeatpos;
         private object looplocker = new object();
-        private float tmp_looplegth = 4;
+        private float applied_looplength = 4;
         private float looplength = 4;
         private double loopIn;
         private double loopOut;
@@ -735,7 +735,7 @@ namespace DigiJay
         }
         public bool CurrentDirection
         {
-            get { return reverse_temp; }
+            get { return reversed; }
         }
 
 
@@ -796,20 +796,20 @@ namespace DigiJay
 
             if (!reverse)
             {
-                if (reverse_temp != reverse)
+                if (reversed != reverse)
                 {
                     Bass.BASS_ChannelSetAttribute(stream, BASSAttribute.BASS_ATTRIB_REVERSE_DIR, 1f); //Rückwärts, vorwärts
                     setPosition(getPosition());
-                    reverse_temp = reverse;
+                    reversed = reverse;
                 }
             }
             else
             {
-                if (reverse_temp != reverse)
+                if (reversed != reverse)
                 {
                     Bass.BASS_ChannelSetAttribute(stream, BASSAttribute.BASS_ATTRIB_REVERSE_DIR, -1f); //Rückwärts, vorwärts
                     setPosition(getPosition());
-                    reverse_temp = reverse;
+                    reversed = reverse;
                 }
             }
             bool result = false;
@@ -1147,7 +1147,7 @@ namespace DigiJay
             TimeSpan diff = now.Subtract(last);
             if (diff.TotalMilliseconds > interval)
             {
-                c = 0;
+                redrawcounter = 0;
                 lastpositiontime = DateTime.Now;
                 Debug.Print("set pos START: " + _pos);
                 if (_pos >= 0)
@@ -1397,7 +1397,7 @@ namespace DigiJay
                     bpmchanged(this, null);
                 }
                 s.Stop();
-                c = 0;
+                redrawcounter = 0;
                 oldframe -= 1;
             }
         }
@@ -1529,7 +1529,7 @@ namespace DigiJay
                             WF.DrawWaveForm = WaveForm.WAVEFORMDRAWTYPE.HalfMono;
                         }
                     }
-                    c = 0;
+                    redrawcounter = 0;
                 }
             }
         }
@@ -1713,7 +1713,7 @@ namespace DigiJay
         public void setMarker(string _name, double _pos)
         {
             WF.AddMarker(_name, _pos);
-            c = 0;
+            redrawcounter = 0;
             if (_name == "CUE_In") cuein = _pos;
         }
         /// <summary>
@@ -1723,7 +1723,7 @@ namespace DigiJay
         public void removeMarker(string _name)
         {
             WF.RemoveMarker(_name);
-            c = 0;
+            redrawcounter = 0;
         }
         public bool Renderfinished
         {
@@ -1739,7 +1739,7 @@ namespace DigiJay
                 if (lenght != wafelength)
                 {
                     wafelength = lenght;
-                    c = 0;
+                    redrawcounter = 0;
                     oldframe = pos + 1;
                 }
                 if (WF != null)
@@ -1755,30 +1755,30 @@ namespace DigiJay
 
                         if (pos / ratio > (lenght / 2d))
                         {
-                            if (c % 50 == 0 || redraw)
+                            if (redrawcounter % 50 == 0 || redraw)
                             {
                                 redraw = false;
 
                                 waveform = WF.CreateBitmap(Convert.ToInt32(pictureBox.Width + pictureBox.Width), pictureBox.Height, (int)(pos - (lenght / 2) * ratio), Convert.ToInt32(pos + (lenght * 1.5) * ratio), false);
                                 oldframe = pos;
                                 offset = 0;
-                                c = 0;
+                                redrawcounter = 0;
                             }
                             offset = Convert.ToSingle(newratio * (oldframe - pos) / ratio);
                             
-                            c++;
+                            redrawcounter++;
                             return waveform;
                         }
                         else
                         {
 							redraw = true;
-							if (c % 50 == 0)
+							if (redrawcounter % 50 == 0)
                             {
                                 waveform = WF.CreateBitmap(pictureBox.Width * 2, pictureBox.Height, 0, (int)(ratio * lenght * 2), false);
                                 oldframe = pos;
-                                c = 0;
+                                redrawcounter = 0;
                             }
-                            c++;
+                            redrawcounter++;
                             offset = pictureBox.Width / 2f - Convert.ToSingle(pos * newratio / ratio);
                             temppos = pos;
                             return waveform;
@@ -1925,7 +1925,7 @@ namespace DigiJay
                 liveBPM = value;
                 if (!value)
                 {
-                    bpm = temp_bpm;
+                    bpm = analysed_bpm;
                 }
                 if (bpmchanged != null) bpmchanged(this, null);
             }
@@ -1978,10 +1978,10 @@ namespace DigiJay
         }
         public void AutoLoop(bool playnow, bool setatbeat)
         {
-            if (temp_bpm > 50)
+            if (analysed_bpm > 50)
             {
-                tmp_looplegth = looplength;
-                double lengthloop = (60 / temp_bpm) * looplength;
+                applied_looplength = looplength;
+                double lengthloop = (60 / analysed_bpm) * looplength;
                 if (beats != null)
                 {
                     if (AudioInOut.ASIO)
@@ -2048,8 +2048,8 @@ namespace DigiJay
         {
             if (autobeatpos > 0)
             {
-                tmp_looplegth = looplength;
-                double lengthloop = (60 / temp_bpm) * looplength;
+                applied_looplength = looplength;
+                double lengthloop = (60 / analysed_bpm) * looplength;
                 Loop(Bass.BASS_ChannelBytes2Seconds(streamtempo, WF.Position2Playback(beats[autobeatpos - 1])),
                     Bass.BASS_ChannelBytes2Seconds(streamtempo, WF.Position2Playback(beats[autobeatpos - 1])) + lengthloop, true);
                 WF.AddMarker("LoopIn", loopIn);
@@ -2063,8 +2063,8 @@ namespace DigiJay
             if (beats != null)
                 if (autobeatpos < beats.Count - 1)
                 {
-                    tmp_looplegth = looplength;
-                    double lengthloop = (60 / temp_bpm) * looplength;
+                    applied_looplength = looplength;
+                    double lengthloop = (60 / analysed_bpm) * looplength;
                     Loop(Bass.BASS_ChannelBytes2Seconds(streamtempo, WF.Position2Playback(beats[autobeatpos + 1])), Bass.BASS_ChannelBytes2Seconds(streamtempo, WF.Position2Playback(beats[autobeatpos + 1])) + lengthloop, true);
                     WF.AddMarker("LoopIn", loopIn);
                     WF.AddMarker("LoopOut", loopOut);
@@ -2095,7 +2095,7 @@ namespace DigiJay
         /// <param name="posOut">Endpos im Secounds</param>
         public void Loop(double posIn, double posOut, bool playnow)
         {
-            tmp_looplegth = looplength;
+            applied_looplength = looplength;
             if (loopIn != posIn)
             {
                 loopIn = posIn;
@@ -2184,7 +2184,7 @@ namespace DigiJay
                     analyseBPM(start + 30, end + 30);
                 Bass.BASS_StreamFree(stream);
             }
-            temp_bpm = bpm;
+            analysed_bpm = bpm;
             Debug.Print("fire BPM finished");
             if (bpmfinished != null)
                 bpmfinished(this, bpm.ToString("##0.0"));
@@ -2220,11 +2220,11 @@ namespace DigiJay
                 SetPosforLoop(loopIn);
                 if (!looping)
                 {
-                    if (looplength != tmp_looplegth)
+                    if (looplength != applied_looplength)
                     {
                         Debug.Print("Auto loop changed to " + looplength + " beats");
-                        tmp_looplegth = looplength;
-                        double lengthloop = (60 / temp_bpm) * looplength;
+                        applied_looplength = looplength;
+                        double lengthloop = (60 / analysed_bpm) * looplength;
                         if (lengthloop >= 0.1)
                         {
                             bool result;
