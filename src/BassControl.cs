@@ -229,7 +229,7 @@ namespace DigiJay
 
         private double cuein_db = -40;
         private double cueout_db = -40;
-        private float temp_bpm;
+        private float analysed_bpm;
         private int streamtempo;
         private int streamcopy = 0;
         private GCHandle _hGCFile;
@@ -240,12 +240,12 @@ namespace DigiJay
         private int mixstream;
         private ProgSettings settings;
         private int rendersleep = 50;
-        private int c = 0;
+        private int redrawcounter = 0;
         private byte[] buffer;
         private bool loading;
         private double fadetime;
         private object wavelocker = new object();
-        private bool reverse_temp;
+        private bool reversed;
         private int beatsynchandle;
         private AudioInOut.Output outut;
         private float monvolume;
@@ -262,7 +262,7 @@ namespace DigiJay
         private bool liveBPM = false;
         private int autobeatpos;
         private object looplocker = new object();
-        private float tmp_looplegth = 4;
+        private float applied_looplength = 4;
         private float looplength = 4;
         private double loopIn;
         private double loopOut;
@@ -473,8 +473,6 @@ namespace DigiJay
                     if (filename != null)
                     {
                         TAG = new MP3TAG(filename, settings);
-                        TAG.Interpret = TAG.Interpret;
-                        TAG.Titel = TAG.Titel;
                     }
                     Thread th = new Thread(new ThreadStart(load));
                     th.Start();
@@ -535,8 +533,7 @@ namespace DigiJay
                     this.info = Bass.BASS_GetInfo();
                     if (info.Extension.ToLower() == ".cda")
                     {
-                        int freq = BassCd.BASS_CD_GetInfo(0).maxspeed;
-                        BassCd.BASS_CD_SetSpeed(0, freq);
+                        BassCd.BASS_CD_SetSpeed(0, BassCd.BASS_CD_GetInfo(0).maxspeed);
                         stream = Bass.BASS_StreamCreateFile(filename, 0, length, GetStreamFlag());
                         if (_hGCFile.IsAllocated) _hGCFile.Free();
                     }
@@ -636,13 +633,13 @@ namespace DigiJay
                         {
                             if (cover == null)
                             {
-                                FileInfo comall = new FileInfo(filename);
-                                var x = comall.Directory.GetFiles("*.jpg", SearchOption.TopDirectoryOnly);
+                                FileInfo file = new FileInfo(filename);
+                                var jpgs = file.Directory.GetFiles("*.jpg", SearchOption.TopDirectoryOnly);
 
 
-                                if (x.Length > 0)
+                                if (jpgs.Length > 0)
                                 {
-                                    cover = Image.FromFile(x[0].FullName);
+                                    cover = Image.FromFile(jpgs[0].FullName);
                                 }
                             }
                         }
@@ -738,7 +735,7 @@ namespace DigiJay
         }
         public bool CurrentDirection
         {
-            get { return reverse_temp; }
+            get { return reversed; }
         }
 
 
@@ -785,9 +782,7 @@ namespace DigiJay
         }
         public bool isSliding()
         {
-            bool result;
-            result = Bass.BASS_ChannelIsSliding(mainout, BASSAttribute.BASS_ATTRIB_FREQ);
-            return result;
+            return Bass.BASS_ChannelIsSliding(mainout, BASSAttribute.BASS_ATTRIB_FREQ);
         }
         public void slideTo(float freq, int time, bool reverse)
         {
@@ -801,20 +796,20 @@ namespace DigiJay
 
             if (!reverse)
             {
-                if (reverse_temp != reverse)
+                if (reversed != reverse)
                 {
                     Bass.BASS_ChannelSetAttribute(stream, BASSAttribute.BASS_ATTRIB_REVERSE_DIR, 1f); //Rückwärts, vorwärts
                     setPosition(getPosition());
-                    reverse_temp = reverse;
+                    reversed = reverse;
                 }
             }
             else
             {
-                if (reverse_temp != reverse)
+                if (reversed != reverse)
                 {
                     Bass.BASS_ChannelSetAttribute(stream, BASSAttribute.BASS_ATTRIB_REVERSE_DIR, -1f); //Rückwärts, vorwärts
                     setPosition(getPosition());
-                    reverse_temp = reverse;
+                    reversed = reverse;
                 }
             }
             bool result = false;
@@ -831,7 +826,7 @@ namespace DigiJay
                 result = Bass.BASS_ChannelSlideAttribute(streamtempo, BASSAttribute.BASS_ATTRIB_FREQ, _freq, time);
             }
             else result = Bass.BASS_ChannelSlideAttribute(mainout, BASSAttribute.BASS_ATTRIB_FREQ, freq, time);
-            if (!result) { BASSError xp = Bass.BASS_ErrorGetCode(); }
+            if (!result) { BASSError error = Bass.BASS_ErrorGetCode(); }
 
         }
         public void changeDirection(bool reverse)
@@ -1005,7 +1000,7 @@ namespace DigiJay
             else
             {
                 string[] timesplit = time.Split(':');
-                timesplit[0] = Convert.ToString((int)(((float)sekunden / 86400) * 24) + Convert.ToInt32(timesplit[0]));
+                timesplit[0] = Convert.ToString((int)((sekunden / 86400) * 24) + Convert.ToInt32(timesplit[0]));
 
                 return timesplit[0] + ":" + timesplit[1] + ":" + timesplit[2];
             }
@@ -1152,7 +1147,7 @@ namespace DigiJay
             TimeSpan diff = now.Subtract(last);
             if (diff.TotalMilliseconds > interval)
             {
-                c = 0;
+                redrawcounter = 0;
                 lastpositiontime = DateTime.Now;
                 Debug.Print("set pos START: " + _pos);
                 if (_pos >= 0)
@@ -1236,9 +1231,9 @@ namespace DigiJay
                 else
                     return "--:--";
         }
-        public string getTime(bool y)
+        public string getTime(bool countUp)
             {
-                if (y)
+                if (countUp)
                 { //zählt hoch
                     double _pos = 0;
                     _pos = Bass.BASS_ChannelBytes2Seconds(streamtempo, Bass.BASS_ChannelGetPosition(streamtempo));
@@ -1318,8 +1313,8 @@ namespace DigiJay
             get
             {
 
-                double proc = 128.0 * ((double)Bass.BASS_ChannelGetLevel(Stream) / 2147483648.0);
-                return Convert.ToInt32(proc);
+                double level = 128.0 * (Bass.BASS_ChannelGetLevel(Stream) / 2147483648.0);
+                return Convert.ToInt32(level);
             }
         }
         public bool dynamicAmp(bool ein, string typ)
@@ -1386,7 +1381,7 @@ namespace DigiJay
                     Bass.BASS_ChannelSetAttribute(streamtempo, BASSAttribute.BASS_ATTRIB_TEMPO, _tempo);
                 }
                 tempo = _tempo;
-                long i = s.ElapsedMilliseconds;
+                long elapsed = s.ElapsedMilliseconds;
                 if (pitch != _pitch)
                 {
                     float newfreq = (channel_info.freq * _pitch / 100);
@@ -1396,13 +1391,13 @@ namespace DigiJay
                 pitch = _pitch;
                 ratio = BassFx.BASS_FX_TempoGetRateRatio(streamtempo);
     
-                i = s.ElapsedMilliseconds;
+                elapsed = s.ElapsedMilliseconds;
                 if (bpmchanged != null)
                 {
                     bpmchanged(this, null);
                 }
                 s.Stop();
-                c = 0;
+                redrawcounter = 0;
                 oldframe -= 1;
             }
         }
@@ -1534,7 +1529,7 @@ namespace DigiJay
                             WF.DrawWaveForm = WaveForm.WAVEFORMDRAWTYPE.HalfMono;
                         }
                     }
-                    c = 0;
+                    redrawcounter = 0;
                 }
             }
         }
@@ -1630,8 +1625,8 @@ namespace DigiJay
                     else synchandle = Bass.BASS_ChannelSetSync(streamtempo, BASSSync.BASS_SYNC_POS, Bass.BASS_ChannelSeconds2Bytes(streamtempo, cueout / 2), sync, IntPtr.Zero);
                     if (this.changeFadetime != null) changeFadetime(this, (float)cueout / 2);
                 }
-                BASSError s = Bass.BASS_ErrorGetCode();
-                Debug.Print("Errors? " + s.ToString());
+                BASSError error = Bass.BASS_ErrorGetCode();
+                Debug.Print("Errors? " + error.ToString());
                 if (waveRendered != null)
                     waveRendered(this, null);
                 renderfin = finished;
@@ -1656,7 +1651,7 @@ namespace DigiJay
                 if (bpm > 0)
                 {
                     int passes = 10;
-                    long oneBeat = Bass.BASS_ChannelSeconds2Bytes(streamtempo, 60f / (float)bpm);
+                    long oneBeat = Bass.BASS_ChannelSeconds2Bytes(streamtempo, 60f / bpm);
                     double oneBeatSec = Bass.BASS_ChannelBytes2Seconds(streamtempo, oneBeat);
                     long end = Bass.BASS_ChannelSeconds2Bytes(streamtempo, getLenght());
                     float gain = WF.GainFactor;
@@ -1670,8 +1665,8 @@ namespace DigiJay
                             WaveForm.WaveBuffer.Level l = WF.Wave.data[frame];
                             long diff = WF.Wave.beats[i + 1] - WF.Wave.beats[i];
                             long diffoll = diff - oneBeat;
-                            double test = Bass.BASS_ChannelBytes2Seconds(streamtempo, diffoll);
-                            if (Math.Abs(test) < 0.005)
+                            double deviation = Bass.BASS_ChannelBytes2Seconds(streamtempo, diffoll);
+                            if (Math.Abs(deviation) < 0.005)
                                 passed+=1;
                             else
                                 passed = 0;
@@ -1683,10 +1678,10 @@ namespace DigiJay
                         }
                         if (pos != -1) break;
                     }
-                    List<double> tmp =new List<double>();
+                    List<double> positionsInBeats =new List<double>();
                     foreach (long one in WF.Wave.beats)
                     {
-                        tmp.Add((double)one/(double)oneBeat);
+                        positionsInBeats.Add((double)one/(double)oneBeat);
                     }
                     if(pos==-1)pos=0;
                     long diffbeats = WF.Wave.beats[pos] / oneBeat;
@@ -1718,7 +1713,7 @@ namespace DigiJay
         public void setMarker(string _name, double _pos)
         {
             WF.AddMarker(_name, _pos);
-            c = 0;
+            redrawcounter = 0;
             if (_name == "CUE_In") cuein = _pos;
         }
         /// <summary>
@@ -1728,7 +1723,7 @@ namespace DigiJay
         public void removeMarker(string _name)
         {
             WF.RemoveMarker(_name);
-            c = 0;
+            redrawcounter = 0;
         }
         public bool Renderfinished
         {
@@ -1744,7 +1739,7 @@ namespace DigiJay
                 if (lenght != wafelength)
                 {
                     wafelength = lenght;
-                    c = 0;
+                    redrawcounter = 0;
                     oldframe = pos + 1;
                 }
                 if (WF != null)
@@ -1760,30 +1755,30 @@ namespace DigiJay
 
                         if (pos / ratio > (lenght / 2d))
                         {
-                            if (c % 50 == 0 || redraw)
+                            if (redrawcounter % 50 == 0 || redraw)
                             {
                                 redraw = false;
 
                                 waveform = WF.CreateBitmap(Convert.ToInt32(pictureBox.Width + pictureBox.Width), pictureBox.Height, (int)(pos - (lenght / 2) * ratio), Convert.ToInt32(pos + (lenght * 1.5) * ratio), false);
                                 oldframe = pos;
                                 offset = 0;
-                                c = 0;
+                                redrawcounter = 0;
                             }
                             offset = Convert.ToSingle(newratio * (oldframe - pos) / ratio);
                             
-                            c++;
+                            redrawcounter++;
                             return waveform;
                         }
                         else
                         {
 							redraw = true;
-							if (c % 50 == 0)
+							if (redrawcounter % 50 == 0)
                             {
                                 waveform = WF.CreateBitmap(pictureBox.Width * 2, pictureBox.Height, 0, (int)(ratio * lenght * 2), false);
                                 oldframe = pos;
-                                c = 0;
+                                redrawcounter = 0;
                             }
-                            c++;
+                            redrawcounter++;
                             offset = pictureBox.Width / 2f - Convert.ToSingle(pos * newratio / ratio);
                             temppos = pos;
                             return waveform;
@@ -1886,14 +1881,14 @@ namespace DigiJay
                 if (WF != null)
                 {
                     timerWave.Stop();
-                    WaveForm.WAVEFORMDRAWTYPE tmp = WF.DrawWaveForm;
+                    WaveForm.WAVEFORMDRAWTYPE drawType = WF.DrawWaveForm;
                     if (settings.WaveformStyle == 1) WF.DrawWaveForm = WaveForm.WAVEFORMDRAWTYPE.Mono;
                     else WF.DrawWaveForm = WaveForm.WAVEFORMDRAWTYPE.HalfMono;
                     WF.DrawGradient = true;
 
                     WF.DrawBeat = WaveForm.BEATDRAWTYPE.None;
                     Image img = WF.CreateBitmap(pictureBox.Width, pictureBox.Height, -1, -1, false);
-                    WF.DrawWaveForm = tmp;
+                    WF.DrawWaveForm = drawType;
                     timerWave.Start();
                     if (WF.IsRendered)
                     {
@@ -1930,7 +1925,7 @@ namespace DigiJay
                 liveBPM = value;
                 if (!value)
                 {
-                    bpm = temp_bpm;
+                    bpm = analysed_bpm;
                 }
                 if (bpmchanged != null) bpmchanged(this, null);
             }
@@ -1983,10 +1978,10 @@ namespace DigiJay
         }
         public void AutoLoop(bool playnow, bool setatbeat)
         {
-            if (temp_bpm > 50)
+            if (analysed_bpm > 50)
             {
-                tmp_looplegth = looplength;
-                double lengthloop = (60 / temp_bpm) * looplength;
+                applied_looplength = looplength;
+                double lengthloop = (60 / analysed_bpm) * looplength;
                 if (beats != null)
                 {
                     if (AudioInOut.ASIO)
@@ -2053,8 +2048,8 @@ namespace DigiJay
         {
             if (autobeatpos > 0)
             {
-                tmp_looplegth = looplength;
-                double lengthloop = (60 / temp_bpm) * looplength;
+                applied_looplength = looplength;
+                double lengthloop = (60 / analysed_bpm) * looplength;
                 Loop(Bass.BASS_ChannelBytes2Seconds(streamtempo, WF.Position2Playback(beats[autobeatpos - 1])),
                     Bass.BASS_ChannelBytes2Seconds(streamtempo, WF.Position2Playback(beats[autobeatpos - 1])) + lengthloop, true);
                 WF.AddMarker("LoopIn", loopIn);
@@ -2068,8 +2063,8 @@ namespace DigiJay
             if (beats != null)
                 if (autobeatpos < beats.Count - 1)
                 {
-                    tmp_looplegth = looplength;
-                    double lengthloop = (60 / temp_bpm) * looplength;
+                    applied_looplength = looplength;
+                    double lengthloop = (60 / analysed_bpm) * looplength;
                     Loop(Bass.BASS_ChannelBytes2Seconds(streamtempo, WF.Position2Playback(beats[autobeatpos + 1])), Bass.BASS_ChannelBytes2Seconds(streamtempo, WF.Position2Playback(beats[autobeatpos + 1])) + lengthloop, true);
                     WF.AddMarker("LoopIn", loopIn);
                     WF.AddMarker("LoopOut", loopOut);
@@ -2100,7 +2095,7 @@ namespace DigiJay
         /// <param name="posOut">Endpos im Secounds</param>
         public void Loop(double posIn, double posOut, bool playnow)
         {
-            tmp_looplegth = looplength;
+            applied_looplength = looplength;
             if (loopIn != posIn)
             {
                 loopIn = posIn;
@@ -2157,7 +2152,7 @@ namespace DigiJay
         public void analyseBPM(int start, int end)
         {
             BeatcheckDone = false;
-            IFormatProvider germany = CultureInfo.GetCultureInfo("en-us");
+            IFormatProvider english = CultureInfo.GetCultureInfo("en-us");
 
 
             Debug.Print("read BPM from Tag");
@@ -2189,7 +2184,7 @@ namespace DigiJay
                     analyseBPM(start + 30, end + 30);
                 Bass.BASS_StreamFree(stream);
             }
-            temp_bpm = bpm;
+            analysed_bpm = bpm;
             Debug.Print("fire BPM finished");
             if (bpmfinished != null)
                 bpmfinished(this, bpm.ToString("##0.0"));
@@ -2225,11 +2220,11 @@ namespace DigiJay
                 SetPosforLoop(loopIn);
                 if (!looping)
                 {
-                    if (looplength != tmp_looplegth)
+                    if (looplength != applied_looplength)
                     {
                         Debug.Print("Auto loop changed to " + looplength + " beats");
-                        tmp_looplegth = looplength;
-                        double lengthloop = (60 / temp_bpm) * looplength;
+                        applied_looplength = looplength;
+                        double lengthloop = (60 / analysed_bpm) * looplength;
                         if (lengthloop >= 0.1)
                         {
                             bool result;
