@@ -19,7 +19,7 @@ namespace DigiJay
         private void dGVplaylist_MouseDown(object sender, MouseEventArgs e)
         {
             dGVplaylist.Focus();
-            string s = Cursor.Current.ToString();
+            string cursorName = Cursor.Current.ToString();
            dGVplaylist.MultiSelect = true;
             info = dGVplaylist.HitTest(e.X, e.Y);
             if (e.Clicks == 1)
@@ -44,7 +44,7 @@ namespace DigiJay
 
             }
 
-            if (e.Button == MouseButtons.Right && !s.Contains("SizeWE"))
+            if (e.Button == MouseButtons.Right && !cursorName.Contains("SizeWE"))
             {
 
                 if (info.RowIndex == -1 && info.ColumnIndex >= 0)
@@ -63,7 +63,7 @@ namespace DigiJay
         private void dGVdateilist_MouseDown(object sender, MouseEventArgs e)
         {
             dGVdateilist.Focus();
-            string s = Cursor.Current.ToString();
+            string cursorName = Cursor.Current.ToString();
             DataGridView.HitTestInfo hittestinfo = dGVdateilist.HitTest(e.X, e.Y);
 
             if (hittestinfo.RowIndex >= 0)
@@ -90,11 +90,11 @@ namespace DigiJay
 
                                 if (e.Button == MouseButtons.Left)
                                 {
-                                    string[,] obj = new string[1, 2];
-                                    obj[0, 0] = dGVdateilist.Rows[hittestinfo.RowIndex].Cells["File"].Value.ToString();
-                                    obj[0, 1] = dGVdateilist.Rows[hittestinfo.RowIndex].Cells["PL1"].Value.ToString();
+                                    string[,] dragfiles = new string[1, 2];
+                                    dragfiles[0, 0] = dGVdateilist.Rows[hittestinfo.RowIndex].Cells["File"].Value.ToString();
+                                    dragfiles[0, 1] = dGVdateilist.Rows[hittestinfo.RowIndex].Cells["PL1"].Value.ToString();
                                     pbPlayer1.AllowDrop = pbPlayer2.AllowDrop = true;
-                                    dGVdateilist.DoDragDrop(obj, DragDropEffects.Copy | DragDropEffects.Move);
+                                    dGVdateilist.DoDragDrop(dragfiles, DragDropEffects.Copy | DragDropEffects.Move);
                                     dGVdateilist.MultiSelect = false;
                                 }
                             }
@@ -104,18 +104,18 @@ namespace DigiJay
                 }
                 else
                 {
-                    string[,] obj = new string[dGVdateilist.SelectedRows.Count, 2];
-                    for (int i = 0; i < obj.Length / 2; i++)
+                    string[,] dragfiles = new string[dGVdateilist.SelectedRows.Count, 2];
+                    for (int i = 0; i < dragfiles.Length / 2; i++)
                     {
-                        obj[i, 0] = dGVdateilist.SelectedRows[dGVdateilist.SelectedRows.Count-1 - i].Cells["File"].Value.ToString();
-                        obj[i, 1] = dGVdateilist.SelectedRows[dGVdateilist.SelectedRows.Count-1 - i].Cells["PL1"].Value.ToString();
+                        dragfiles[i, 0] = dGVdateilist.SelectedRows[dGVdateilist.SelectedRows.Count-1 - i].Cells["File"].Value.ToString();
+                        dragfiles[i, 1] = dGVdateilist.SelectedRows[dGVdateilist.SelectedRows.Count-1 - i].Cells["PL1"].Value.ToString();
                     }
-                    dGVdateilist.DoDragDrop(obj, DragDropEffects.Copy | DragDropEffects.Move);
+                    dGVdateilist.DoDragDrop(dragfiles, DragDropEffects.Copy | DragDropEffects.Move);
 
                 }
             }
 
-            if (e.Button == MouseButtons.Right && !s.Contains("SizeWE"))
+            if (e.Button == MouseButtons.Right && !cursorName.Contains("SizeWE"))
             {
                 if (hittestinfo.RowIndex == -1)
                     dGVdateilist.ContextMenuStrip = cmsAnsichtDatei;
@@ -160,12 +160,12 @@ namespace DigiJay
         private void AddToPlaylist(object obj)
         {
             Debug.Print("Start adding");
-                string[,] array = (string[,])obj;
+                string[,] dragfiles = (string[,])obj;
 
-                for (int k = 0; k < array.Length / 2; k++)
+                for (int k = 0; k < dragfiles.Length / 2; k++)
                 {
-                    FileInfo fi = new FileInfo(array[k, 0]);
-                    Debug.Print("Try load File: " + array[k, 0]);
+                    FileInfo fi = new FileInfo(dragfiles[k, 0]);
+                    Debug.Print("Try load File: " + dragfiles[k, 0]);
                     if (fi.Exists == false)
                     {
                         Invoke(new MethodInvoker(delegate { KryptonMessageBox.Show(fi.FullName + " existiert nicht!"); }));
@@ -174,20 +174,20 @@ namespace DigiJay
                     try
                     {
                         Debug.Print("Create Tag");
-                        TAG = new MP3TAG(array[k, 0], settings);
+                        TAG = new MP3TAG(dragfiles[k, 0], settings);
                         Debug.Print("Add to Playlist");
                         AddToPlaylistExtra(TAG, posneu + k);
                         Debug.Print("check if played already");
-                        if (array[k,1] == "!")
-                            playliste.setPlayed(array[k,0]);
+                        if (dragfiles[k,1] == "!")
+                            playliste.setPlayed(dragfiles[k,0]);
                         Debug.Print("Set is in Playlist");
-                        dateiliste.setIsinPlaylist(array[k, 0]);
+                        dateiliste.setIsinPlaylist(dragfiles[k, 0]);
                         Debug.Print("Check Wishlist");
-                        CheckWishlist(array[k, 0]);
+                        CheckWishlist(dragfiles[k, 0]);
                     }
                     catch (Exception ex)
                     {
-                        KryptonMessageBox.Show("File: " + array[k, 0] + " konnte nicht geladen werden!\n\nFehlergrund:\n\n" + ex.ToString());
+                        KryptonMessageBox.Show("File: " + dragfiles[k, 0] + " konnte nicht geladen werden!\n\nFehlergrund:\n\n" + ex.ToString());
 
                     }
                     
@@ -212,25 +212,25 @@ namespace DigiJay
         private void dGVplaylist_DragDrop(object sender, DragEventArgs e)
         {
             Point p = dGVplaylist.PointToClient(new Point(Cursor.Position.X, Cursor.Position.Y));
-            double r = (Double)p.Y / (Double)dGVplaylist.Height;
-            double s = (Double)r * dGVplaylist.Height;
-            double t = s / (Double)dGVplaylist.RowTemplate.Height;
+            double r = (Double)p.Y / dGVplaylist.Height;
+            double s = r * dGVplaylist.Height;
+            double t = s / dGVplaylist.RowTemplate.Height;
             posneu = Convert.ToInt32(t) - 1 + dGVplaylist.FirstDisplayedScrollingRowIndex;
             if (e.Effect == DragDropEffects.Copy)
             {
                 if (e.Data.GetDataPresent(typeof(string[,])))
                 {
-                    string[,] obj = (string[,])e.Data.GetData(typeof(string[,]));
+                    string[,] dragfiles = (string[,])e.Data.GetData(typeof(string[,]));
                     Thread t1 = new Thread(AddToPlaylist);
-                    t1.Start(obj);
+                    t1.Start(dragfiles);
                     zeichnen = false;
                 }
             }
             if (e.AllowedEffect == DragDropEffects.Move)
             {
-                string tag = (string)e.Data.GetData(typeof(string));
-                int pos = playliste.pos_playlist(tag);
-                MP3TAG _tag = new MP3TAG(tag, settings);
+                string filename = (string)e.Data.GetData(typeof(string));
+                int pos = playliste.pos_playlist(filename);
+                MP3TAG tag = new MP3TAG(filename, settings);
 
                 if (pos == posneu)
                 {
@@ -243,15 +243,15 @@ namespace DigiJay
                 if (posneu >= 0 && (posneu < pos))
                 {
                     playliste.deletefromPlayList(info.RowIndex);
-                    playliste.addtoPlayList(_tag, posneu);
+                    playliste.addtoPlayList(tag, posneu);
 
                 }
 
                 if (posneu >= 0 && (posneu > pos))
                 {
                     playliste.deletefromPlayList(info.RowIndex);
-                    playliste.addtoPlayList(_tag, posneu - 1);
-                    posneu = playliste.pos_playlist(_tag.Filename);
+                    playliste.addtoPlayList(tag, posneu - 1);
+                    posneu = playliste.pos_playlist(tag.Filename);
                 }
                 if (posneu == -1)
                 {
@@ -389,16 +389,16 @@ namespace DigiJay
             {
                 if (e.AllowedEffect == DragDropEffects.Move)
                 {
-                    string tag = (string)e.Data.GetData(typeof(string));
-                    FileInfo fi = new FileInfo(tag);
+                    string filename = (string)e.Data.GetData(typeof(string));
+                    FileInfo fi = new FileInfo(filename);
                     if (fi.Exists == false)
                     {
                         KryptonMessageBox.Show(fi.FullName + " existiert nicht!");
                         return;
                     }
-                    player2.loadFile(tag, settings.AnalyseBPM);
-                    CheckWishlist(tag);
-                    int pos = playliste.pos_playlist(tag);
+                    player2.loadFile(filename, settings.AnalyseBPM);
+                    CheckWishlist(filename);
+                    int pos = playliste.pos_playlist(filename);
 
                     played = false;
                     if (dGVplaylist.Rows[pos].Cells["PL"].Value.ToString() == "!")
@@ -425,21 +425,21 @@ namespace DigiJay
             {
                 if (e.Effect == DragDropEffects.Copy)
                 {
-                    string[,] obj = (string[,])e.Data.GetData(typeof(string[,]));
-                    if (obj.Length == 2)
+                    string[,] dragfiles = (string[,])e.Data.GetData(typeof(string[,]));
+                    if (dragfiles.Length == 2)
                     {
-                        FileInfo fi = new FileInfo(obj[0, 0]);
+                        FileInfo fi = new FileInfo(dragfiles[0, 0]);
                         if (fi.Exists == false)
                         {
                             KryptonMessageBox.Show(fi.FullName + " existiert nicht!");
                             return;
                         }
 
-                        player2.loadFile(obj[0, 0], settings.AnalyseBPM);
-                        CheckWishlist(obj[0, 0]);
+                        player2.loadFile(dragfiles[0, 0], settings.AnalyseBPM);
+                        CheckWishlist(dragfiles[0, 0]);
                         playliste.addtoPlayList(player2.MP3TAG, 0);
-                        if (obj[0, 1] == "!")
-                            playliste.setPlayed(obj[0, 0]);
+                        if (dragfiles[0, 1] == "!")
+                            playliste.setPlayed(dragfiles[0, 0]);
                         int pos = playliste.pos_playlist(player1.Filename);
 
                         played = false;
@@ -453,7 +453,7 @@ namespace DigiJay
                                 playliste.setPlayed(player1.Filename);
                         }
 
-                        dateiliste.setIsinPlaylist(obj[0, 0]);
+                        dateiliste.setIsinPlaylist(dragfiles[0, 0]);
                     }
                 }
             }
@@ -544,7 +544,7 @@ namespace DigiJay
         {
 
             Global.MainBackColor = kryptonPalette1.GetBackColor1(PaletteBackStyle.PanelAlternate, PaletteState.Normal);
-            Color back2 = Global.ListFontColor = kryptonPalette1.GetContentShortTextColor1(PaletteContentStyle.LabelNormalPanel, PaletteState.Normal);
+            Color fontColor = Global.ListFontColor = kryptonPalette1.GetContentShortTextColor1(PaletteContentStyle.LabelNormalPanel, PaletteState.Normal);
             Global.HighlightColor = kryptonPalette1.GetBackColor2(PaletteBackStyle.ButtonStandalone, PaletteState.CheckedNormal);
             Global.LabelColor = kryptonPalette1.GetContentShortTextColor1(PaletteContentStyle.LabelSuper, PaletteState.Normal);
             rtbNotes.ForeColor = Global.LabelColor;
@@ -574,8 +574,8 @@ namespace DigiJay
             treeView1.GradientStartColorLostFocus = GradientStart;
 
             treeView1.BackColor = Global.MainBackColor;
-            treeView1.ForeColor = back2;
-            treeView1.NodeTextColor = back2;
+            treeView1.ForeColor = fontColor;
+            treeView1.NodeTextColor = fontColor;
             treeView1.Invalidate();
             treeView1.Refresh();
 
@@ -588,8 +588,8 @@ namespace DigiJay
 
             treeviewLists.BackColor = Global.MainBackColor;
             this.BackColor = Global.MainBackColor;
-            treeviewLists.ForeColor = back2;
-            treeviewLists.NodeTextColor = back2;
+            treeviewLists.ForeColor = fontColor;
+            treeviewLists.NodeTextColor = fontColor;
         }
         private void hook_KeyUp(object sender, KeyEventArgs e)
         {
@@ -727,7 +727,7 @@ namespace DigiJay
             if (this.WindowState == FormWindowState.Minimized)
                 this.WindowState = oldWindowState;
 
-            bool ask = !settings.SaveAfterAsk;
+            bool inklSavelist = !settings.SaveAfterAsk;
             if (saveliste.getCount(0) > 0 && settings.SaveAfterAsk)
             {
 
@@ -745,7 +745,7 @@ namespace DigiJay
                 e.Cancel = true;
             else
             {
-                if (!writeConfig(ask, true))
+                if (!writeConfig(inklSavelist, true))
                 {
                     e.Cancel = true;
                     return;
