@@ -21,19 +21,19 @@ namespace DigiJay
             dGVplaylist.Focus();
             string cursorName = Cursor.Current.ToString();
            dGVplaylist.MultiSelect = true;
-            info = dGVplaylist.HitTest(e.X, e.Y);
+            playlistHit = dGVplaylist.HitTest(e.X, e.Y);
             if (e.Clicks == 1)
             {
                 if (key == Keys.None)
                 {
                     if (e.Button == MouseButtons.Left)
                     {
-                        if (info.RowIndex >= 0)
+                        if (playlistHit.RowIndex >= 0)
                         {
-                            if (info.RowIndex < dGVplaylist.Rows.Count)
+                            if (playlistHit.RowIndex < dGVplaylist.Rows.Count)
                             {
                                 dGVplaylist.ClearSelection();
-                                dGVplaylist.Rows[info.RowIndex].Selected =
+                                dGVplaylist.Rows[playlistHit.RowIndex].Selected =
                                       true;
                                 dGVplaylist.Refresh();
                             }
@@ -47,11 +47,11 @@ namespace DigiJay
             if (e.Button == MouseButtons.Right && !cursorName.Contains("SizeWE"))
             {
 
-                if (info.RowIndex == -1 && info.ColumnIndex >= 0)
+                if (playlistHit.RowIndex == -1 && playlistHit.ColumnIndex >= 0)
                     dGVplaylist.ContextMenuStrip = cmsAnsichtPlay;
                 else
                 {
-                    if (info.ColumnIndex >= 0 && dGVplaylist.Columns[info.ColumnIndex].Name == "Ratingp")
+                    if (playlistHit.ColumnIndex >= 0 && dGVplaylist.Columns[playlistHit.ColumnIndex].Name == "Ratingp")
                         dGVplaylist.ContextMenuStrip = cmsRatingPlay;
                     else
                         dGVplaylist.ContextMenuStrip = cmsDGVPlay;
@@ -242,14 +242,14 @@ namespace DigiJay
 
                 if (posneu >= 0 && (posneu < pos))
                 {
-                    playliste.deletefromPlayList(info.RowIndex);
+                    playliste.deletefromPlayList(playlistHit.RowIndex);
                     playliste.addtoPlayList(tag, posneu);
 
                 }
 
                 if (posneu >= 0 && (posneu > pos))
                 {
-                    playliste.deletefromPlayList(info.RowIndex);
+                    playliste.deletefromPlayList(playlistHit.RowIndex);
                     playliste.addtoPlayList(tag, posneu - 1);
                     posneu = playliste.pos_playlist(tag.Filename);
                 }

@@ -38,12 +38,12 @@ namespace DigiJay
         {
             if (e.Button == MouseButtons.Left)
             {
-                if (info != null)
+                if (playlistHit != null)
                 {
-                    if (info.RowIndex >= 0)
+                    if (playlistHit.RowIndex >= 0)
                     {
                         Debug.Print("Start Drag n Drop Playlist");
-                        var obj = dGVplaylist.Rows[info.RowIndex].Cells["File"].Value.ToString();
+                        var obj = dGVplaylist.Rows[playlistHit.RowIndex].Cells["File"].Value.ToString();
                         if (obj == player1.Filename || obj == player2.Filename)
                         {
                             dGVplaylist.MultiSelect = false;

@@ -82,7 +82,7 @@ namespace DigiJay
 
             private int posneu;
 
-            private System.Windows.Forms.DataGridView.HitTestInfo info;
+            private System.Windows.Forms.DataGridView.HitTestInfo playlistHit;
             private string groupname;
             private int count;
             private string pfad;
