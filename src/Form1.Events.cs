@@ -43,17 +43,17 @@ namespace DigiJay
                     if (playlistHit.RowIndex >= 0)
                     {
                         Debug.Print("Start Drag n Drop Playlist");
-                        var obj = dGVplaylist.Rows[playlistHit.RowIndex].Cells["File"].Value.ToString();
-                        if (obj == player1.Filename || obj == player2.Filename)
+                        var file = dGVplaylist.Rows[playlistHit.RowIndex].Cells["File"].Value.ToString();
+                        if (file == player1.Filename || file == player2.Filename)
                         {
                             dGVplaylist.MultiSelect = false;
                         }
                         else
                         {
-                            if (obj != null)
+                            if (file != null)
                             {
                                 pbPlayer1.AllowDrop = pbPlayer2.AllowDrop = true;
-                                dGVplaylist.DoDragDrop(obj, DragDropEffects.Move);
+                                dGVplaylist.DoDragDrop(file, DragDropEffects.Move);
                             }
                         }
                     }
@@ -79,8 +79,7 @@ namespace DigiJay
             ControllerSettings cs = new ControllerSettings(midi);
             try
             {
-                var val = cs.ShowDialog();
-                if (val == System.Windows.Forms.DialogResult.OK)
+                if (cs.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     midi.OnButtonMessageRecived -= midi_OnButtonMessageRecived;
                     midi.OnControlMessageRecived -= midi_OnControlMessageRecived;
@@ -148,17 +147,17 @@ namespace DigiJay
             }
             else
             {
-                var ue = new string[dGVdateilist.Rows.Count, 2];
+                var files = new string[dGVdateilist.Rows.Count, 2];
 
-                for (int i = 0; i < ue.Length / 2; i++)
+                for (int i = 0; i < files.Length / 2; i++)
                 {
-                    ue[i, 0] = dGVdateilist.Rows[i].Cells["File"].Value.ToString();
-                    ue[i, 1] = dGVdateilist.Rows[i].Cells["PL1"].Value.ToString();
+                    files[i, 0] = dGVdateilist.Rows[i].Cells["File"].Value.ToString();
+                    files[i, 1] = dGVdateilist.Rows[i].Cells["PL1"].Value.ToString();
                 }
                 posneu = dGVplaylist.Rows.Count;
 
-                Thread watext = new Thread(new ParameterizedThreadStart(AddToPlaylist));
-                watext.Start(ue);
+                Thread addThread = new Thread(new ParameterizedThreadStart(AddToPlaylist));
+                addThread.Start(files);
 
                 btAddAll.Enabled = false;
             }
@@ -350,10 +349,10 @@ namespace DigiJay
 
             if (of.ShowDialog() == DialogResult.OK)
             {
-                string[] dateilisten = of.FileNames;
+                string[] dateien = of.FileNames;
                 for (int i = 0; i < of.FileNames.Length; i++)
                 {
-                    TAG = new MP3TAG(dateilisten[i], settings);
+                    TAG = new MP3TAG(dateien[i], settings);
                     dateiliste.addtoFileList(TAG, groupname);
                 }
 
@@ -482,9 +481,9 @@ namespace DigiJay
                     {
                         foreach (var s in colordict.Keys)
                         {
-                            TreeNode[] node = treeView1.Nodes.Find(s, true);
-                            if (node.Length == 1)
-                                node[0].ForeColor = colordict[s];
+                            TreeNode[] found = treeView1.Nodes.Find(s, true);
+                            if (found.Length == 1)
+                                found[0].ForeColor = colordict[s];
                         }
                     }
                     File.Delete(temptreestring);
@@ -504,7 +503,7 @@ namespace DigiJay
         }
         public static void AnimateWindow(Control pControl, int dwTimeInMilliSeconds, AnimateWindowStyle dwFlags)
         {
-            var bol = !pControl.Visible; // Visible-Status des Controls merken (Opening = True / Close = False)
+            var visible = !pControl.Visible; // Visible-Status des Controls merken (Opening = True / Close = False)
             int value = (int)dwFlags;
             if (pControl.Visible)
             {
@@ -515,7 +514,7 @@ namespace DigiJay
                 value = value | (int)AnimateWindowStyle.AW_ACTIVATE;
             }
             bool ret = (AnimateWindow(pControl.Handle, dwTimeInMilliSeconds, value) != 0);  // Animation ausführen
-            pControl.Visible = bol;            // Visible-Status wieder herstellen
+            pControl.Visible = visible;            // Visible-Status wieder herstellen
             if (pControl.Visible)
             {
                 pControl.Refresh();    // falls Opening neu zeichnen
