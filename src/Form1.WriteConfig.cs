@@ -35,8 +35,8 @@ namespace DigiJay
 						this.fadetime2 = (this.fadetime * 124.0) / 154.0;
 						break;
 					case 4:
-						this.fadetime1 = (this.fadetime * (float)(154 - (this.userfade[0] + (154 - this.userfade[1]))) / 154.0);
-						this.fadetime2 = (this.fadetime * (float)(154 - (this.userfade[2] + (154 - this.userfade[3]))) / 154.0);
+						this.fadetime1 = (this.fadetime * (154 - (this.userfade[0] + (154 - this.userfade[1]))) / 154.0);
+						this.fadetime2 = (this.fadetime * (154 - (this.userfade[2] + (154 - this.userfade[3]))) / 154.0);
 						break;
 				}
 				if ((this.player1.Active && !this.player2.Active))
@@ -49,7 +49,7 @@ namespace DigiJay
 				}
 				else if ((this.player1.Active && this.player2.Active))
 				{
-					if ((((this.player1.getLenght() - this.player1.getPosition())) < ((this.player2.getLenght() - this.player2.getPosition()))))
+					if (this.player1.getLenght() - this.player1.getPosition() < this.player2.getLenght() - this.player2.getPosition())
 					{
 						this.FadeToP2();
 					}
@@ -82,11 +82,11 @@ namespace DigiJay
 			Debug.Print("fade to: "+this.fadetoplayer);
 			this.dateiliste.setOutofPlaylist(this.player2.Filename);
 			this.playerControl1.DisableMonitor();
-			if ((((this.fadestyle == 1) || (this.fadestyle == 2))))
+			if (this.fadestyle == 1 || this.fadestyle == 2)
             {
                 this.player1.Play();
 			}
-			if ((((!this.settings.StartPlayAtFadeIn && (this.fadestyle != 3)))))
+			if (!this.settings.StartPlayAtFadeIn && this.fadestyle != 3)
             {
                 this.player1.Play();
 			}
@@ -105,11 +105,11 @@ namespace DigiJay
 			Debug.Print("fade to: "+this.fadetoplayer);
 			this.dateiliste.setOutofPlaylist(this.player1.Filename);
 			this.playerControl2.DisableMonitor();
-			if ((((this.fadestyle == 1) || (this.fadestyle == 2))))
+			if (this.fadestyle == 1 || this.fadestyle == 2)
             {
                 this.player2.Play();
 			}
-			if ((((!this.settings.StartPlayAtFadeIn && (this.fadestyle != 3)))))
+			if (!this.settings.StartPlayAtFadeIn && this.fadestyle != 3)
             {
                 this.player2.Play();
 			}
@@ -138,7 +138,7 @@ namespace DigiJay
                 if (colordict.Count > 0)
                 {
                     BinaryFormatter binF = new BinaryFormatter();
-                    FileStream fStream=new FileStream(System.IO.Path.Combine(this.settings.Savedir, "Treecolors.set"), FileMode.Create); ;
+                    FileStream fStream=new FileStream(System.IO.Path.Combine(this.settings.Savedir, "Treecolors.set"), FileMode.Create);
                     binF.Serialize(fStream, colordict);
                     fStream.Close();
                 }
@@ -356,8 +356,8 @@ namespace DigiJay
 			this.playliste.saveList(this.settings.Savedir, true);
 			this.cuelist.Save(this.settings.Savedir);
 			
-			int num = 0;
-			if ((inklSavelist == true) && gespeichert)
+			int nummer = 0;
+			if (inklSavelist && gespeichert)
 			{
 				savetable = saveliste.getPlayTable();
 				if ((savetable.Rows.Count>=1))
@@ -368,11 +368,11 @@ namespace DigiJay
 					}
 					else
 					{
-						while ((File.Exists(this.settings.ListPath + this.savetable.TableName + "-" + num + ".sml") == true))
+						while (File.Exists(this.settings.ListPath + this.savetable.TableName + "-" + nummer + ".sml"))
 						{
-							num++;
+							nummer++;
 						}
-						this.saveliste.savePlayList(this.settings.ListPath + this.savetable.TableName + "-" + Convert.ToString(num) + ".sml");
+						this.saveliste.savePlayList(this.settings.ListPath + this.savetable.TableName + "-" + Convert.ToString(nummer) + ".sml");
 					}
 				}
 			}
