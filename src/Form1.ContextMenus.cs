@@ -495,7 +495,7 @@ namespace DigiJay
                 if (player1.BPM != player2.BPM)
                 {
                     playerControl1.ResetTempo();
-                    float tempo = (100f / (float)player1.BPM) * (float)player2.BPM - 100;
+                    float tempo = (100f / player1.BPM) * player2.BPM - 100;
                     playerControl1.SetTempo(tempo);
                 }
                 if (player1.Active)
@@ -567,9 +567,9 @@ namespace DigiJay
             {
                 zeigeCoverToolStripMenuItem.Image = null;
                 kGroupCover.Visible = false;
-                int temp = splitContainer3.SplitterDistance;
+                int splitterCover = splitContainer3.SplitterDistance;
                 splitContainer3.SplitterDistance = splitContainer3.Height - 23;
-                settings.SplitterCover = temp;
+                settings.SplitterCover = splitterCover;
             }
 
 
@@ -589,7 +589,7 @@ namespace DigiJay
                 if (player1.BPM != player2.BPM)
                 {
                     playerControl2.ResetTempo();
-                    float tempo = (100f / (float)player2.BPM) * (float)player1.BPM - 100;
+                    float tempo = (100f / player2.BPM) * player1.BPM - 100;
                     playerControl2.SetTempo(tempo);
                 }
                 if (player2.Active)

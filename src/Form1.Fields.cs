@@ -497,16 +497,16 @@ namespace DigiJay
                 }
 
                 //Das aktuelle Programmupdate wird aus einer Textdatei ermittelt
-                string st = client.DownloadString("https://www.update-server.example/media/current.TXT");
+                string updateinfo = client.DownloadString("https://www.update-server.example/media/current.TXT");
 
                 //Die 2 Zeilen (Zeilenvorschub) zerlegen
-                string[] zeilen = st.Split('\n');
+                string[] zeilen = updateinfo.Split('\n');
                 double update = double.Parse(zeilen[0], CultureInfo.InvariantCulture);
 
                 //Die aktuelle Programmversion zerlegen
-                string[] temp = System.Windows.Forms.Application.ProductVersion.Split('.');
+                string[] versionsteile = System.Windows.Forms.Application.ProductVersion.Split('.');
                 double aktuell =  
-                    double.Parse(temp[0] + "." + temp[1] + temp[2] + temp[3], CultureInfo.InvariantCulture);
+                    double.Parse(versionsteile[0] + "." + versionsteile[1] + versionsteile[2] + versionsteile[3], CultureInfo.InvariantCulture);
 
                 //Update-Version mit der aktuellen Version vergleichen; das Update nur über HTTPS laden
                 if(update > aktuell && new Uri(zeilen[1].Trim()).Scheme == Uri.UriSchemeHttps)
