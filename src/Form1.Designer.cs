@@ -2581,7 +2581,7 @@ namespace DigiJay
             pBoxCover.Name = "pBoxCover";
             pBoxCover.Size = new Size(170, 130);
             pBoxCover.SizeMode = PictureBoxSizeMode.Zoom;
-            pBoxCover.TabIndex = MAPSIZE;
+            pBoxCover.TabIndex = 128;
             pBoxCover.TabStop = false;
             // 
             // kGroupFileCount
