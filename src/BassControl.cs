@@ -319,7 +319,7 @@ namespace DigiJay
             }
         }
         #endregion
-        public int Freq
+        public int WaveInterval
         {
             get { return interval; }
             set
@@ -884,7 +884,7 @@ namespace DigiJay
             Debug.Print("Start Player");
             if (getPosition() >= (getLenght() - 0.2)) return;
             Debug.Print("BPM anaylse? " + analyseBpm);
-            timerWave.Interval = Freq;
+            timerWave.Interval = WaveInterval;
             if (analyseBpm)
             {
                 bpmcounter = new BPMCounter(timerBeat.Interval, channel_info.freq);

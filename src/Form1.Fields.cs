@@ -106,13 +106,13 @@ namespace DigiJay
 
             private int[] dgv_playpos;
             private int[] dgv_dateipos;
-            private int pos_temp;
-            private double pos_temp_sec;
+            private int klickX;
+            private double klickPosition;
 
             private markieren_delegate select;
 
             private int[] userfade;
-            private int[] tem_userfade;
+            private int[] start_userfade;
             private bool[] userfadepos;
 
             private String searchfor = "All";   // die Suche zeigt zu Beginn "Alles"
@@ -163,7 +163,7 @@ namespace DigiJay
             TreeNode NodeOver;
 
             TreeDrawtype treedrawtype;
-            private DateTime start;
+            private DateTime hoverStart;
             private FormWindowState oldWindowState;
 
 

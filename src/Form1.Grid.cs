@@ -681,7 +681,7 @@ namespace DigiJay
                 playerControl2.SetPlayerMode();
                 LoadPlaylistTree();
                 writeConfig(false, false);
-                player1.Freq = player2.Freq = playerMon.Freq = settings.WaveInterval;
+                player1.WaveInterval = player2.WaveInterval = playerMon.WaveInterval = settings.WaveInterval;
 
             }
         }

@@ -574,8 +574,8 @@ namespace DigiJay
         {
             if (settings.ShowWaveForm)
             {
-                pos_temp = e.X;
-                pos_temp_sec = player1.getPosition();
+                klickX = e.X;
+                klickPosition = player1.getPosition();
                 if (!player1.Active || player1.Looping)
                 {
                     player1.Pause();
@@ -595,8 +595,8 @@ namespace DigiJay
                         skalier = (float)pBoxWave1_play.Width / wavezoom / player1.FrameResolution * 6;
                     else
                         skalier = (float)pBoxWave1_play.Width / wavezoom / player1.FrameResolution * 3;
-                    double neue_pos = (pos_temp - e.X) / skalier;
-                    neue_pos = pos_temp_sec + neue_pos;
+                    double neue_pos = (klickX - e.X) / skalier;
+                    neue_pos = klickPosition + neue_pos;
                     if (neue_pos < 0) neue_pos = 0;
 
                     playerControl1.Position = neue_pos;
@@ -612,8 +612,8 @@ namespace DigiJay
                         skalier = (float)pBoxWave1_play.Width / wavezoom / player1.FrameResolution * 6;
                     else
                         skalier = (float)pBoxWave1_play.Width / wavezoom / player1.FrameResolution * 3;
-                    double neue_pos = (pos_temp - e.X) / (skalier * 10);
-                    neue_pos = pos_temp_sec + neue_pos;
+                    double neue_pos = (klickX - e.X) / (skalier * 10);
+                    neue_pos = klickPosition + neue_pos;
                     if (neue_pos < 0) neue_pos = 0;
 
                     playerControl1.Position = neue_pos;
@@ -626,8 +626,8 @@ namespace DigiJay
         {
             if (settings.ShowWaveForm)
             {
-                pos_temp = e.X;
-                pos_temp_sec = player2.getPosition();
+                klickX = e.X;
+                klickPosition = player2.getPosition();
                 if (!player2.Active || player2.Looping)
                 {
                     player2.Pause();
@@ -647,8 +647,8 @@ namespace DigiJay
                         skalier = (float)pBoxWave2_play.Width / wavezoom / player2.FrameResolution * 6;
                     else
                         skalier = (float)pBoxWave2_play.Width / wavezoom / player2.FrameResolution * 3;
-                    double neue_pos = (pos_temp - e.X) / skalier;
-                    neue_pos = pos_temp_sec + neue_pos;
+                    double neue_pos = (klickX - e.X) / skalier;
+                    neue_pos = klickPosition + neue_pos;
                     if (neue_pos < 0) neue_pos = 0;
 
                     playerControl2.Position = neue_pos;
@@ -664,8 +664,8 @@ namespace DigiJay
                         skalier = (float)pBoxWave2_play.Width / wavezoom / player2.FrameResolution * 6;
                     else
                         skalier = (float)pBoxWave2_play.Width / wavezoom / player2.FrameResolution * 3;
-                    double neue_pos = (pos_temp - e.X) / (skalier * 10);
-                    neue_pos = pos_temp_sec + neue_pos;
+                    double neue_pos = (klickX - e.X) / (skalier * 10);
+                    neue_pos = klickPosition + neue_pos;
                     if (neue_pos < 0) neue_pos = 0;
 
                     playerControl2.Position = neue_pos;
@@ -713,9 +713,9 @@ namespace DigiJay
         private void toolStripMenuItem1_Click(object sender, EventArgs e)
         {
 
-            for (int i = 0; i < tem_userfade.Length; i++)
+            for (int i = 0; i < start_userfade.Length; i++)
             {
-                userfade[i] = tem_userfade[i];
+                userfade[i] = start_userfade[i];
 
             }
             pBfade.Invalidate();

@@ -409,7 +409,7 @@ namespace DigiJay
                             break;
                         case "Freq":
                             zeile = zeile.Remove(0, 5);
-                            settings.WaveInterval = player1.Freq = player2.Freq = Convert.ToInt32(zeile);
+                            settings.WaveInterval = player1.WaveInterval = player2.WaveInterval = Convert.ToInt32(zeile);
                             break;
                         case "UserFade":
                             zeile = zeile.Remove(0, 9);

@@ -266,7 +266,7 @@ namespace DigiJay
 			sw1.WriteLine("BPM:" + this.settings.AnalyseBPM);
 			sw1.WriteLine("Buffer:" + audio.Buffer + ";" + audio.Buffer + ";" + audio.Buffer);
 			sw1.WriteLine("Size:" + base.WindowState + ";" + base.Size.Height + ";" + base.Size.Width);
-			sw1.WriteLine("Freq:" + this.player1.Freq);
+			sw1.WriteLine("Freq:" + this.player1.WaveInterval);
 			sw1.WriteLine("UserFade:" + this.userfade[0] + ";" + this.userfade[1] + ";" + this.userfade[2] + ";" + this.userfade[3]);
 
             sw1.Write("DateiVis:");

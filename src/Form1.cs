@@ -264,11 +264,11 @@ namespace DigiJay {
                                 //If hovering over a folder with subnodes
                                 //Wait 1 second and then open the folder
                                 //---------------------------------------
-                                if (start == DateTime.MinValue) start = DateTime.Now;
-                                TimeSpan t = DateTime.Now - start;
+                                if (hoverStart == DateTime.MinValue) hoverStart = DateTime.Now;
+                                TimeSpan t = DateTime.Now - hoverStart;
                                 if (t.TotalMilliseconds > 1000)
                                 {
-                                    start = DateTime.MinValue;
+                                    hoverStart = DateTime.MinValue;
                                     NodeOver.Expand();
                                 }
                             }
@@ -277,7 +277,7 @@ namespace DigiJay {
                                 //----------------------------------
                                 //Insert item into the foldernode
                                 //----------------------------------
-                                start = DateTime.MinValue;
+                                hoverStart = DateTime.MinValue;
                                 if (dropNode == NodeOver) return;
 
                                 SetNewNodeMap(NodeOver, false);

@@ -69,7 +69,7 @@ namespace DigiJay
             HGroupMixer.ContextMenuStrip = cmsMonitor;
             Threading.Playliste = playliste;   // die Rating-Menüs zeigen die Bewertung auch in der Playlist
             // "Reset" der User-Fadekurve stellt die Startkurve wieder her
-            tem_userfade = (int[])userfade.Clone();
+            start_userfade = (int[])userfade.Clone();
 
             readConfig();
             // die Liste der heute gespielten Titel (setSettingsDefault legt sie beim ersten Start an)

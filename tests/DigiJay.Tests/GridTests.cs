@@ -23,7 +23,7 @@ namespace DigiJay.Tests
             return liste;
         }
 
-        /// <summary>The file list with its columns as src/Form1.2.cs sets them, on a shown form.</summary>
+        /// <summary>The file list with its columns as src/Form1.Designer.cs sets them, on a shown form.</summary>
         private static OwnGrid Grid(Form form)
         {
             OwnGrid grid = new OwnGrid();
